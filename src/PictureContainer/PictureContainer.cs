@@ -1,0 +1,564 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using PictureContainer.Units;
+
+namespace PictureContainer
+{
+    [Borland.Delphi.TUnitNameAttribute("PictureContainer")]
+    public  class THTMLImage : Borland.Vcl.TGraphicControl
+    {
+        /// <summary>
+        /// These are GetDeviceCaps index values for the horizontal and vertical logical pixels per
+        /// inch.
+        /// </summary>
+        private const Int32 LOGPIXELSX = 88;
+        private const Int32 LOGPIXELSY = 90;
+
+        internal THTMLPicture FHTMLPicture;
+        internal TPicturePosition FPicturePosition;
+        internal TDownloadCancelEvent FOnDownLoadCancel;
+        internal TDownloadCompleteEvent FOnDownLoadComplete;
+        internal TDownloadErrorEvent FOnDownLoadError;
+        internal TDownloadProgressEvent FOnDownLoadProgress;
+
+        internal void SetHTMLPicture(THTMLPicture Value)
+        {
+            // The control keeps its own FHTMLPicture. The argument's contents are assigned into it
+            // and the argument itself is not stored, so the caller still owns Value.
+            FHTMLPicture.Assign(Value);
+            this.Invalidate();
+        }
+
+        internal void PictureChanged(System.Object sender)
+        {
+            this.Invalidate();
+        }
+
+        internal void SetPicturePosition(TPicturePosition Value)
+        {
+            // Repaints only on a real change, so setting the same position again costs nothing.
+            if (FPicturePosition != Value)
+            {
+                FPicturePosition = Value;
+                this.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// The relays below pass the picture's download notices on to this control's handlers, with
+        /// the control rather than the picture as sender. Without a handler, a notice is dropped.
+        /// </summary>
+        internal void DownLoadError(System.Object Sender, String err)
+        {
+            if (FOnDownLoadError != null)
+            {
+                FOnDownLoadError(this, err);
+            }
+        }
+
+        internal void DownLoadComplete(System.Object Sender)
+        {
+            if (FOnDownLoadComplete != null)
+            {
+                FOnDownLoadComplete(this);
+            }
+        }
+
+        /// <summary>
+        /// Cancel is passed by reference, so a handler's choice flows back to the picture. With no
+        /// handler assigned, Cancel is left as the picture passed it.
+        /// </summary>
+        internal void DownLoadCancel(System.Object Sender, ref Boolean Cancel)
+        {
+            if (FOnDownLoadCancel != null)
+            {
+                FOnDownLoadCancel(this, ref Cancel);
+            }
+        }
+
+        internal void DownLoadProgress(System.Object Sender, UInt32 dwSize, UInt32 dwTotSize)
+        {
+            if (FOnDownLoadProgress != null)
+            {
+                FOnDownLoadProgress(this, dwSize, dwTotSize);
+            }
+        }
+
+        protected internal override void Paint()
+        {
+            base.Paint();
+            // Nothing is drawn while the picture holds no image, so an empty control shows only
+            // what base.Paint produced.
+            if (FHTMLPicture != null && ! FHTMLPicture.Empty)
+            {
+                switch (FPicturePosition)
+                {
+                    case TPicturePosition.bpTopLeft:
+                        {
+                            this.Canvas.Draw(0, 0, FHTMLPicture);
+                            break;
+                        }
+                    case TPicturePosition.bpTopRight:
+                        {
+                            // ap returns the larger of its two arguments. A picture wider than the
+                            // control is therefore drawn at x = 0, keeping its left edge visible
+                            // and clipping the right, rather than starting at a negative x.
+                            this.Canvas.Draw(ap(0,this.Width - FHTMLPicture.Width), 0, FHTMLPicture);
+                            break;
+                        }
+                    case TPicturePosition.bpBottomLeft:
+                        {
+                            // Same clamp as the top-right case, applied vertically: an over-tall
+                            // picture keeps its top edge and loses the bottom.
+                            this.Canvas.Draw(0, ap(0,this.Height - FHTMLPicture.Height), FHTMLPicture);
+                            break;
+                        }
+                    case TPicturePosition.bpBottomRight:
+                        {
+                            this.Canvas.Draw(ap(0,this.Width - FHTMLPicture.Width), ap(0,this.Height - FHTMLPicture.Height), FHTMLPicture);
+                            break;
+                        }
+                    case TPicturePosition.bpCenter:
+                        {
+                            // Both offsets are clamped at zero before halving, so a picture larger
+                            // than the control is pinned to the top-left instead of being centred
+                            // off-screen. For example, a 100x100 control with a 40x60 picture
+                            // draws at (30, 20), while a 150-wide picture draws at x = 0.
+                            this.Canvas.Draw((ap(0,this.Width - FHTMLPicture.Width)) >> 1, (ap(0,this.Height - FHTMLPicture.Height)) >> 1, FHTMLPicture);
+                            break;
+                        }
+                    case TPicturePosition.bpTiled:
+                        {
+                            // Tiles start at the origin and step by the picture's own size until
+                            // they pass the control's edge. The last row and column may be partly
+                            // clipped. For example, a width of 100 with a 40-wide picture draws at
+                            // x = 0, 40 and 80.
+                            Int32 y = 0;
+                            while(y < this.Height)
+                            {
+                                Int32 x = 0;
+                                while(x < this.Width)
+                                {
+                                    this.Canvas.Draw(x, y, FHTMLPicture);
+                                    x = x + FHTMLPicture.Width;
+                                }
+                                y = y + FHTMLPicture.Height;
+                            }
+                            break;
+                        }
+                    case TPicturePosition.bpStretched:
+                        {
+                            // Fills the whole control with the picture, whatever the picture's
+                            // aspect ratio.
+                            this.Canvas.StretchDraw(Types.Rect(0, 0, this.Width, this.Height), FHTMLPicture);
+                            break;
+                        }
+                }
+            }
+        }
+
+        protected internal override void Loaded()
+        {
+            // The picture's device resolution is set only here, after the base has finished
+            // loading. Loaded is called when the control is read from a form stream, so a control
+            // created in code does not pass through this step.
+            base.Loaded();
+            FHTMLPicture.FLogPixX = Windows.GetDeviceCaps(this.Canvas.Handle, LOGPIXELSX);
+            FHTMLPicture.FLogPixY = Windows.GetDeviceCaps(this.Canvas.Handle, LOGPIXELSY);
+        }
+
+        public THTMLImage(System.ComponentModel.Component aOwner)
+            : base(aOwner)
+        {
+            // The picture must exist before anything else here, since the handler wiring below and
+            // every later access go through FHTMLPicture. OnChange repaints the control whenever
+            // the picture changes.
+            FHTMLPicture = new THTMLPicture();
+            FHTMLPicture.OnChange = PictureChanged;
+            this.Width = 100;
+            this.Height = 100;
+            // Hooks the picture's download notices to this control's relay methods so they reach
+            // the control's own handlers.
+            FHTMLPicture.set_OnDownLoadError(DownLoadError);
+            FHTMLPicture.set_OnDownLoadCancel(DownLoadCancel);
+            FHTMLPicture.set_OnDownLoadProgress(DownLoadProgress);
+            FHTMLPicture.set_OnDownLoadComplete(DownLoadComplete);
+        }
+        public override void Destroy()
+        {
+            // Disposed_ makes repeated Destroy calls do nothing. The owned picture is freed before
+            // the base is torn down.
+            if (!Disposed_)
+            {
+                FHTMLPicture.Free();
+                base.Destroy();
+                Disposed_ = true;
+            }
+        }
+
+        [System.ComponentModel.Browsable(true)]
+        public THTMLPicture HTMLPicture { get { var stub_result = FHTMLPicture;  return stub_result; } set { SetHTMLPicture(value); } }
+
+        [System.ComponentModel.Browsable(true)]
+        public TPicturePosition PicturePosition { get { TPicturePosition stub_result = FPicturePosition;  return stub_result; } set { SetPicturePosition(value); } }
+
+        #region ' Properties '
+
+        /// <summary>
+        /// These members are redeclared with new only to expose inherited properties and events,
+        /// together with their stored_ checks. They add no behaviour of their own.
+        /// </summary>
+        [Browsable(true)]
+        [DefaultValue(TAlign.alNone)]
+        new
+        public Borland.Vcl.TAlign Align { get { Borland.Vcl.TAlign stub_result=base.Align; return stub_result; } set { base.Align = value; } }
+
+        new
+        public Borland.Vcl.TAnchors Anchors { get { Borland.Vcl.TAnchors stub_result=base.Anchors; return stub_result; } set { base.Anchors = value; } }
+
+        new
+        public Boolean stored_Anchors() { Boolean stub_result=base.stored_Anchors();  return stub_result; } 
+
+        [Browsable(true)]
+        new
+        public Borland.Vcl.TSizeConstraints Constraints { get { Borland.Vcl.TSizeConstraints stub_result=base.Constraints;  return stub_result; } set { base.Constraints = value; } }
+
+        [DefaultValue(TDragKind.dkDrag)]
+
+        [Browsable(true)]
+        new
+        public Borland.Vcl.TDragKind DragKind { get { Borland.Vcl.TDragKind stub_result=base.DragKind; return stub_result; } set { base.DragKind = value; } }
+
+        [DefaultValue((short)(-12))]
+
+        [Browsable(true)]
+        new
+        public Borland.Vcl.TCursor DragCursor { get { Borland.Vcl.TCursor stub_result=base.DragCursor; return stub_result; } set { base.DragCursor = value; } }
+
+        [Browsable(true)]
+        [DefaultValue(TDragMode.dmManual)]
+        new
+        public Borland.Vcl.TDragMode DragMode { get { Borland.Vcl.TDragMode stub_result=base.DragMode;return stub_result; } set { base.DragMode = value; } }
+
+        new
+        public String Hint { get { String stub_result=base.Hint;  return stub_result; } set { base.Hint = value; } }
+
+        new
+        public Boolean stored_Hint() { Boolean stub_result=base.stored_Hint();  return stub_result; } 
+
+        [Browsable(true)]
+        [DefaultValue(true)]
+        new
+        public Boolean ParentShowHint { get { Boolean stub_result=base.ParentShowHint;  return stub_result; } set { base.ParentShowHint = value; } }
+
+        new
+        public Boolean ShowHint { get { Boolean stub_result=base.ShowHint;  return stub_result; } set { base.ShowHint = value; } }
+
+        new
+        public Boolean stored_ShowHint() { Boolean stub_result=base.stored_ShowHint();  return stub_result; } 
+
+        new
+        public Boolean Visible { get { Boolean stub_result=base.Visible;  return stub_result; } set { base.Visible = value; } }
+
+        new
+        public Boolean stored_Visible() { Boolean stub_result=base.stored_Visible();  return stub_result; } 
+
+        #endregion ' Properties '
+
+        #region ' Events '
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TNotifyEvent get_OnClick() { Borland.Vcl.TNotifyEvent stub_result=base.get_OnClick(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnClick(Borland.Vcl.TNotifyEvent Value) { base.set_OnClick(Value); }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Boolean stored_OnClick() { Boolean stub_result=base.stored_OnClick(); return stub_result; }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TContextPopupEvent get_OnContextPopup() { Borland.Vcl.TContextPopupEvent stub_result=base.get_OnContextPopup(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnContextPopup(Borland.Vcl.TContextPopupEvent Value) { base.set_OnContextPopup(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TNotifyEvent get_OnDblClick() { Borland.Vcl.TNotifyEvent stub_result=base.get_OnDblClick(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnDblClick(Borland.Vcl.TNotifyEvent Value) { base.set_OnDblClick(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TDragDropEvent get_OnDragDrop() { Borland.Vcl.TDragDropEvent stub_result=base.get_OnDragDrop(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnDragDrop(Borland.Vcl.TDragDropEvent Value) { base.set_OnDragDrop(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TDragOverEvent get_OnDragOver() { Borland.Vcl.TDragOverEvent stub_result=base.get_OnDragOver(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnDragOver(Borland.Vcl.TDragOverEvent Value) { base.set_OnDragOver(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TEndDragEvent get_OnEndDock() { Borland.Vcl.TEndDragEvent stub_result=base.get_OnEndDock(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnEndDock(Borland.Vcl.TEndDragEvent Value) { base.set_OnEndDock(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TStartDockEvent get_OnStartDock() { Borland.Vcl.TStartDockEvent stub_result=base.get_OnStartDock(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnStartDock(Borland.Vcl.TStartDockEvent Value) { base.set_OnStartDock(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TEndDragEvent get_OnEndDrag() { Borland.Vcl.TEndDragEvent stub_result=base.get_OnEndDrag(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnEndDrag(Borland.Vcl.TEndDragEvent Value) { base.set_OnEndDrag(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TMouseEvent get_OnMouseDown() { Borland.Vcl.TMouseEvent stub_result=base.get_OnMouseDown(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnMouseDown(Borland.Vcl.TMouseEvent Value) { base.set_OnMouseDown(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TMouseEvent get_OnMouseUp() { Borland.Vcl.TMouseEvent stub_result=base.get_OnMouseUp(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnMouseUp(Borland.Vcl.TMouseEvent Value) { base.set_OnMouseUp(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TMouseMoveEvent get_OnMouseMove() { Borland.Vcl.TMouseMoveEvent stub_result=base.get_OnMouseMove(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnMouseMove(Borland.Vcl.TMouseMoveEvent Value) { base.set_OnMouseMove(Value); }
+
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public Borland.Vcl.TStartDragEvent get_OnStartDrag() { Borland.Vcl.TStartDragEvent stub_result=base.get_OnStartDrag(); return stub_result; }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        new
+        public void set_OnStartDrag(Borland.Vcl.TStartDragEvent Value) { base.set_OnStartDrag(Value); }
+
+        /// <summary>
+        /// Each of these events holds one handler, not a multicast list. Adding replaces any
+        /// previous handler, and removing clears it only if the given handler is the one currently
+        /// set.
+        /// </summary>
+        public event TDownloadErrorEvent OnDownLoadError
+        {
+            [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+            add { set_OnDownLoadError(value); }
+            [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+            remove { if (get_OnDownLoadError() == value) set_OnDownLoadError(null); }
+        }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        public TDownloadErrorEvent get_OnDownLoadError()
+        {
+            TDownloadErrorEvent stub_result=this.FOnDownLoadError;
+            return stub_result;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        public void set_OnDownLoadError(TDownloadErrorEvent Value)
+        {
+            this.FOnDownLoadError = Value;
+        }
+
+        public event TDownloadCompleteEvent OnDownLoadComplete
+        {
+            [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+            add { set_OnDownLoadComplete(value); }
+            [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+            remove { if (get_OnDownLoadComplete() == value) set_OnDownLoadComplete(null); }
+        }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        public TDownloadCompleteEvent get_OnDownLoadComplete()
+        {
+            TDownloadCompleteEvent stub_result=this.FOnDownLoadComplete;
+            return stub_result;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        public void set_OnDownLoadComplete(TDownloadCompleteEvent Value)
+        {
+            this.FOnDownLoadComplete = Value;
+        }
+
+        public event TDownloadCancelEvent OnDownLoadCancel
+        {
+            [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+            add { set_OnDownLoadCancel(value); }
+            [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+            remove { if (get_OnDownLoadCancel() == value) set_OnDownLoadCancel(null); }
+        }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        public TDownloadCancelEvent get_OnDownLoadCancel()
+        {
+            TDownloadCancelEvent stub_result=this.FOnDownLoadCancel;
+            return stub_result;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        public void set_OnDownLoadCancel(TDownloadCancelEvent Value)
+        {
+            this.FOnDownLoadCancel = Value;
+        }
+
+        public event TDownloadProgressEvent OnDownLoadProgress
+        {
+            [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+            add { set_OnDownLoadProgress(value); }
+            [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+            remove { if (get_OnDownLoadProgress() == value) set_OnDownLoadProgress(null); }
+        }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        public TDownloadProgressEvent get_OnDownLoadProgress()
+        {
+            TDownloadProgressEvent stub_result=this.FOnDownLoadProgress;
+            return stub_result;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
+        public void set_OnDownLoadProgress(TDownloadProgressEvent Value)
+        {
+            this.FOnDownLoadProgress = Value;
+        }
+
+        #endregion ' Events '
+        /// <summary>
+        /// Returns the larger of a and b. Paint uses it with a = 0 to keep drawing offsets from
+        /// going negative.
+        /// </summary>
+        private static int ap(int a, int b)
+        {
+            int stub_result = (a > b) ? a : b;
+            return stub_result;
+        }
+    }
+
+    /// <summary>
+    /// A collection entry holding its own picture together with a Name and Tag that other display
+    /// components use to look it up.
+    /// </summary>
+    [Borland.Delphi.TUnitNameAttribute("PictureContainer")]
+    public class TPictureItem : Borland.Vcl.TCollectionItem
+    {
+        internal THTMLPicture FPicture;
+        internal Int32 FTag;
+        internal String FName;
+
+        internal void SetPicture(THTMLPicture Value)
+        {
+            // As with the control, the item keeps its own picture instance and copies Value's
+            // contents into it.
+            FPicture.Assign(Value);
+        }
+
+        public TPictureItem(TCollection Collection)
+            : base(Collection)
+        {
+            FPicture = new THTMLPicture();
+        }
+        public override void Destroy()
+        {
+            if (!Disposed_)
+            {
+                FPicture.Free();
+                base.Destroy();
+                Disposed_ = true;
+            }
+        }
+        /// <summary>
+        /// Source must be a non-null TPictureItem; any other object fails the cast. Name and Tag
+        /// are copied and the picture's contents are assigned into this item's own picture.
+        /// </summary>
+        public override void Assign(System.MarshalByRefObject Source)
+        {
+            this.Name = ((TPictureItem)Source).Name;
+            this.Tag = ((TPictureItem)Source).Tag;
+            this.Picture.Assign(((TPictureItem)Source).Picture);
+        }
+        [Browsable(true)]
+        public THTMLPicture Picture { get { var stub_result_ = FPicture; return stub_result_; } set { SetPicture(value); } }
+
+        /// <summary>
+        /// Stored as given. Nothing here rejects a null, empty or duplicate Name within the
+        /// collection.
+        /// </summary>
+        [Browsable(true)]
+        public String Name { get { var stub_result_ = FName; return stub_result_; } set { FName = value; } }
+
+        [Browsable(true)]
+        public Int32 Tag { get { var stub_result_ = FTag; return stub_result_; } set { FTag = value;  } }
+    }
+
+    /// <summary>
+    /// Typed collection of TPictureItem entries owned by a component.
+    /// </summary>
+    [Borland.Delphi.TUnitNameAttribute("PictureContainer")]
+    public class TPictureCollection : TCollection
+    {
+        internal Component FOwner;
+
+        internal TPictureItem GetItem(Int32 Index)
+        {
+            // Uses as, so an entry that is not a TPictureItem comes back as null rather than
+            // throwing.
+            return base.get_Items(Index) as TPictureItem;
+        }
+
+        internal void SetItem(Int32 Index, TPictureItem Value)
+        {
+            base.SetItem(Index, Value);
+        }
+
+        /// <summary>
+        /// Reports the component passed to the constructor as owner, which the framework uses to
+        /// place the collection under that component.
+        /// </summary>
+        protected internal override MarshalByRefObject GetOwner()
+        {
+            MarshalByRefObject stub_result=FOwner;
+            return stub_result;
+        }
+
+        public TPictureCollection(System.ComponentModel.Component AOwner)
+            : base(TPictureItem.m.ax)
+        {
+            this.FOwner = AOwner;
+        }
+
+        new
+        public TPictureItem Add()
+        {
+            var stub_result=base.Add() as TPictureItem; 
+            return stub_result; 
+        }
+
+        new
+        public TPictureItem Insert(Int32 index)
+        {
+            var stub_result=base.Insert(index) as TPictureItem;
+            return stub_result;
+        }
+
+        [System.ComponentModel.Browsable(false)]
+        [System.Runtime.CompilerServices.IndexerName("Items")]
+        public TPictureItem this[int Index] { get { var stub_result_ = GetItem(Index); return stub_result_; } set { SetItem(Index, value); } }
+    }
+
+}
