@@ -11,6 +11,7 @@ namespace AdvGradient {
 public partial class TGradientStyle : System.MarshalByRefObject, __n529e580687b6b2426e710764 {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
  public partial class MetaTGradientStyle : __na21253d601aa31a4612b438b {
+ public static MetaTGradientStyle Instance;
  /// <summary>
  /// Each metaclass records the type handle of the class it describes, so class-reference calls such
  /// as ClassName and InheritsFrom resolve against TGradientStyle.
@@ -31,6 +32,13 @@ public partial class TGradientStyle : System.MarshalByRefObject, __n529e580687b6
   return result;
   }
  }
+internal TColor FBorderColor;
+internal TColor FColorFrom;
+internal TColor FColorTo;
+internal TColor FColorMirrorFrom;
+internal TColor FColorMirrorTo;
+internal bool FDirection;
+internal TNotifyEvent FOnChange;
 #region Property Implementations
 /// <summary>
 /// Each colour setter raises OnChange only when the value differs, so assigning the current colour

@@ -140,8 +140,9 @@ namespace HTMListB
 	/// state.
 	/// </summary>
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-	internal struct e
+	internal struct TDrawContext
 	{
+		public PictureContainer.TPictureContainer pc;
 		public int holdfont;
 		public bool isPara;
 		public Borland.Vcl.TColor pencolor;
@@ -270,6 +271,8 @@ int get_Attributes(out int dwAttr);
 	
 	[Borland.Delphi.TUnitName("PictureContainer")]public partial class TPictureContainer : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IComponent, Borland.Vcl.IPersistent
 	{
+		internal PictureContainer.TPictureCollection FItems;
+		internal bool Disposed_;
 		/// <summary>
 		/// Replaces the collection reference outright; the previous collection is neither freed nor
 		/// copied, and Dispose frees whichever collection is held at that time.
@@ -843,6 +846,7 @@ int get_Attributes(out int dwAttr);
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)][System.CLSCompliant(false)]public class o : Borland.Delphi.TClass
 		{
+			public static o az;
 			public o() : base()
 			{
 				FInstanceTypeHandle = (typeof(PictureContainer.TPictureContainer)).TypeHandle;

@@ -11,6 +11,7 @@ namespace HTMLText {
 public partial class THTMLStaticText : Borland.Vcl.TCustomStaticText {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
  public partial class MetaTHTMLStaticText : Borland.Vcl.TCustomStaticText.__n099ba22332f3e4659fffb8bf {
+ public static MetaTHTMLStaticText Instance;
  public MetaTHTMLStaticText() { FInstanceTypeHandle = typeof(THTMLStaticText).TypeHandle; FClassParent = __n099ba22332f3e4659fffb8bf.__nb235c1e93c71e7796b98d39c; }
  static MetaTHTMLStaticText() { Instance = new MetaTHTMLStaticText(); RuntimeHelpers.RunClassConstructor(typeof(THTMLStaticText).TypeHandle); }
   /// <summary>

@@ -34,6 +34,7 @@ namespace HTMLText
 		internal TAnchorClick FAnchorKeypress;
 		internal Borland.Vcl.TImageList FImages;
 		internal global::PictureContainer.THTMLPictureCache FImageCache;
+		internal global::PictureContainer.TPictureContainer FContainer;
 		
 		internal bool FHover;
 		
@@ -202,7 +203,7 @@ namespace HTMLText
 				case TVAlignment.tvaBottom:
 					// Measuring pass, used only to apply the same vertical alignment as DoPaint.
 					// Point (0,0) is passed because no hit test is wanted here.
-					global::HTMLText.Units.HTMLText.HTMLDrawEx(C, s, ClRect, FImages, P.X, P.Y, -1, -1, FShadowOffset, true, false, false, false, false, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref FTitle, ref AnchorStr, ref UrlStr, ref Width, ref Height, ref CharCnt, ref FHyperLink, ref r, FImageCache, FContainer, 0);
+					global::HTMListB.Units.HTMListB.HTMLDrawEx(C, s, ClRect, FImages, P.X, P.Y, -1, -1, FShadowOffset, true, false, false, false, false, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref FTitle, ref AnchorStr, ref UrlStr, ref Width, ref Height, ref CharCnt, ref FHyperLink, ref r, FImageCache, FContainer, 0);
 
 					if (Height < this.Height)
 
@@ -224,7 +225,7 @@ namespace HTMLText
 
 			// Also updates FHoverHyperLink, the index of the link under the point, which DoPaint
 			// uses to draw the hover state.
-			if (global::HTMLText.Units.HTMLText.HTMLDrawEx(C, s, ClRect, FImages, x, y, -1, -1, FShadowOffset, true, false, false, false, false, FHover, !FEllipsis, 1.0, (TColor)0xFFFFFF, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, ref FTitle, ref AnchorStr, ref UrlStr, ref Width, ref Height, ref CharCnt, ref FHoverHyperLink, ref hoverrect, FImageCache, FContainer, 0))
+			if (global::HTMListB.Units.HTMListB.HTMLDrawEx(C, s, ClRect, FImages, x, y, -1, -1, FShadowOffset, true, false, false, false, false, FHover, !FEllipsis, 1.0, (TColor)0xFFFFFF, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, ref FTitle, ref AnchorStr, ref UrlStr, ref Width, ref Height, ref CharCnt, ref FHoverHyperLink, ref hoverrect, FImageCache, FContainer, 0))
 				result = FTitle;
 			else
 				FHoverHyperLink = -1;
@@ -607,7 +608,7 @@ namespace HTMLText
 			{
 				FDownScroll = false;
 				FUpScroll = false;
-				global::HTMLText.Units.HTMLText.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, true, true, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, true, true, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
 				if (Y >= Height + FVOffset)
 				{
 					HoverRect = ActualRect;
@@ -634,7 +635,7 @@ namespace HTMLText
 			{
 				case TVAlignment.tvaCenter:
 				case TVAlignment.tvaBottom:
-					global::HTMLText.Units.HTMLText.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, true, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+					global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, true, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
 
 					if (Y < this.Height)
 
@@ -667,14 +668,14 @@ namespace HTMLText
 			{
 				Borland.Vcl.Units.Types.OffsetRect(ref ClRect, 1, 1);
 				Canvas.Font.Color = (TColor)0xFFFFFF;
-				global::HTMLText.Units.HTMLText.HTMLDrawEx(Canvas, s, ClRect, null, 0, 0, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, (TColor)0xFFFFFF, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, null, 0, 0, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, (TColor)0xFFFFFF, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
 				Canvas.Font.Color = (TColor)0x808080;
 				Borland.Vcl.Units.Types.OffsetRect(ref ClRect, -1, -1);
-				global::HTMLText.Units.HTMLText.HTMLDrawEx(Canvas, s, ClRect, FImages, 0, 0, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, (TColor)0x808080, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, 0, 0, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, (TColor)0x808080, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
 			}
 
 			else
-				global::HTMLText.Units.HTMLText.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
 			FHTMLHeight = Y;
 			FHTMLWidth = X;
 			Borland.Vcl.Units.Windows.SelectClipRgn(Canvas.Handle, 0);
@@ -787,7 +788,7 @@ namespace HTMLText
 		internal string GetText()
 		{
 			string result;
-			result = global::HTMLText.Units.HTMLText.HTMLStrip(GetDisplText());
+			result = global::HTMListB.Units.HTMListB.HTMLStrip(GetDisplText());
 			return result;
 		}
 
@@ -1189,22 +1190,22 @@ namespace HTMLText
 		/// </summary>
 		public void HilightText(string HiText, bool DoCase)
 		{
-			HTMLText.Text = global::HTMLText.Units.HTMLText.HiLight(HTMLText.Text, HiText, "hi", DoCase);
+			HTMLText.Text = global::HTMListB.Units.HTMListB.HiLight(HTMLText.Text, HiText, "hi", DoCase);
 		}
 
 		public void UnHilightText()
 		{
-			HTMLText.Text = global::HTMLText.Units.HTMLText.UnHiLight(HTMLText.Text, "hi");
+			HTMLText.Text = global::HTMListB.Units.HTMListB.UnHiLight(HTMLText.Text, "hi");
 		}
 
 		public void MarkText(string HiText, bool DoCase)
 		{
-			HTMLText.Text = global::HTMLText.Units.HTMLText.HiLight(HTMLText.Text, HiText, "e", DoCase);
+			HTMLText.Text = global::HTMListB.Units.HTMListB.HiLight(HTMLText.Text, HiText, "e", DoCase);
 		}
 
 		public void UnMarkText()
 		{
-			HTMLText.Text = global::HTMLText.Units.HTMLText.UnHiLight(HTMLText.Text, "e");
+			HTMLText.Text = global::HTMListB.Units.HTMListB.UnHiLight(HTMLText.Text, "e");
 		}
 
 		[System.ComponentModel.Browsable(false)]

@@ -12,7 +12,7 @@ namespace HTMListB
        /// instead of this type.
        /// </summary>
        [TMethod(MethodKind.mkClassFunction)]
-       public static Exception CreateFmt(MetaClass Self, [In] string Msg, [In] params object[] Args)
+       public static Exception CreateFmt(MetaEHTMListBoxError Self, [In] string Msg, [In] params object[] Args)
        {
            // Msg is a format string filled from Args.
            return ExceptionHelper.CreateFmt(Self, Msg, Args);
@@ -22,7 +22,7 @@ namespace HTMListB
        /// AHelpContext is the help topic stored with the new exception.
        /// </summary>
        [TMethod(MethodKind.mkClassFunction)]
-       public static Exception CreateHelp(MetaClass Self, [In] string Msg, int AHelpContext)
+       public static Exception CreateHelp(MetaEHTMListBoxError Self, [In] string Msg, int AHelpContext)
        {
            Exception Result = default(Exception);
            Result = ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
@@ -30,7 +30,7 @@ namespace HTMListB
        }
 
        [TMethod(MethodKind.mkClassFunction)]
-       public static Exception CreateFmtHelp(MetaClass Self, [In] string Msg, [In] object[] Args, int AHelpContext)
+       public static Exception CreateFmtHelp(MetaEHTMListBoxError Self, [In] string Msg, [In] object[] Args, int AHelpContext)
        {
            Exception Result = default(Exception);
            Result = ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
@@ -57,16 +57,16 @@ namespace HTMListB
            TObjectHelper.Free(this);
        }
 
-       [return: TAliasType(typeof(ObjectType))]
-       public ObjectType ClassType()
+       [return: TAliasType(typeof(TClass))]
+       public TClass ClassType()
        {
-           ObjectType Result = default(ObjectType);
+           TClass Result = default(TClass);
            Result = TObjectHelper.ClassType(this);
            return Result;
        }
 
        [TMethod(MethodKind.mkClassFunction)]
-       public static string ClassName(MetaClass Self)
+       public static string ClassName(MetaEHTMListBoxError Self)
        {
            string Result = default(string);
            Result = TObjectHelper.ClassName(Self);
@@ -74,7 +74,7 @@ namespace HTMListB
        }
 
        [TMethod(MethodKind.mkClassFunction)]
-       public static bool ClassNameIs(MetaClass Self, [In] string Name)
+       public static bool ClassNameIs(MetaEHTMListBoxError Self, [In] string Name)
        {
            bool Result = default(bool);
            Result = TObjectHelper.ClassNameIs(Self, Name);
@@ -82,16 +82,16 @@ namespace HTMListB
        }
 
        [TMethod(MethodKind.mkClassFunction)]
-       [return: TAliasType(typeof(ObjectType))]
-       public static ObjectType ClassParent(MetaClass Self)
+       [return: TAliasType(typeof(TClass))]
+       public static TClass ClassParent(MetaEHTMListBoxError Self)
        {
-           ObjectType Result = default(ObjectType);
+           TClass Result = default(TClass);
            Result = TObjectHelper.ClassParent(Self);
            return Result;
        }
 
        [TMethod(MethodKind.mkClassFunction)]
-       public static Type ClassInfo(MetaClass Self)
+       public static Type ClassInfo(MetaEHTMListBoxError Self)
        {
            Type Result = default(Type);
            Result = TObjectHelper.ClassInfo(Self);
@@ -99,7 +99,7 @@ namespace HTMListB
        }
 
        [TMethod(MethodKind.mkClassFunction)]
-       public static bool InheritsFrom(MetaClass Self, ObjectType AClass)
+       public static bool InheritsFrom(MetaEHTMListBoxError Self, TClass AClass)
        {
            bool Result = default(bool);
            Result = TObjectHelper.InheritsFrom(Self, AClass);
@@ -111,7 +111,7 @@ namespace HTMListB
        /// not a raw code address.
        /// </summary>
        [TMethod(MethodKind.mkClassFunction)]
-       public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
+       public static System.Reflection.MemberInfo MethodAddress(MetaEHTMListBoxError Self, [In] string AName)
        {
            System.Reflection.MemberInfo Result = default(System.Reflection.MemberInfo);
            Result = TObjectHelper.MethodAddress(Self, AName);
@@ -119,7 +119,7 @@ namespace HTMListB
        }
 
        [TMethod(MethodKind.mkClassFunction)]
-       public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
+       public static string MethodName(MetaEHTMListBoxError Self, System.Reflection.MemberInfo ACode)
        {
            string Result = default(string);
            Result = TObjectHelper.MethodName(Self, ACode);

@@ -12,6 +12,7 @@ namespace HTMListB {
 public partial class EHTMListBoxError : System.Exception {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
  public partial class MetaEHTMListBoxError : Borland.Delphi.__na21253d601aa31a4612b438b {
+ public static MetaEHTMListBoxError Instance;
  /// <summary>
  /// The exception metaclass has no parent link set, unlike the component metaclasses.
  /// </summary>
@@ -43,6 +44,7 @@ public partial class EHTMListBoxError : System.Exception {
 public partial class THTMListBox : Borland.Vcl.TCustomListBox, AdvStyleIF.ITMSStyle {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
  public partial class MetaTHTMListBox : Borland.Vcl.TCustomListBox.__n5afdc34f78a814b0e2751639 {
+ public static MetaTHTMListBox Instance;
  public MetaTHTMListBox() { FInstanceTypeHandle = typeof(THTMListBox).TypeHandle; FClassParent = __n5afdc34f78a814b0e2751639.__nb235c1e93c71e7796b98d39c; }
  static MetaTHTMListBox() { Instance = new MetaTHTMListBox(); RuntimeHelpers.RunClassConstructor(typeof(THTMListBox).TypeHandle); }
   /// <summary>

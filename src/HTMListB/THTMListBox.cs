@@ -36,6 +36,9 @@ namespace HTMListB {
     internal int FMaxExtent;
     internal int FUpdateCount;
     internal PictureContainer.THTMLPictureCache FImageCache;
+    internal TPictureContainer FContainer;
+    internal TGradientStyle FSelectionColors;
+    internal bool Disposed_;
     internal int FTimerCount;
     internal bool FEllipsis;
     internal int FLastHintPos;

@@ -28,7 +28,7 @@ namespace PictureContainer
     /// Frames are numbered from 1.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("PictureContainer")]
-    public class THTMLPicture : Borland.Vcl.TGraphic, System.IDisposable
+    public partial class THTMLPicture : Borland.Vcl.TGraphic, System.IDisposable
     {
         internal Borland.Vcl.TMemoryStream FDatastream;
         internal bool FIsEmpty;
@@ -692,6 +692,14 @@ namespace PictureContainer
             }
         }
 
+        /// <summary>
+        /// Called on each tick of the controls' 100 ms timer; true when the frame changed.
+        /// </summary>
+        public bool Step()
+        {
+            throw new System.NotImplementedException("[pictures] issue 7: THTMLPicture.Step");
+        }
+
         // properties
         [System.ComponentModel.Browsable(false)]
         public int MaxWidth
@@ -934,7 +942,7 @@ namespace PictureContainer
     }
 
     [Borland.Delphi.TUnitNameAttribute("PictureContainer")]
-    public class TDownLoadThread : Borland.Vcl.TThread
+    public partial class TDownLoadThread : Borland.Vcl.TThread
     {
         internal THTMLPicture HTMLPicture;
 
@@ -962,7 +970,7 @@ namespace PictureContainer
     /// A TList whose items are THTMLPicture instances.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("PictureContainer")]
-    public class THTMLPictureCache : Borland.Vcl.TList
+    public partial class THTMLPictureCache : Borland.Vcl.TList
     {
         internal void SetPicture(int Index, THTMLPicture Value)
         {

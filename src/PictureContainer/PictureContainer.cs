@@ -8,7 +8,7 @@ using PictureContainer.Units;
 namespace PictureContainer
 {
     [Borland.Delphi.TUnitNameAttribute("PictureContainer")]
-    public  class THTMLImage : Borland.Vcl.TGraphicControl
+    public partial class THTMLImage : Borland.Vcl.TGraphicControl
     {
         /// <summary>
         /// These are GetDeviceCaps index values for the horizontal and vertical logical pixels per
@@ -18,6 +18,7 @@ namespace PictureContainer
         private const Int32 LOGPIXELSY = 90;
 
         internal THTMLPicture FHTMLPicture;
+        internal bool Disposed_;
         internal TPicturePosition FPicturePosition;
         internal TDownloadCancelEvent FOnDownLoadCancel;
         internal TDownloadCompleteEvent FOnDownLoadComplete;
@@ -455,9 +456,10 @@ namespace PictureContainer
     /// components use to look it up.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("PictureContainer")]
-    public class TPictureItem : Borland.Vcl.TCollectionItem
+    public partial class TPictureItem : Borland.Vcl.TCollectionItem
     {
         internal THTMLPicture FPicture;
+        internal bool Disposed_;
         internal Int32 FTag;
         internal String FName;
 
@@ -510,7 +512,7 @@ namespace PictureContainer
     /// Typed collection of TPictureItem entries owned by a component.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("PictureContainer")]
-    public class TPictureCollection : TCollection
+    public partial class TPictureCollection : TCollection
     {
         internal Component FOwner;
 
@@ -537,7 +539,7 @@ namespace PictureContainer
         }
 
         public TPictureCollection(System.ComponentModel.Component AOwner)
-            : base(TPictureItem.m.ax)
+            : base(TPictureItem.MetaTPictureItem.Instance)
         {
             this.FOwner = AOwner;
         }
@@ -554,6 +556,37 @@ namespace PictureContainer
         {
             var stub_result=base.Insert(index) as TPictureItem;
             return stub_result;
+        }
+
+        /// <summary>
+        /// Steps every item's picture, as THTMLPictureCache.Animate does; true if any frame changed.
+        /// </summary>
+        public bool Animate()
+        {
+            bool Result = false;
+            for (int i = 0; i < this.Count; ++i)
+            {
+                if (this[i].Picture.Step())
+                {
+                    Result = true;
+                }
+            }
+            return Result;
+        }
+
+        /// <summary>
+        /// Returns the picture of the first item whose Name equals Name, or null if none does.
+        /// </summary>
+        public THTMLPicture FindPicture(String Name)
+        {
+            for (int i = 0; i < this.Count; ++i)
+            {
+                if (this[i].Name == Name)
+                {
+                    return this[i].Picture;
+                }
+            }
+            return null;
         }
 
         [System.ComponentModel.Browsable(false)]

@@ -12,7 +12,7 @@ namespace htmlde
    /// Inspector shows a fixed placeholder in place of the value.
    /// </summary>
    [TUnitName("htmlde")]
-   public class THTMLStringProperty : TClassProperty
+   public partial class THTMLStringProperty : TClassProperty
    {
        /// <summary>
        /// paDialog makes the inspector show an ellipsis button that calls Edit.

@@ -16,6 +16,7 @@ namespace htmlde {
 public partial class THTMLDefaultEditor : Borland.Vcl.Design.TDefaultEditor {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
  public partial class MetaTHTMLDefaultEditor : Borland.Vcl.Design.TDefaultEditor.__nf1fa68e3a089feab30addd2b {
+ public static MetaTHTMLDefaultEditor Instance;
  /// <summary>
  /// The metaclass links to the parent editor metaclass, so inherited class-reference queries walk
  /// up to TDefaultEditor.
@@ -43,6 +44,7 @@ public partial class THTMLDefaultEditor : Borland.Vcl.Design.TDefaultEditor {
 public partial class THTMLTextProperty : Borland.Vcl.Design.TClassProperty {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
  public partial class MetaTHTMLTextProperty : Borland.Vcl.Design.TClassProperty.__n7f8f04b40defd0366e2f9c53 {
+ public static MetaTHTMLTextProperty Instance;
  public MetaTHTMLTextProperty() { FInstanceTypeHandle = typeof(THTMLTextProperty).TypeHandle; FClassParent = __n7f8f04b40defd0366e2f9c53.__nb235c1e93c71e7796b98d39c; }
  static MetaTHTMLTextProperty() { Instance = new MetaTHTMLTextProperty(); RuntimeHelpers.RunClassConstructor(typeof(THTMLTextProperty).TypeHandle); }
   /// <summary>
@@ -65,6 +67,7 @@ public partial class THTMLTextProperty : Borland.Vcl.Design.TClassProperty {
 public partial class THTMLStringProperty : Borland.Vcl.Design.TClassProperty {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
  public partial class MetaTHTMLStringProperty : Borland.Vcl.Design.TClassProperty.__n7f8f04b40defd0366e2f9c53 {
+ public static MetaTHTMLStringProperty Instance;
  public MetaTHTMLStringProperty() { FInstanceTypeHandle = typeof(THTMLStringProperty).TypeHandle; FClassParent = __n7f8f04b40defd0366e2f9c53.__nb235c1e93c71e7796b98d39c; }
  static MetaTHTMLStringProperty() { Instance = new MetaTHTMLStringProperty(); RuntimeHelpers.RunClassConstructor(typeof(THTMLStringProperty).TypeHandle); }
   /// <summary>

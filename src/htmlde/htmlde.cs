@@ -12,7 +12,7 @@ namespace htmlde
 {
 #region Unit htmlde
 [Borland.Delphi.TUnitName("htmlde")]
-public class THTMLDefaultEditor : Borland.Vcl.Design.TDefaultEditor
+public partial class THTMLDefaultEditor : Borland.Vcl.Design.TDefaultEditor
 {
 	
     /// <summary>
@@ -79,7 +79,7 @@ public class THTMLDefaultEditor : Borland.Vcl.Design.TDefaultEditor
 }
 
 [Borland.Delphi.TUnitName("htmlde")]
-public class THTMLTextProperty : Borland.Vcl.Design.TClassProperty
+public partial class THTMLTextProperty : Borland.Vcl.Design.TClassProperty
 {
 	
     /// <summary>

@@ -10,6 +10,7 @@ namespace htmlprop {
 public partial class Thtmleditor : Borland.Vcl.TForm {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
  public partial class MetaThtmleditor : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3 {
+ public static MetaThtmleditor Instance;
  public MetaThtmleditor() { FInstanceTypeHandle = typeof(Thtmleditor).TypeHandle; FClassParent = __n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c; }
  static MetaThtmleditor() { Instance = new MetaThtmleditor(); RuntimeHelpers.RunClassConstructor(typeof(Thtmleditor).TypeHandle); }
   /// <summary>
@@ -25,7 +26,7 @@ public partial class Thtmleditor : Borland.Vcl.TForm {
   /// This overload forwards the dummy argument and the state unchanged; both default to zero when
   /// the caller omits them.
   /// </summary>
-  public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((__n42ae3995bb5a27f8201ec102)0)] __n42ae3995bb5a27f8201ec102 AState) {
+  public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((Borland.Vcl.TmssCreateMode)0)] Borland.Vcl.TmssCreateMode AState) {
   object result;
   result = new Thtmleditor(AOwner, Dummy, AState);
   return result;

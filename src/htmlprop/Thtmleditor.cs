@@ -9,7 +9,7 @@ namespace htmlprop
 {
 #region Unit htmlprop
 [Borland.Delphi.TUnitName("htmlprop")]
-public class Thtmleditor : Borland.Vcl.TForm
+public partial class Thtmleditor : Borland.Vcl.TForm
 {
 	
     public Borland.Vcl.TToolBar ToolBar1;

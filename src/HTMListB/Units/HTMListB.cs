@@ -628,6 +628,12 @@ public sealed partial class HTMListB {
     return IsOver;
   }
   /// <summary>
+  /// Lays out one line of markup taken off the front of s at r; with Calc it only measures.
+  /// </summary>
+  internal static string HTMLDrawLine(ref int XSize, ref int MouseLink, ref TRect HoverRect, ref string AnchorVal, ref string FocusAnchor, ref int HyperLinks, ref string StripVal, ref TDrawContext Context, TCanvas Canvas, ref string s, TRect r, bool Calc, ref int LineWidth, ref int LineTextHeight, ref int SubH, ref int ImgH, ref int ImgOfs, ref TAlignment Align, ref int Indent, int XPos, int YPos, ref bool HotSpot, ref bool ImageHotSpot, int OfsX, ref int NewOfsX) {
+    throw new NotImplementedException("[engine] issue 4: HTMLDrawLine");
+  }
+  /// <summary>
   /// Turns &lt;BR&gt; and &lt;HR&gt; into CRLF, drops &lt;z&gt;...&lt;/z&gt; blocks with their
   /// contents, then removes every remaining tag. Only the "&lt;z&gt;" and "&lt;Z&gt;" spellings are
   /// matched. A '&lt;' with no later '&gt;' ends stripping and the rest is kept as it is.
@@ -659,12 +665,18 @@ public sealed partial class HTMListB {
             break;
     }
 
+    // The text kept around hidden blocks still has its tags, so it goes through the tag pass too.
+    s = result + s;
+    result = "";
     while (VarPos("<", s, ref p) > 0) {
         result = result + Borland.Delphi.Units.System.Copy(s, 1, p-1);
         if (VarPos(">", s, ref p) > 0)
             Borland.Delphi.Units.System.Delete(ref s, 1, p);
-        else
+        else {
+            // The text before the '<' is already in result, so only the rest is kept.
+            s = s.Substring(s.IndexOf('<'));
             break;
+        }
     }
 
     result = result + s;
@@ -681,8 +693,11 @@ public sealed partial class HTMListB {
         result = result + Borland.Delphi.Units.System.Copy(s, 1, p-1);
         if (VarPos(">", s, ref p) > 0)
             Borland.Delphi.Units.System.Delete(ref s, 1, p);
-        else
+        else {
+            // The text before the '<' is already in result, so only the rest is kept.
+            s = s.Substring(s.IndexOf('<'));
             break;
+        }
     }
 
     result = result + s;

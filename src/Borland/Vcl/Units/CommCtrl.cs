@@ -34,6 +34,7 @@ internal sealed class CommCtrl {
 [DllImport("comctl32.dll", SetLastError=true, CharSet=CharSet.Ansi)]
 [SuppressUnmanagedCodeSecurity()]
   internal static extern Borland.Delphi.LongBool ImageList_GetIconSize(int ImageList, out int CX, out int CY);
+internal const uint ILD_TRANSPARENT = 1;
 #endregion
 
 

@@ -157,6 +157,18 @@ Windows_init();
 
 
 #region Class Methods
+internal const int TRANSPARENT = 1;
+internal const int SW_SHOWNORMAL = 1;
+internal const int SM_CXVSCROLL = 2;
+internal const int SB_HORZ = 0;
+/// <summary>
+/// This keeps only bits 0 to 15, so LoWord(0x12345678) gives 0x5678.
+/// </summary>
+internal static ushort LoWord(uint l) {
+ ushort Result;
+Result = (ushort)(l & 0xFFFF);
+return Result;
+}
 /// <summary>
 /// The first byte is the low byte and the second the high byte, so MakeWord(0x34, 0x12) gives
 /// 0x1234.

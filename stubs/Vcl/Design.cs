@@ -1,0 +1,94 @@
+// Stand-in for Delphi's IDE design-time units (DesignIntf, DesignEditors): the designer, component
+// editors and property editors as the package's editors use them.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Reflection;
+
+namespace Borland.Vcl.Design
+{
+	public enum TPropertyAttribute : byte { paValueList, paSubProperties, paDialog, paMultiSelect, paAutoUpdate, paSortList, paReadOnly }
+	[Flags] public enum TPropertyAttributes : int { paValueList = 1, paSubProperties = 2, paDialog = 4, paMultiSelect = 8, paAutoUpdate = 16, paSortList = 32, paReadOnly = 64 }
+
+	/// <summary>The form designer the editors report changes to.</summary>
+	public interface IDesigner
+	{
+		void Modified();
+	}
+
+	public interface IProperty
+	{
+		string GetName();
+		void Edit();
+	}
+
+	/// <summary>A property editor for one property of the selected components.</summary>
+	public class TPropertyEditor : IProperty
+	{
+		readonly IDesigner FDesigner;
+		readonly List<object> FComponents = new List<object>();
+		PropertyInfo FProp;
+		public TPropertyEditor(IDesigner ADesigner, int APropCount) { FDesigner = ADesigner; }
+		public IDesigner Designer { get { return FDesigner; } }
+		/// <summary>Points the editor at property Prop of Instance (the designer does this before use).</summary>
+		public void SetPropEntry(int Index, object Instance, PropertyInfo Prop)
+		{
+			while (FComponents.Count <= Index) FComponents.Add(null);
+			FComponents[Index] = Instance;
+			FProp = Prop;
+		}
+		public object GetComponent(int Index) { return FComponents[Index]; }
+		public virtual string GetName() { return FProp.Name; }
+		public virtual TPropertyAttributes GetAttributes() { return TPropertyAttributes.paMultiSelect; }
+		public virtual void Edit() { }
+		public virtual string GetValue() { return Convert.ToString(FProp.GetValue(GetComponent(0), null)); }
+		public virtual void SetValue(string Value) { SetStrValue(Value); }
+		public object GetObjValue() { return FProp.GetValue(GetComponent(0), null); }
+		public string GetStrValue() { return (string)FProp.GetValue(GetComponent(0), null); }
+		public void SetObjValue(object Value) { foreach (object c in FComponents) FProp.SetValue(c, Value, null); Modified(); }
+		public void SetStrValue(string Value) { foreach (object c in FComponents) FProp.SetValue(c, Value, null); Modified(); }
+		public void Modified() { FDesigner?.Modified(); }
+	}
+
+	public class TClassProperty : TPropertyEditor
+	{
+		public class __n7f8f04b40defd0366e2f9c53 : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static new __n7f8f04b40defd0366e2f9c53 __nb235c1e93c71e7796b98d39c = new __n7f8f04b40defd0366e2f9c53 { FInstanceTypeHandle = typeof(TClassProperty).TypeHandle };
+			public virtual object __n44d8890f883820620ec58307(IDesigner ADesigner, int APropCount) { return new TClassProperty(ADesigner, APropCount); }
+		}
+		public TClassProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) { }
+		public override TPropertyAttributes GetAttributes() { return TPropertyAttributes.paMultiSelect | TPropertyAttributes.paSubProperties | TPropertyAttributes.paReadOnly; }
+	}
+
+	/// <summary>A component editor: verbs, and Edit on a double click.</summary>
+	public class TComponentEditor
+	{
+		readonly Component FComponent; readonly IDesigner FDesigner;
+		public TComponentEditor(Component AComponent, IDesigner ADesigner) { FComponent = AComponent; FDesigner = ADesigner; }
+		public Component Component { get { return FComponent; } }
+		public IDesigner Designer { get { return FDesigner; } }
+		public virtual void Edit() { if (GetVerbCount() > 0) ExecuteVerb(0); }
+		public virtual void ExecuteVerb(int Index) { }
+		public virtual string GetVerb(int Index) { return ""; }
+		public virtual int GetVerbCount() { return 0; }
+	}
+
+	public class TDefaultEditor : TComponentEditor
+	{
+		public class __nf1fa68e3a089feab30addd2b : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static new __nf1fa68e3a089feab30addd2b __nb235c1e93c71e7796b98d39c = new __nf1fa68e3a089feab30addd2b { FInstanceTypeHandle = typeof(TDefaultEditor).TypeHandle };
+			public virtual object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner) { return new TDefaultEditor(AComponent, ADesigner); }
+		}
+		public TDefaultEditor(Component AComponent, IDesigner ADesigner) : base(AComponent, ADesigner) { }
+		protected internal virtual void EditProperty(IProperty Prop, ref bool Continue) { }
+		public override void Edit() { throw new NotImplementedException("[design] issue 8: TDefaultEditor.Edit"); }
+	}
+}
+
+namespace Borland.Vcl.Design.Units
+{
+	public sealed class DesignIntf { }
+	public sealed class DesignEditors { }
+}
