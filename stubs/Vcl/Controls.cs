@@ -34,7 +34,21 @@ namespace Borland.Vcl
 		int FLeft, FTop, FWidth, FHeight;
 		TFont FFont = new TFont();
 		TWinControl FParent;
-		public TWinControl Parent { get { return FParent; } set { FParent = value; } }
+		/// <summary>The control that shows this one; a windowed parent's window takes this control's window.</summary>
+		public TWinControl Parent
+		{
+			get { return FParent; }
+			set
+			{
+				if (FParent == value) return;
+				FParent?.FControls.Remove(this);
+				FParent = value;
+				if (value == null) return;
+				value.FControls.Add(this);
+				if (value.HandleAllocated()) value.InsertWindow(this);
+				Invalidate();
+			}
+		}
 		public int Left { get { return FLeft; } set { SetBounds(value, FTop, FWidth, FHeight); } }
 		public int Top { get { return FTop; } set { SetBounds(FLeft, value, FWidth, FHeight); } }
 		public int Width { get { return FWidth; } set { SetBounds(FLeft, FTop, value, FHeight); } }
@@ -43,15 +57,23 @@ namespace Borland.Vcl
 		{
 			bool sized = AWidth != FWidth || AHeight != FHeight;
 			FLeft = ALeft; FTop = ATop; FWidth = AWidth; FHeight = AHeight;
+			UpdateWindowBounds();
 			if (sized) BoundsChanged();
 		}
+		internal virtual void UpdateWindowBounds() { FParent?.Invalidate(); }
 		protected virtual void BoundsChanged() { }
 		public TRect ClientRect { get { return GetClientRect(); } }
 		public virtual TRect GetClientRect() { return new TRect(0, 0, FWidth, FHeight); }
 		public TFont Font { get { return FFont; } set { FFont.Assign(value); } }
-		public TColor Color { get; set; } = TColor.clBtnFace;
-		public bool Enabled { get; set; } = true;
-		public bool Visible { get; set; } = true;
+		TColor FColor = TColor.clBtnFace;
+		bool FEnabled = true, FVisible = true;
+		TCursor FCursor;
+		public TColor Color { get { return FColor; } set { FColor = value; Invalidate(); } }
+		/// <summary>A change is announced with CM_ENABLEDCHANGED.</summary>
+		public bool Enabled { get { return FEnabled; } set { if (FEnabled == value) return; FEnabled = value; WindowChanged(); Perform(Units.Messages.CM_ENABLEDCHANGED, 0, 0); } }
+		public bool Visible { get { return FVisible; } set { FVisible = value; WindowChanged(); Invalidate(); } }
+		public TCursor Cursor { get { return FCursor; } set { FCursor = value; WindowChanged(); } }
+		internal virtual void WindowChanged() { }
 		public string Caption { get; set; } = "";
 		public string Hint { get; set; } = "";
 		public bool ShowHint { get; set; }
@@ -60,7 +82,6 @@ namespace Borland.Vcl
 		public bool ParentFont { get; set; } = true;
 		public bool ParentBiDiMode { get; set; } = true;
 		public TBiDiMode BiDiMode { get; set; }
-		public TCursor Cursor { get; set; }
 		public TCursor DragCursor { get; set; } = TCursor.crDrag;
 		public TDragMode DragMode { get; set; }
 		public TDragKind DragKind { get; set; }
@@ -80,9 +101,16 @@ namespace Borland.Vcl
 		public bool stored_ShowHint() { return true; }
 		public bool stored_Visible() { return true; }
 
-		public virtual void Invalidate() { }
-		public TPoint ScreenToClient(TPoint Point) { throw new NotImplementedException("[runtime] issue 3: ScreenToClient"); }
-		public TPoint ClientToScreen(TPoint Point) { throw new NotImplementedException("[runtime] issue 3: ClientToScreen"); }
+		public virtual void Invalidate() { FParent?.InvalidateRect(new TRect(FLeft, FTop, FLeft + FWidth, FTop + FHeight)); }
+		/// <summary>The top-left of this control's client area on the screen.</summary>
+		internal virtual TPoint Origin()
+		{
+			if (FParent == null) return new TPoint(0, 0);
+			TPoint o = FParent.Origin();
+			return new TPoint(o.X + FLeft, o.Y + FTop);
+		}
+		public TPoint ScreenToClient(TPoint Point) { TPoint o = Origin(); return new TPoint(Point.X - o.X, Point.Y - o.Y); }
+		public TPoint ClientToScreen(TPoint Point) { TPoint o = Origin(); return new TPoint(Point.X + o.X, Point.Y + o.Y); }
 
 		protected internal virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) { FOnMouseDown?.Invoke(this, Button, Shift, X, Y); }
 		protected internal virtual void MouseMove(TShiftState Shift, int X, int Y) { FOnMouseMove?.Invoke(this, Shift, X, Y); }
@@ -148,9 +176,163 @@ namespace Borland.Vcl
 		public bool ParentCtl3D { get; set; } = true;
 		public TImeMode ImeMode { get; set; } = TImeMode.imDontCare;
 		public string ImeName { get; set; } = "";
-		public virtual uint Handle { get { throw new NotImplementedException("[runtime] issue 3: TWinControl.Handle"); } }
-		public virtual bool HandleAllocated() { return false; }
-		public virtual void SetFocus() { throw new NotImplementedException("[runtime] issue 3: SetFocus"); }
+		internal readonly System.Collections.Generic.List<TControl> FControls = new System.Collections.Generic.List<TControl>();
+		static readonly System.Collections.Generic.Dictionary<uint, TWinControl> FWindows = new System.Collections.Generic.Dictionary<uint, TWinControl>();
+		static uint FNextHandle = 0x10000;
+		uint FHandle;
+		internal System.Windows.Forms.Control FWindow;
+		System.Drawing.Graphics FPaintGraphics;
+		readonly System.Collections.Generic.Dictionary<uint, System.Windows.Forms.Timer> FTimers = new System.Collections.Generic.Dictionary<uint, System.Windows.Forms.Timer>();
+		System.Windows.Forms.ToolTip FToolTip;
+		string FShownHint = "";
+
+		public static TWinControl FromHandle(uint Handle) { lock (FWindows) { TWinControl w; return FWindows.TryGetValue(Handle, out w) ? w : null; } }
+		public static uint FocusedHandle()
+		{
+			lock (FWindows) foreach (var kv in FWindows) if (kv.Value.FWindow.Focused) return kv.Key;
+			return 0;
+		}
+		/// <summary>The HWND: a number for this control's window, made when first read.</summary>
+		public virtual uint Handle { get { if (FHandle == 0) CreateHandle(); return FHandle; } }
+		public virtual bool HandleAllocated() { return FHandle != 0; }
+		protected internal virtual System.Windows.Forms.Control CreateWindow() { return new VclWindow(); }
+		void CreateHandle()
+		{
+			FWindow = CreateWindow();
+			lock (FWindows) { FHandle = FNextHandle++; FWindows[FHandle] = this; }
+			Hook(FWindow);
+			UpdateWindowBounds();
+			WindowChanged();
+			if (Parent != null && Parent.HandleAllocated()) Parent.FWindow.Controls.Add(FWindow);
+			foreach (TControl c in FControls.ToArray()) InsertWindow(c);
+		}
+		internal void InsertWindow(TControl c)
+		{
+			if (c is TWinControl w) { uint h = w.Handle; if (w.FWindow.Parent != FWindow) FWindow.Controls.Add(w.FWindow); }
+			else FWindow.Invalidate();
+		}
+		internal override void UpdateWindowBounds()
+		{
+			if (FWindow == null) return;
+			if (FWindow is System.Windows.Forms.Form f) f.ClientSize = new System.Drawing.Size(Width, Height);
+			else FWindow.Bounds = new System.Drawing.Rectangle(Left, Top, Width, Height);
+		}
+		internal override void WindowChanged()
+		{
+			if (FWindow == null) return;
+			FWindow.Visible = Visible && !(FWindow is System.Windows.Forms.Form);
+			FWindow.Enabled = Enabled;
+			FWindow.Cursor = Cursor == TCursor.crHandPoint ? System.Windows.Forms.Cursors.Hand : Cursor == TCursor.crIBeam ? System.Windows.Forms.Cursors.IBeam : System.Windows.Forms.Cursors.Default;
+		}
+		internal override TPoint Origin()
+		{
+			if (FWindow == null) return base.Origin();
+			var p = FWindow.PointToScreen(System.Drawing.Point.Empty);
+			return new TPoint(p.X, p.Y);
+		}
+		public override void Invalidate() { FWindow?.Invalidate(); }
+		internal void InvalidateRect(TRect r) { FWindow?.Invalidate(Gdi.ToRectangle(r)); }
+		public void Update() { FWindow?.Update(); }
+		public void Repaint() { Invalidate(); Update(); }
+		/// <summary>A DC over the window (GetDC).</summary>
+		internal uint WindowDC() { var g = FWindow.CreateGraphics(); return Gdi.CreateDC(g, g.Dispose); }
+		/// <summary>The DC of the paint under way (BeginPaint), else one over the window.</summary>
+		internal uint PaintDC() { return FPaintGraphics != null ? Gdi.CreateDC(FPaintGraphics, null) : WindowDC(); }
+		internal void SetTimer(uint ID, uint Elapse)
+		{
+			KillTimer(ID);
+			var t = new System.Windows.Forms.Timer { Interval = (int)Math.Max(1, Elapse) };
+			t.Tick += (s, e) => Perform(Units.Messages.WM_TIMER, (int)ID, 0);
+			FTimers[ID] = t;
+			t.Start();
+		}
+		internal void KillTimer(uint ID)
+		{
+			System.Windows.Forms.Timer t;
+			if (FTimers.TryGetValue(ID, out t)) { t.Stop(); t.Dispose(); FTimers.Remove(ID); }
+		}
+		internal virtual int GetScrollPos(int Bar) { return 0; }
+		internal virtual void ShowScrollBar(int Bar, bool Show) { }
+		public virtual void SetFocus() { uint h = Handle; FWindow.Focus(); }
+		public bool Focused() { return FWindow != null && FWindow.Focused; }
+		internal void CancelHint() { FToolTip?.Hide(FWindow); FShownHint = ""; }
+
+		static TShiftState Shift(System.Windows.Forms.Keys mods, System.Windows.Forms.MouseButtons buttons)
+		{
+			TShiftState s = 0;
+			if ((mods & System.Windows.Forms.Keys.Shift) != 0) s |= TShiftState.ssShift;
+			if ((mods & System.Windows.Forms.Keys.Control) != 0) s |= TShiftState.ssCtrl;
+			if ((mods & System.Windows.Forms.Keys.Alt) != 0) s |= TShiftState.ssAlt;
+			if ((buttons & System.Windows.Forms.MouseButtons.Left) != 0) s |= TShiftState.ssLeft;
+			if ((buttons & System.Windows.Forms.MouseButtons.Right) != 0) s |= TShiftState.ssRight;
+			return s;
+		}
+		static TMouseButton Button(System.Windows.Forms.MouseButtons b)
+		{
+			return b == System.Windows.Forms.MouseButtons.Right ? TMouseButton.mbRight : b == System.Windows.Forms.MouseButtons.Middle ? TMouseButton.mbMiddle : TMouseButton.mbLeft;
+		}
+
+		/// <summary>Turns the window's Windows Forms input into VCL's messages and calls.</summary>
+		void Hook(System.Windows.Forms.Control w)
+		{
+			if (w is VclWindow v) v.Owner = this;
+			w.Paint += (s, e) =>
+			{
+				FPaintGraphics = e.Graphics;
+				try
+				{
+					Perform(Units.Messages.WM_PAINT, 0, 0);
+					foreach (TControl c in FControls.ToArray())
+						if (c is TGraphicControl gc && gc.Visible) gc.PaintOn(e.Graphics);
+				}
+				finally { FPaintGraphics = null; }
+			};
+			w.MouseDown += (s, e) => { if (TabStop && w.CanFocus) w.Focus(); MouseDown(Button(e.Button), Shift(System.Windows.Forms.Control.ModifierKeys, e.Button), e.X, e.Y); };
+			w.MouseUp += (s, e) => MouseUp(Button(e.Button), Shift(System.Windows.Forms.Control.ModifierKeys, e.Button), e.X, e.Y);
+			w.MouseMove += (s, e) => { MouseMove(Shift(System.Windows.Forms.Control.ModifierKeys, e.Button), e.X, e.Y); ShowHintAt(e.X, e.Y); };
+			w.MouseEnter += (s, e) => Perform(Units.Messages.CM_MOUSEENTER, 0, 0);
+			w.MouseLeave += (s, e) => { Perform(Units.Messages.CM_MOUSELEAVE, 0, 0); CancelHint(); };
+			w.Click += (s, e) => Click();
+			w.PreviewKeyDown += (s, e) =>
+			{
+				var k = new TWMKey { Msg = Units.Messages.CM_WANTSPECIALKEY, CharCode = (ushort)e.KeyCode };
+				TMessage m = k;
+				WndProc(ref m);
+				if (m.Result != 0) e.IsInputKey = true;
+			};
+			w.KeyDown += (s, e) =>
+			{
+				TMessage m = new TWMKey { Msg = Units.Messages.WM_KEYDOWN, CharCode = (ushort)e.KeyCode };
+				WndProc(ref m);
+			};
+			w.KeyPress += (s, e) => { char c = e.KeyChar; KeyPress(ref c); e.KeyChar = c; };
+			w.GotFocus += (s, e) => { Perform(Units.Messages.WM_SETFOCUS, 0, 0); DoEnter(); };
+			w.LostFocus += (s, e) => { Perform(Units.Messages.WM_KILLFOCUS, 0, 0); DoExit(); };
+			w.Resize += (s, e) =>
+			{
+				var size = w is System.Windows.Forms.Form f ? f.ClientSize : w.Size;
+				if (size.Width == Width && size.Height == Height) return;
+				base.SetBounds(Left, Top, size.Width, size.Height);
+				Perform(Units.Messages.WM_SIZE, 0, size.Width | size.Height << 16);
+			};
+		}
+
+		/// <summary>Asks CM_HINTSHOW what to show at the mouse and shows it beside the cursor.</summary>
+		void ShowHintAt(int X, int Y)
+		{
+			if (!ShowHint) return;
+			var info = new THintInfo { HintControl = this, CursorPos = new TPoint(X, Y), HintStr = Hint };
+			TPoint sp = ClientToScreen(new TPoint(X, Y + 20));
+			info.HintPos = sp;
+			object o = info;
+			if (Perform(Units.Messages.CM_HINTSHOW, 0, ref o) != 0 || string.IsNullOrEmpty(info.HintStr)) { CancelHint(); return; }
+			if (info.HintStr == FShownHint) return;
+			if (FToolTip == null) FToolTip = new System.Windows.Forms.ToolTip();
+			TPoint cp = ScreenToClient(info.HintPos);
+			FToolTip.Show(info.HintStr, FWindow, cp.X, cp.Y);
+			FShownHint = info.HintStr;
+			Units.Forms.Application.FHintControl = this;
+		}
 		protected internal virtual void KeyPress(ref char Key) { FOnKeyPress?.Invoke(this, ref Key); }
 		protected internal virtual void DoEnter() { FOnEnter?.Invoke(this); }
 		protected internal virtual void DoExit() { FOnExit?.Invoke(this); }
@@ -199,8 +381,28 @@ namespace Borland.Vcl
 		public void set_OnMouseMove(TMouseMoveEvent Value) { FOnMouseMove = Value; }
 		public TStartDragEvent get_OnStartDrag() { return FOnStartDrag; }
 		public void set_OnStartDrag(TStartDragEvent Value) { FOnStartDrag = Value; }
-		public TCanvas Canvas { get { throw new NotImplementedException("[runtime] issue 3: TGraphicControl.Canvas"); } }
+		readonly TCanvas FCanvas = new TCanvas();
+		/// <summary>During a paint the parent's paint DC moved to this control; otherwise a DC of the screen.</summary>
+		public TCanvas Canvas { get { if (FCanvas.Handle == 0) FCanvas.Handle = Gdi.ScreenDC(); return FCanvas; } }
 		protected internal virtual void Paint() { }
+		internal void PaintOn(System.Drawing.Graphics g)
+		{
+			System.Drawing.Drawing2D.GraphicsState st = g.Save();
+			uint old = FCanvas.Handle;
+			try
+			{
+				g.TranslateTransform(Left, Top);
+				g.IntersectClip(new System.Drawing.Rectangle(0, 0, Width, Height));
+				FCanvas.Handle = Gdi.CreateDC(g, null);
+				Paint();
+			}
+			finally
+			{
+				Gdi.ReleaseDC(FCanvas.Handle);
+				FCanvas.Handle = old;
+				g.Restore(st);
+			}
+		}
 	}
 
 	public class TCustomStaticText : TWinControl
@@ -246,10 +448,31 @@ namespace Borland.Vcl
 			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TForm(AOwner); }
 			public virtual object __n031d950c2947446590b0e203(Component AOwner, int Dummy, TmssCreateMode AState) { return new TForm(AOwner, Dummy, AState); }
 		}
-		public TForm(Component AOwner) : base(AOwner) { }
+		public TForm(Component AOwner) : base(AOwner) { Units.DfmReader.Load(this); }
 		public TForm(Component AOwner, int Dummy, TmssCreateMode AState) : base(AOwner) { }
-		public TModalResult ModalResult { get; set; }
-		public virtual int ShowModal() { throw new NotImplementedException("[runtime] issue 3: TForm.ShowModal"); }
+		TModalResult FModalResult;
+		protected internal override System.Windows.Forms.Control CreateWindow()
+		{
+			var f = new System.Windows.Forms.Form { Text = Caption, StartPosition = System.Windows.Forms.FormStartPosition.Manual };
+			f.FormClosed += (s, e) => { if (FModalResult == TModalResult.mrNone) FModalResult = TModalResult.mrCancel; };
+			return f;
+		}
+		System.Windows.Forms.Form Form { get { uint h = Handle; return (System.Windows.Forms.Form)FWindow; } }
+		/// <summary>Setting a result other than mrNone closes a modal form.</summary>
+		public TModalResult ModalResult
+		{
+			get { return FModalResult; }
+			set { FModalResult = value; if (value != TModalResult.mrNone && HandleAllocated() && Form.Modal) Form.Close(); }
+		}
+		public void Show() { Form.Text = Caption; Form.Show(); }
+		public virtual int ShowModal()
+		{
+			FModalResult = TModalResult.mrNone;
+			Form.Text = Caption;
+			Form.ShowDialog();
+			return (int)FModalResult;
+		}
+		public void Close() { if (HandleAllocated()) Form.Close(); }
 	}
 
 	public class TMemo : TWinControl
@@ -313,7 +536,34 @@ namespace Borland.Vcl
 	public class TApplication : TComponent
 	{
 		public TApplication() : base(null) { }
-		public void CancelHint() { }
+		internal TWinControl FHintControl;
+		public TForm MainForm;
+		public void CancelHint() { FHintControl?.CancelHint(); }
+		public void CreateForm(TForm Form) { if (MainForm == null) MainForm = Form; }
+		/// <summary>Shows the main form and runs the message loop until it closes.</summary>
+		public void Run()
+		{
+			MainForm.Show();
+			System.Windows.Forms.Application.Run((System.Windows.Forms.Form)MainForm.FWindow);
+		}
+		public void ProcessMessages() { System.Windows.Forms.Application.DoEvents(); }
+	}
+
+	/// <summary>The window of a windowed control: painted by the control, not by Windows Forms.</summary>
+	internal class VclWindow : System.Windows.Forms.Control
+	{
+		internal TWinControl Owner;
+		public VclWindow()
+		{
+			SetStyle(System.Windows.Forms.ControlStyles.UserPaint | System.Windows.Forms.ControlStyles.AllPaintingInWmPaint |
+				System.Windows.Forms.ControlStyles.Selectable | System.Windows.Forms.ControlStyles.ResizeRedraw, true);
+		}
+		/// <summary>WM_ERASEBKGND: a handler that sets Result says it erased the background itself.</summary>
+		protected override void OnPaintBackground(System.Windows.Forms.PaintEventArgs e)
+		{
+			if (Owner != null && Owner.Perform(Units.Messages.WM_ERASEBKGND, 0, 0) != 0) return;
+			using (var b = new System.Drawing.SolidBrush(Gdi.ToColor(Owner?.Color ?? TColor.clBtnFace))) e.Graphics.FillRectangle(b, ClientRectangle);
+		}
 	}
 
 	public class TScreen : TComponent

@@ -61,13 +61,14 @@ namespace Borland.Vcl
 
 		/// <summary>The delegates handed to the library; kept here so they are never collected.</summary>
 		static readonly List<Delegate> alive = new List<Delegate>();
+		static bool registered;
 
 		/// <summary>Hands every entry point's delegate to libvclwin32.so; later calls do nothing.</summary>
 		internal static void Register()
 		{
 			lock (alive)
 			{
-				if (alive.Count > 0) return;
+				if (registered) return;
 				Add<FindResourceFn>(Win32Api.FindResource);
 				Add<GetFileAttributesFn>(Win32Api.GetFileAttributes);
 				Add<MulDivFn>(Win32Api.MulDiv);
@@ -102,6 +103,7 @@ namespace Borland.Vcl
 				Add<ImageList_GetIconSizeFn>(Win32Api.ImageList_GetIconSize);
 				Add<SHGetFileInfoFn>(Win32Api.SHGetFileInfo);
 				Add<ShellExecuteFn>(Win32Api.ShellExecute);
+				registered = true;
 			}
 		}
 
