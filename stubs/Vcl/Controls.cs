@@ -63,6 +63,7 @@ namespace Borland.Vcl
 		internal virtual void UpdateWindowBounds() { FParent?.Invalidate(); }
 		protected virtual void BoundsChanged() { }
 		public TRect ClientRect { get { return GetClientRect(); } }
+		public int ClientWidth { get { return GetClientRect().Right; } }
 		public virtual TRect GetClientRect() { return new TRect(0, 0, FWidth, FHeight); }
 		public TFont Font { get { return FFont; } set { FFont.Assign(value); } }
 		TColor FColor = TColor.clBtnFace;
@@ -417,7 +418,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>TCustomListBox: a list of strings in its own window, drawn by DrawItem when owner-drawn.</summary>
-	public class TCustomListBox : TWinControl
+	public partial class TCustomListBox : TWinControl
 	{
 		public class __n5afdc34f78a814b0e2751639 : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
@@ -426,15 +427,10 @@ namespace Borland.Vcl
 		}
 		public TCustomListBox(Component AOwner) : base(AOwner) { }
 		public TListBoxStyle Style { get; set; }
-		public int ItemHeight { get; set; } = 13;
 		public bool MultiSelect { get; set; }
 		public bool ExtendedSelect { get; set; } = true;
 		public int Columns { get; set; }
 		public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSingle;
-		public TStrings Items { get { throw new NotImplementedException("[runtime] issue 3: TCustomListBox.Items"); } set { Items.Assign(value); } }
-		public int ItemIndex { get { throw new NotImplementedException("[runtime] issue 3: ItemIndex"); } set { throw new NotImplementedException("[runtime] issue 3: ItemIndex"); } }
-		public bool get_Selected(int Index) { throw new NotImplementedException("[runtime] issue 3: Selected"); }
-		public TCanvas Canvas { get { throw new NotImplementedException("[runtime] issue 3: TCustomListBox.Canvas"); } }
 		protected internal virtual void DrawItem(int Index, TRect Rect, TOwnerDrawState State) { }
 		protected internal virtual void MeasureItem(int Index, ref int Height) { }
 	}

@@ -11,6 +11,7 @@ namespace Borland.Vcl
 	internal sealed class GdiDC
 	{
 		public Graphics G;
+		public Bitmap Bitmap;
 		public Action Release;
 		public uint Font;
 		public TColor TextColor = TColor.clBlack, BkColor = TColor.clWhite;
@@ -64,11 +65,12 @@ namespace Borland.Vcl
 		}
 
 		/// <summary>A new device context over g; release runs when it is released.</summary>
-		public static uint CreateDC(Graphics g, Action release)
+		public static uint CreateDC(Graphics g, Action release, Bitmap bitmap = null)
 		{
 			g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-			return Add(new GdiDC { G = g, Release = release, Font = DefaultFont });
+			return Add(new GdiDC { G = g, Release = release, Font = DefaultFont, Bitmap = bitmap });
 		}
+		public static Bitmap BitmapOf(uint hdc) { return Get<GdiDC>(hdc)?.Bitmap; }
 		public static uint ScreenDC() { return CreateDC(Graphics.FromImage(FScreen), null); }
 		public static void ReleaseDC(uint hdc)
 		{

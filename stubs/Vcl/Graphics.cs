@@ -150,6 +150,14 @@ namespace Borland.Vcl
 			Gdi.DrawText(Handle, Text, -1, ref r, 0x800 | 0x100);
 			dc.BkMode = old;
 		}
+		/// <summary>The colour of one pixel (Pixels[X, Y]) of a bitmap's canvas.</summary>
+		public TColor get_Pixels(int X, int Y)
+		{
+			System.Drawing.Bitmap b = Gdi.BitmapOf(Handle);
+			if (b == null) return TColor.clNone;
+			System.Drawing.Color c = b.GetPixel(X, Y);
+			return (TColor)(c.R | c.G << 8 | c.B << 16);
+		}
 		public virtual void Dispose() { }
 	}
 
@@ -219,13 +227,13 @@ namespace Borland.Vcl
 			if (FHandle != 0) Gdi.Remove(FHandle);
 			FHandle = Gdi.Add(b);
 			FGraphics = System.Drawing.Graphics.FromImage(b);
-			if (FCanvas != null) FCanvas.Handle = Gdi.CreateDC(FGraphics, null);
+			if (FCanvas != null) FCanvas.Handle = Gdi.CreateDC(FGraphics, null, b);
 		}
 		public TCanvas Canvas
 		{
 			get
 			{
-				if (FCanvas == null) { FCanvas = new TCanvas(); System.Drawing.Bitmap b = Image; FCanvas.Handle = Gdi.CreateDC(FGraphics, null); }
+				if (FCanvas == null) { FCanvas = new TCanvas(); System.Drawing.Bitmap b = Image; FCanvas.Handle = Gdi.CreateDC(FGraphics, null, b); }
 				else { System.Drawing.Bitmap b = Image; }
 				return FCanvas;
 			}

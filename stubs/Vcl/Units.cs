@@ -119,9 +119,15 @@ namespace Borland.Vcl.Units
 
 	public sealed class Dialogs
 	{
+		/// <summary>A Windows Forms message box; the result is the pressed button's TModalResult.</summary>
 		public static int MessageDlg(string Msg, TMsgDlgType DlgType, TMsgDlgButtons Buttons, int HelpCtx)
 		{
-			throw new NotImplementedException("[runtime] issue 3: MessageDlg");
+			var icon = DlgType == TMsgDlgType.mtError ? System.Windows.Forms.MessageBoxIcon.Error : DlgType == TMsgDlgType.mtWarning ? System.Windows.Forms.MessageBoxIcon.Warning :
+				DlgType == TMsgDlgType.mtConfirmation ? System.Windows.Forms.MessageBoxIcon.Question : System.Windows.Forms.MessageBoxIcon.Information;
+			bool yesNo = ((int)Buttons & (1 << (int)TMsgDlgBtn.mbYes)) != 0;
+			var r = System.Windows.Forms.MessageBox.Show(Msg, System.Windows.Forms.Application.ProductName,
+				yesNo ? System.Windows.Forms.MessageBoxButtons.YesNo : System.Windows.Forms.MessageBoxButtons.OK, icon);
+			return r == System.Windows.Forms.DialogResult.Yes ? (int)TModalResult.mrYes : r == System.Windows.Forms.DialogResult.No ? (int)TModalResult.mrNo : (int)TModalResult.mrOk;
 		}
 		public static bool InputQuery(string ACaption, string APrompt, ref string Value)
 		{
@@ -134,7 +140,17 @@ namespace Borland.Vcl.Units
 		/// <summary>Draws a Width-pixel frame, top/left in TopColor and bottom/right in BottomColor, shrinking Rect.</summary>
 		public static void Frame3D(TCanvas Canvas, ref TRect Rect, TColor TopColor, TColor BottomColor, int Width)
 		{
-			throw new NotImplementedException("[runtime] issue 3: Frame3D");
+			Canvas.Pen.Width = 1;
+			Rect.Bottom--; Rect.Right--;
+			for (int i = 0; i < Width; i++)
+			{
+				Canvas.Pen.Color = TopColor;
+				Canvas.MoveTo(Rect.Left, Rect.Bottom); Canvas.LineTo(Rect.Left, Rect.Top); Canvas.LineTo(Rect.Right, Rect.Top);
+				Canvas.Pen.Color = BottomColor;
+				Canvas.LineTo(Rect.Right, Rect.Bottom); Canvas.LineTo(Rect.Left - 1, Rect.Bottom);
+				Rect.Left++; Rect.Top++; Rect.Right--; Rect.Bottom--;
+			}
+			Rect.Bottom++; Rect.Right++;
 		}
 	}
 

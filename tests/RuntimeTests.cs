@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using Borland.Vcl;
+using HTMLText;
+using Xunit;
+
+namespace HTMLStaticTextPkgD2005.Tests
+{
+	/// <summary>The controls on the stand-in's windows: painting, timers, and drawing on a bitmap.</summary>
+	public class RuntimeTests
+	{
+		static void Pump(int ms, Func<bool> until)
+		{
+			var sw = Stopwatch.StartNew();
+			while (sw.ElapsedMilliseconds < ms && !until()) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+		}
+
+		[Fact]
+		public void StaticTextOnAFormPaintsThroughWMPaintAndBlinksOnItsTimer()
+		{
+			var form = new TForm(null) { Width = 200, Height = 100 };
+			var text = new THTMLStaticText(form) { Parent = form, Width = 150, Height = 40 };
+			form.Show();
+			try
+			{
+				Pump(2000, () => text.HTMLHeight > 0);
+				Assert.True(text.HTMLHeight > 0, "WM_PAINT reached WMPaint and DoPaint");
+				text.EnableBlink = true;
+				Pump(2000, () => text.FTimerCount >= 2);
+				Assert.True(text.FTimerCount >= 2, "WM_TIMER reached WMTimer");
+			}
+			finally { form.Close(); form.Free(); }
+		}
+
+		[Fact]
+		public void CanvasRectangleFillsWithTheBrushAndOutlinesWithThePen()
+		{
+			var bmp = new TBitmap { Width = 20, Height = 20 };
+			bmp.Canvas.Brush.Color = TColor.clRed;
+			bmp.Canvas.Pen.Color = TColor.clBlue;
+			bmp.Canvas.Rectangle(0, 0, 10, 10);
+			Assert.Equal(TColor.clBlue, bmp.Canvas.get_Pixels(0, 0));
+			Assert.Equal(TColor.clRed, bmp.Canvas.get_Pixels(5, 5));
+			// The right and bottom edges are not part of the rectangle.
+			Assert.Equal(TColor.clWhite, bmp.Canvas.get_Pixels(10, 5));
+		}
+
+		[Fact]
+		public void DrawTextMeasuresWhatItDrawsAndDoublePrefixGivesOneAmpersand()
+		{
+			var bmp = new TBitmap { Width = 200, Height = 40 };
+			uint dc = bmp.Canvas.Handle;
+			var r1 = new TRect(0, 0, 200, 40);
+			Win32Api.DrawText(dc, "a&&b", -1, ref r1, 0x400 | 0x20);
+			var r2 = new TRect(0, 0, 200, 40);
+			Win32Api.DrawText(dc, "a&b", -1, ref r2, 0x400 | 0x20 | 0x800);
+			Assert.Equal(r2.Right, r1.Right);
+			Win32Api.GetTextExtentExPoint(dc, "a&b", 3, r2.Right, out int fit, IntPtr.Zero, out TSize size);
+			Assert.Equal(3, fit);
+			Assert.Equal(r2.Right, size.cx);
+		}
+	}
+}
