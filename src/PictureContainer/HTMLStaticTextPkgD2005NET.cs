@@ -60,8 +60,21 @@ namespace PictureContainer
         internal TDownloadErrorEvent FOnDownLoadError;
         protected internal bool Disposed_;
 
+        /// <summary>
+        /// Builds gpPicture from the bytes in FDatastream through OleLoadPicture; data that is no
+        /// picture leaves gpPicture null.
+        /// </summary>
         internal void LoadPicture()
         {
+            object picture;
+            System.Guid iid = typeof(IPicture).GUID;
+            gpPicture = null;
+            FDatastream.Position = 0;
+            if (Borland.Vcl.Units.ActiveX.OleLoadPicture(new Borland.Vcl.TStreamAdapter(FDatastream), (int)FDatastream.Size, false, ref iid, out picture) == 0)
+            {
+                gpPicture = picture as IPicture;
+            }
+            FDatastream.Position = 0;
         }
 
         /// <summary>

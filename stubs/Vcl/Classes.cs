@@ -47,6 +47,13 @@ namespace Borland.Vcl
 	public interface IDesignerNotify { void Modified(); void Notification(MarshalByRefObject AnObject, TOperation Operation); }
 	public interface IStream { }
 
+	/// <summary>TStreamAdapter: a TStream seen as an IStream.</summary>
+	public class TStreamAdapter : IStream
+	{
+		public readonly TStream Stream;
+		public TStreamAdapter(TStream Stream) { this.Stream = Stream; }
+	}
+
 	public class TFiler { }
 	public class TReader : TFiler { }
 	public class TWriter : TFiler { }

@@ -12,7 +12,7 @@ using PLongWord = System.IntPtr;
 /// <summary>
 ///  <para>This converted Delphi Unit is used to bind to Win32 Std. Calls are used.</para>
 /// </summary>
-internal sealed class ActiveX {
+internal sealed partial class ActiveX {
 
 #region Minimal Initialization
 /// <summary>
