@@ -17,7 +17,9 @@ namespace Borland.Vcl.Units
 				TStream s = ((TStreamAdapter)stream).Stream;
 				var buf = new byte[lSize];
 				s.Read(buf, lSize);
-				ppvObj = new OlePicture(new System.Drawing.Bitmap(new System.IO.MemoryStream(buf)));
+				using (var ms = new System.IO.MemoryStream(buf))
+				using (var image = System.Drawing.Image.FromStream(ms))
+					ppvObj = new OlePicture(new System.Drawing.Bitmap(image));
 				return 0;
 			}
 			catch (ArgumentException) { return unchecked((int)0x80004005); }
@@ -42,7 +44,14 @@ namespace Borland.Vcl.Units
 				if (cySrc < 0) { ySrc += cySrc; cySrc = -cySrc; }
 				if (cxSrc < 0) { xSrc += cxSrc; cxSrc = -cxSrc; }
 				var src = new System.Drawing.RectangleF(xSrc * 96f / 2540, ySrc * 96f / 2540, cxSrc * 96f / 2540, cySrc * 96f / 2540);
-				Gdi.DC(dc).G.DrawImage(FImage, new System.Drawing.RectangleF(x, y, cx, cy), src, System.Drawing.GraphicsUnit.Pixel);
+				System.Drawing.Graphics g = Gdi.DC(dc).G;
+				var mode = g.InterpolationMode;
+				var offset = g.PixelOffsetMode;
+				g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+				g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
+				g.DrawImage(FImage, new System.Drawing.RectangleF(x, y, cx, cy), src, System.Drawing.GraphicsUnit.Pixel);
+				g.InterpolationMode = mode;
+				g.PixelOffsetMode = offset;
 				return 0;
 			}
 			public int set_hPal(uint hpal) { return 0; }

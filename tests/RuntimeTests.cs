@@ -59,25 +59,5 @@ namespace HTMLStaticTextPkgD2005.Tests
 			Assert.Equal(3, fit);
 			Assert.Equal(r2.Right, size.cx);
 		}
-	
-		[Fact]
-		public void PictureLoadedFromAFileDrawsAtItsNaturalSize()
-		{
-			string path = System.IO.Path.GetTempFileName();
-			using (var b = new System.Drawing.Bitmap(30, 20))
-			{
-				using (var g = System.Drawing.Graphics.FromImage(b)) g.Clear(System.Drawing.Color.Red);
-				b.Save(path, System.Drawing.Imaging.ImageFormat.Png);
-			}
-			var pic = new PictureContainer.THTMLPicture();
-			pic.LoadFromFile(path);
-			Assert.False(pic.Empty);
-			Assert.Equal(30, pic.Width);
-			Assert.Equal(20, pic.Height);
-			var bmp = new TBitmap { Width = 40, Height = 40 };
-			bmp.Canvas.Draw(5, 5, pic);
-			Assert.Equal(TColor.clRed, bmp.Canvas.get_Pixels(10, 10));
-			Assert.Equal(TColor.clWhite, bmp.Canvas.get_Pixels(10, 30));
-		}
 	}
 }

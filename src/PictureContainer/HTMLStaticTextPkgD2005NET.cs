@@ -68,13 +68,98 @@ namespace PictureContainer
         {
             object picture;
             System.Guid iid = typeof(IPicture).GUID;
+            Borland.Vcl.TMemoryStream data = FDatastream;
             gpPicture = null;
-            FDatastream.Position = 0;
-            if (Borland.Vcl.Units.ActiveX.OleLoadPicture(new Borland.Vcl.TStreamAdapter(FDatastream), (int)FDatastream.Size, false, ref iid, out picture) == 0)
+            if (this.IsGIFFile() && (this.GetFrameCount() > 1))
+            {
+                data = this.GIFFrame(FFrame);
+            }
+            data.Position = 0;
+            if (Borland.Vcl.Units.ActiveX.OleLoadPicture(new Borland.Vcl.TStreamAdapter(data), (int)data.Size, false, ref iid, out picture) == 0)
             {
                 gpPicture = picture as IPicture;
             }
             FDatastream.Position = 0;
+        }
+
+        /// <summary>
+        /// Cuts frame number Frame out of the GIF: the header, screen descriptor and global colour
+        /// table, the frame's graphic control extension and image, and the trailer. Sets the
+        /// frame's position and size from its image descriptor and FAnimMaxX/Y from the screen.
+        /// </summary>
+        internal Borland.Vcl.TMemoryStream GIFFrame(int Frame)
+        {
+            byte[] d = FDatastream.Memory;
+            Borland.Vcl.TMemoryStream Result = new Borland.Vcl.TMemoryStream();
+            int p = 13;
+            if ((d[10] & 0x80) != 0)
+            {
+                p = p + 3 * (1 << ((d[10] & 7) + 1));
+            }
+            FAnimMaxX = (ushort)(d[6] | d[7] << 8);
+            FAnimMaxY = (ushort)(d[8] | d[9] << 8);
+            Result.Write(d, p);
+            int gce = -1;
+            int cnt = 0;
+            while ((p < d.Length) && (d[p] != 0x3B))
+            {
+                int start = p;
+                if (d[p] == 0x21)
+                {
+                    // Extension: label, then data sub-blocks up to a zero length.
+                    p = p + 2;
+                    while ((p < d.Length) && (d[p] != 0))
+                    {
+                        p = p + d[p] + 1;
+                    }
+                    ++p;
+                    if (d[start + 1] == 0xF9)
+                    {
+                        gce = start;
+                    }
+                }
+                else if (d[p] == 0x2C)
+                {
+                    // Image descriptor, local colour table, LZW code size, data sub-blocks.
+                    int packed = d[p + 9];
+                    p = p + 10;
+                    if ((packed & 0x80) != 0)
+                    {
+                        p = p + 3 * (1 << ((packed & 7) + 1));
+                    }
+                    ++p;
+                    while ((p < d.Length) && (d[p] != 0))
+                    {
+                        p = p + d[p] + 1;
+                    }
+                    ++p;
+                    ++cnt;
+                    if (cnt == Frame)
+                    {
+                        FFrameXPos = (ushort)(d[start + 1] | d[start + 2] << 8);
+                        FFrameYPos = (ushort)(d[start + 3] | d[start + 4] << 8);
+                        FFrameXSize = (ushort)(d[start + 5] | d[start + 6] << 8);
+                        FFrameYSize = (ushort)(d[start + 7] | d[start + 8] << 8);
+                        if (gce >= 0)
+                        {
+                            byte[] ext = new byte[8];
+                            System.Array.Copy(d, gce, ext, 0, 8);
+                            Result.Write(ext, 8);
+                        }
+                        byte[] image = new byte[p - start];
+                        System.Array.Copy(d, start, image, 0, image.Length);
+                        Result.Write(image, image.Length);
+                        break;
+                    }
+                    gce = -1;
+                }
+                else
+                {
+                    break;
+                }
+            }
+            Result.Write(new byte[] { 0x3B }, 1);
+            return Result;
         }
 
         /// <summary>
@@ -133,11 +218,13 @@ namespace PictureContainer
         internal bool IsGIFFile()
         {
             bool Result;
-            char[] buffer = new char[5];
+            byte[] buffer = new byte[3];
             Result = false;
             if ((FDatastream.Size > 4))
             {
                 FDatastream.Position = 0;
+                FDatastream.Read(buffer, 3);
+                Result = (buffer[0] == 'G') && (buffer[1] == 'I') && (buffer[2] == 'F');
                 FDatastream.Position = 0;
             }
 
@@ -628,9 +715,28 @@ namespace PictureContainer
             }
         }
 
+        /// <summary>
+        /// A positive FAnimMaxY takes precedence over the picture's own height.
+        /// </summary>
         public int GetMaxHeight()
         {
-            int Result = default;
+            int Result;
+            if ((gpPicture == null))
+            {
+                Result = 0;
+            }
+            else
+                if ((FAnimMaxY > 0))
+            {
+                Result = FAnimMaxY;
+            }
+            else
+            {
+                int temp;
+                gpPicture.get_Height(out temp);
+                Result = Borland.Vcl.Units.Windows.MulDiv(temp, FLogPixY, 2540);
+            }
+
             return Result;
         }
 
@@ -710,7 +816,26 @@ namespace PictureContainer
         /// </summary>
         public bool Step()
         {
-            throw new System.NotImplementedException("[pictures] issue 7: THTMLPicture.Step");
+            bool Result = false;
+            if (this.Empty || !this.IsGIFFile() || (this.FrameCount <= 1))
+            {
+                return Result;
+            }
+            ++FTimerCount;
+            // The frame time is in hundredths of a second and a tick is 100 ms; a frame shows
+            // for at least one tick.
+            if (FNextCount == -1)
+            {
+                FNextCount = FTimerCount + System.Math.Max(1, this.GetFrameTime(FFrame) / 10);
+            }
+            if (FTimerCount >= FNextCount)
+            {
+                this.FrameNext();
+                this.SetFrame(FFrame);
+                FNextCount = FTimerCount + System.Math.Max(1, this.GetFrameTime(FFrame) / 10);
+                Result = true;
+            }
+            return Result;
         }
 
         // properties
@@ -959,8 +1084,57 @@ namespace PictureContainer
     {
         internal THTMLPicture HTMLPicture;
 
+        /// <summary>
+        /// Downloads the picture's URL; progress and cancel go through the picture's handlers, a
+        /// failure to DownLoadError. The picture is told on the thread that made it.
+        /// </summary>
         protected internal override void Execute()
         {
+            // The thread starts in the base constructor, before this class's constructor has
+            // stored the picture.
+            while (HTMLPicture == null)
+            {
+                System.Threading.Thread.Yield();
+            }
+            try
+            {
+                System.Net.WebRequest request = System.Net.WebRequest.Create(HTMLPicture.FURL);
+                using (System.Net.WebResponse response = request.GetResponse())
+                using (System.IO.Stream stream = response.GetResponseStream())
+                {
+                    uint total = (uint)System.Math.Max(0, response.ContentLength);
+                    uint size = 0;
+                    bool cancel = false;
+                    byte[] buffer = new byte[4096];
+                    int n;
+                    Borland.Vcl.TMemoryStream data = new Borland.Vcl.TMemoryStream();
+                    while (!cancel && ((n = stream.Read(buffer, 0, buffer.Length)) > 0))
+                    {
+                        data.Write(buffer, n);
+                        size = size + (uint)n;
+                        this.Synchronize(() => HTMLPicture.DownLoadProgress(size, total));
+                        this.Synchronize(() => HTMLPicture.DownLoadCancel(ref cancel));
+                    }
+                    if (!cancel)
+                    {
+                        this.Synchronize(() =>
+                        {
+                            HTMLPicture.LoadFromStream(data);
+                            HTMLPicture.ID = HTMLPicture.FURL;
+                            HTMLPicture.DownLoadComplete();
+                        });
+                    }
+                    data.Free();
+                }
+            }
+            catch (System.Exception e)
+            {
+                this.Synchronize(() => HTMLPicture.DownLoadError(e.Message));
+            }
+            finally
+            {
+                HTMLPicture.FThreadBusy = false;
+            }
         }
 
         /// <summary>

@@ -566,19 +566,36 @@ namespace Borland.Vcl
 		}
 	}
 
-	/// <summary>TThread: a thread that runs Execute.</summary>
+	public delegate void TThreadMethod();
+
+	/// <summary>TThread: a thread that runs Execute; Synchronize runs a method on the thread that made it.</summary>
 	public abstract class TThread : IDisposable
 	{
 		public class __n91075248e8f09c5a3bfe1d5a : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
 			public static new __n91075248e8f09c5a3bfe1d5a __nb235c1e93c71e7796b98d39c = new __n91075248e8f09c5a3bfe1d5a { FInstanceTypeHandle = typeof(TThread).TypeHandle };
 		}
+		readonly System.Threading.Thread FThread;
+		readonly System.Threading.SynchronizationContext FSync;
 		public bool FreeOnTerminate;
 		public bool Terminated { get; private set; }
+		public bool Finished { get; private set; }
 		protected internal abstract void Execute();
-		protected TThread(bool CreateSuspended) { throw new NotImplementedException("[pictures] issue 7: TThread"); }
+		protected TThread(bool CreateSuspended)
+		{
+			FSync = System.Threading.SynchronizationContext.Current;
+			FThread = new System.Threading.Thread(Run) { IsBackground = true };
+			if (!CreateSuspended) FThread.Start();
+		}
+		void Run() { try { Execute(); } finally { Finished = true; if (FreeOnTerminate) Dispose(); } }
+		public void Resume() { FThread.Start(); }
 		public void Terminate() { Terminated = true; }
-		public void Dispose() { }
-		public void Free() { }
+		public void WaitFor() { FThread.Join(); }
+		protected void Synchronize(TThreadMethod Method)
+		{
+			if (FSync != null) FSync.Send(_ => Method(), null); else Method();
+		}
+		public virtual void Dispose() { }
+		public void Free() { Dispose(); }
 	}
 }
