@@ -236,7 +236,7 @@ namespace HTMLText
 			return result;
 		}
 
-		[Borland.Delphi.MessageMethod(0xB130)]
+		[Borland.Delphi.MessageMethod(0xB030)]
 		public virtual void CMHintShow(ref Borland.Vcl.TCMHintInfo Message)
 		{
 			bool CanShow = true;
