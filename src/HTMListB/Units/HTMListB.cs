@@ -627,11 +627,536 @@ public sealed partial class HTMListB {
     Font2.Free();
     return IsOver;
   }
+  private const uint DT_CALCRECT = 1024;
+  private const uint DT_END_ELLIPSIS = 32768;
   /// <summary>
-  /// Lays out one line of markup taken off the front of s at r; with Calc it only measures.
+  /// Lays out one line of markup taken off the front of s and returns that line's markup.
+  /// HTMLDrawEx calls it twice for each line: first with Calc at the unaligned rect, to cut and
+  /// measure the line, then with the returned markup at the aligned rect r, as tall as the line,
+  /// to draw it (Calc false) or only to hit-test it (Calc true).
+  /// A line ends after &lt;BR&gt; or &lt;HR&gt;, before a block tag (&lt;P&gt;, &lt;/P&gt;, the list
+  /// tags, &lt;HR&gt;, &lt;IND&gt;) that follows text, or where the width runs out: with WordWrap
+  /// at the last space that fits; without it the piece that does not fit is drawn with an ellipsis
+  /// (DT_END_ELLIPSIS in DrawStyle) and the rest of the line is left out.
+  /// LineWidth is measured from the line's left edge; LineTextHeight is the tallest text; SubH is
+  /// the room for superscripts above and subscripts below the text, ImgH the room images need above
+  /// it and ImgOfs how far the text's bottom sits above the line's bottom. The heights only grow,
+  /// so the second pass keeps what the first gave, LineSpacing included. Align (&lt;P align&gt;) and
+  /// Indent (&lt;IND x&gt;) hold for the lines that follow too; NewOfsX is where the next line
+  /// starts: after the bullet while inside a list item.
   /// </summary>
   internal static string HTMLDrawLine(ref int XSize, ref int MouseLink, ref TRect HoverRect, ref string AnchorVal, ref string FocusAnchor, ref int HyperLinks, ref string StripVal, ref TDrawContext Context, TCanvas Canvas, ref string s, TRect r, bool Calc, ref int LineWidth, ref int LineTextHeight, ref int SubH, ref int ImgH, ref int ImgOfs, ref TAlignment Align, ref int Indent, int XPos, int YPos, ref bool HotSpot, ref bool ImageHotSpot, int OfsX, ref int NewOfsX) {
-    throw new NotImplementedException("[engine] issue 4: HTMLDrawLine");
+    // The first pass leaves in Context.rr the line it measured; the second pass of that line
+    // starts at the same top. Plain text is gathered and links are hit-tested once, in the pass
+    // that has the line where it is drawn.
+    bool SecondPass = Context.rr.Bottom > Context.rr.Top && r.Top == Context.rr.Top;
+    TDrawContext Start = Context;
+    // Lines are cut to the width HTMLDrawEx lays them out in, whichever rect the pass gets, so
+    // both passes cut a line at the same place. x runs from the line's left edge.
+    int Width = Context.fr.Right - Context.fr.Left - 1;
+    int x = OfsX;
+    int LinkStart = x;
+    int TextBottom = r.Bottom - ImgOfs;
+    int ImgMax = 0, Raise = 0, Drop = 0;
+    bool HasContent = false, LineEnd = false, Cut = false, ParaDone = false;
+    string result = "";
+    HotSpot = false;
+    ImageHotSpot = false;
+    NewOfsX = OfsX;
+    Context.isSub = false;
+    Context.isSup = false;
+    while (!string.IsNullOrEmpty(s) && !LineEnd) {
+        int e = Borland.Delphi.Units.System.Pos(">", s);
+        bool IsTag = s[0] == '<' && e > 0;
+        string Tag = IsTag ? Borland.Delphi.Units.System.Copy(s, 2, e - 2) : "";
+        string Name = TagName(Tag);
+        if (IsTag && HasContent && StartsLine(Name)) {
+            // A block tag after text starts the next line; when nothing visible follows it, it
+            // is dropped instead, so it adds no empty line.
+            if (!HasVisibleContent(Borland.Delphi.Units.System.Copy(s, e + 1, s.Length))) {
+                result = result + s;
+                s = "";
+            }
+            break;
+        }
+
+        // The paragraph's background goes under the line once the paragraph tags at its start
+        // are read.
+        if (!ParaDone && Name != "P" && Name != "/P") {
+            ParaDone = true;
+            if (!Calc && Context.paracolor != Graphics.clNone)
+                Fill(Canvas, Context.paracolor, Types.Rect(Context.fr.Left + 1 + Indent, r.Top, Context.fr.Right, r.Bottom));
+        }
+
+        if (!IsTag) {
+            // Text runs to the next '<'; a '<' with no '>' after it is text too.
+            int q = Borland.Delphi.Units.System.Pos("<", Borland.Delphi.Units.System.Copy(s, 2, s.Length));
+            string Text = q > 0 ? Borland.Delphi.Units.System.Copy(s, 1, q) : s;
+            string Part = Text;
+            int Taken = Text.Length;
+            if (!Cut) {
+                int th = Canvas.TextHeight("gh");
+                Windows.GetTextExtentExPoint(Canvas.Handle, Text, Text.Length, System.Math.Max(0, Width - Indent - x), out Context.nnFit, IntPtr.Zero, out Context.nnSize);
+                if (Context.nnFit < Text.Length) {
+                    if (!Context.WordWrap) {
+                        Cut = true;
+                    } else {
+                        // Breaks at the last space that fits and drops that space. A word that
+                        // does not fit goes to the next line, or is split when it is alone on it.
+                        LineEnd = true;
+                        int sp = LastSpace(Borland.Delphi.Units.System.Copy(Text, 1, Context.nnFit + 1));
+                        if (sp > 1 || sp == 1 && HasContent) {
+                            Part = Borland.Delphi.Units.System.Copy(Text, 1, sp - 1);
+                            Taken = sp;
+                        } else if (HasContent) {
+                            Part = "";
+                            Taken = 0;
+                        } else {
+                            Taken = System.Math.Max(1, Context.nnFit);
+                            Part = Borland.Delphi.Units.System.Copy(Text, 1, Taken);
+                        }
+                    }
+                }
+
+                if (Part != "") {
+                    // The piece cut with an ellipsis takes the rest of the line.
+                    int w = Cut ? System.Math.Max(0, Width - Indent - x) : TextExtent(Canvas, Context.DrawStyle, Part);
+                    int Shift = 0;
+                    if (Context.isSup) {
+                        Shift = -(th / 3);
+                        Raise = System.Math.Max(Raise, th / 3);
+                    } else if (Context.isSub) {
+                        Shift = th / 3;
+                        Drop = System.Math.Max(Drop, th / 3);
+                    }
+
+                    LineTextHeight = System.Math.Max(LineTextHeight, th);
+                    if (!Calc && !Context.Invisible)
+                        DrawPiece(Canvas, ref Context, Part, Types.Rect(r.Left + x, r.Top, r.Left + x + w, TextBottom + Shift), th);
+                    x = x + w;
+                    HasContent = true;
+                }
+            }
+
+            if (!SecondPass)
+                StripVal = StripVal + SysUtils.StringReplace(Borland.Delphi.Units.System.Copy(Text, 1, Taken), "&&", "&", TReplaceFlags.rfReplaceAll);
+            result = result + Part;
+            Borland.Delphi.Units.System.Delete(ref s, 1, Taken);
+            continue;
+        }
+
+        THTMLPicture Pic = null;
+        int ImageNr = -1;
+        if (Name == "IMG") {
+            Pic = FindImage(ref Context, TagAttr(Tag, "src"), out ImageNr);
+            // With word wrap an image that does not fit after text goes to the next line.
+            if (!Cut && Context.WordWrap && HasContent && x + Context.IMGSize.X > Width - Indent)
+                break;
+        }
+
+        result = result + Borland.Delphi.Units.System.Copy(s, 1, e);
+        Borland.Delphi.Units.System.Delete(ref s, 1, e);
+        switch (Name) {
+        case "B":
+            Canvas.Font.Style = Canvas.Font.Style | TFontStyles.fsBold;
+            break;
+        case "/B":
+            Canvas.Font.Style = Canvas.Font.Style & ~TFontStyles.fsBold;
+            break;
+        case "I":
+            Canvas.Font.Style = Canvas.Font.Style | TFontStyles.fsItalic;
+            break;
+        case "/I":
+            Canvas.Font.Style = Canvas.Font.Style & ~TFontStyles.fsItalic;
+            break;
+        case "U":
+            Canvas.Font.Style = Canvas.Font.Style | TFontStyles.fsUnderline;
+            break;
+        case "/U":
+            Canvas.Font.Style = Canvas.Font.Style & ~TFontStyles.fsUnderline;
+            break;
+        case "FONT":
+            // </FONT> goes back to the font kept in OldFont.
+            Context.OldFont.Assign(Canvas.Font);
+            if (TagAttr(Tag, "face") != "")
+                Canvas.Font.Name = TagAttr(Tag, "face");
+            if (TagAttr(Tag, "size") != "")
+                Canvas.Font.Size = IStrToInt(TagAttr(Tag, "size"));
+            if (TagAttr(Tag, "color") != "")
+                Canvas.Font.Color = TagColor(TagAttr(Tag, "color"));
+            if (TagAttr(Tag, "bgcolor") != "")
+                Context.bgcolor = TagColor(TagAttr(Tag, "bgcolor"));
+            break;
+        case "/FONT":
+            Canvas.Font.Assign(Context.OldFont);
+            Context.bgcolor = Graphics.clNone;
+            break;
+        case "SUB":
+            Context.isSub = true;
+            break;
+        case "/SUB":
+            Context.isSub = false;
+            break;
+        case "SUP":
+            Context.isSup = true;
+            break;
+        case "/SUP":
+            Context.isSup = false;
+            break;
+        case "SHAD":
+            Context.isShad = true;
+            break;
+        case "/SHAD":
+            Context.isShad = false;
+            break;
+        case "BLINK":
+            // Blinking text keeps its place but is drawn only while Blink is on.
+            Context.Invisible = !Context.Blink;
+            break;
+        case "/BLINK":
+            Context.Invisible = false;
+            break;
+        case "HI":
+            Context.hifcol = Graphics.clHighlightText;
+            Context.hibcol = Graphics.clHighlight;
+            break;
+        case "E":
+            Context.hifcol = Graphics.clBlack;
+            Context.hibcol = Graphics.clYellow;
+            break;
+        case "/HI":
+        case "/E":
+            Context.hifcol = Graphics.clNone;
+            Context.hibcol = Graphics.clNone;
+            break;
+        case "Z":
+            // Hidden text is skipped with everything in it, up to </Z>.
+            int z = IPos("</Z>", s);
+            int n = z > 0 ? z + 3 : s.Length;
+            result = result + Borland.Delphi.Units.System.Copy(s, 1, n);
+            Borland.Delphi.Units.System.Delete(ref s, 1, n);
+            break;
+        case "A":
+            // Links are numbered from 0 in the order they start; the number is what FocusLink,
+            // HoverLink and MouseLink refer to.
+            Context.Anchor = true;
+            Context.LastAnchor = TagAttr(Tag, "href");
+            LinkStart = x;
+            if (HyperLinks == Context.FocusLink)
+                FocusAnchor = Context.LastAnchor;
+            Context.MouseInAnchor = Context.HoverStyle && HyperLinks == Context.HoverLink;
+            HyperLinks++;
+            // pencolor keeps the text colour the link replaces, for </A>.
+            Context.pencolor = Canvas.Font.Color;
+            if (Context.MouseInAnchor && Context.HoverFontColor != Graphics.clNone)
+                Canvas.Font.Color = Context.HoverFontColor;
+            else if (Context.URLColor != Graphics.clNone)
+                Canvas.Font.Color = Context.URLColor;
+            Canvas.Font.Style = Canvas.Font.Style | TFontStyles.fsUnderline;
+            break;
+        case "/A":
+            if (Context.Anchor) {
+                LinkPart(Canvas, ref Context, Types.Rect(r.Left + LinkStart, r.Top, r.Left + x, r.Bottom), HyperLinks - 1, !Calc, SecondPass, XPos, YPos, ref MouseLink, ref AnchorVal, ref HoverRect, ref HotSpot);
+                Context.Anchor = false;
+                Context.MouseInAnchor = false;
+                Canvas.Font.Color = Context.pencolor;
+                Canvas.Font.Style = Canvas.Font.Style & ~TFontStyles.fsUnderline;
+            }
+            break;
+        case "IMG":
+            if (Cut || Context.IMGSize.X == 0)
+                break;
+            if (!Context.WordWrap && x + Context.IMGSize.X > Width - Indent) {
+                // Without word wrap the line ends at an image that does not fit.
+                Cut = true;
+                x = System.Math.Max(x, Width - Indent);
+                break;
+            }
+
+            // Images stand on the text's bottom; a link around one makes it a hotspot.
+            TRect ir = Types.Rect(r.Left + x, TextBottom - Context.IMGSize.Y, r.Left + x + Context.IMGSize.X, TextBottom);
+            if (!Calc && !Context.Invisible) {
+                if (Pic != null)
+                    Canvas.Draw(ir.Left, ir.Top, Pic);
+                else
+                    Context.FImages.Draw(Canvas, ir.Left, ir.Top, ImageNr);
+            }
+
+            if (SecondPass && Context.Anchor && Types.PtInRect(ir, Types.Point(XPos, YPos)))
+                ImageHotSpot = true;
+            ImgMax = System.Math.Max(ImgMax, Context.IMGSize.Y);
+            x = x + Context.IMGSize.X;
+            HasContent = true;
+            break;
+        case "BR":
+            LineEnd = true;
+            if (!SecondPass)
+                StripVal = StripVal + "\r\n";
+            break;
+        case "HR":
+            {
+                // A rule across the whole width, on a line of its own; it adds nothing to the
+                // line's width, so alignment and XSize leave it out.
+                int th = Canvas.TextHeight("gh");
+                LineTextHeight = System.Math.Max(LineTextHeight, th);
+                if (!Calc) {
+                    TColor pc = Canvas.Pen.Color;
+                    Canvas.Pen.Color = Canvas.Font.Color;
+                    Canvas.MoveTo(Context.fr.Left + 1 + Indent, TextBottom - th / 2);
+                    Canvas.LineTo(Context.fr.Right - 1, TextBottom - th / 2);
+                    Canvas.Pen.Color = pc;
+                }
+
+                HasContent = true;
+                LineEnd = true;
+                if (!SecondPass)
+                    StripVal = StripVal + "\r\n";
+            }
+            break;
+        case "P":
+            {
+                string al = SysUtils.LowerCase(TagAttr(Tag, "align"));
+                if (al == "center")
+                    Align = TAlignment.taCenter;
+                else if (al == "right")
+                    Align = TAlignment.taRightJustify;
+                else
+                    Align = TAlignment.taLeftJustify;
+                Context.isPara = true;
+                Context.paracolor = TagAttr(Tag, "bgcolor") != "" ? TagColor(TagAttr(Tag, "bgcolor")) : Graphics.clNone;
+            }
+            break;
+        case "/P":
+            Align = TAlignment.taLeftJustify;
+            Context.isPara = false;
+            Context.paracolor = Graphics.clNone;
+            break;
+        case "IND":
+            Indent = IStrToInt(TagAttr(Tag, "x"));
+            break;
+        case "UL":
+            Context.ListIndex = 0;
+            break;
+        case "OL":
+            Context.ListIndex = 1;
+            break;
+        case "/UL":
+        case "/OL":
+            Context.ListIndex = 0;
+            x = 0;
+            NewOfsX = 0;
+            break;
+        case "LI":
+            {
+                // The item starts at the left edge with its bullet, or its number inside <OL>;
+                // the lines it wraps to start after the bullet.
+                int th = Canvas.TextHeight("gh");
+                LineTextHeight = System.Math.Max(LineTextHeight, th);
+                x = 0;
+                if (Context.ListIndex > 0) {
+                    string Nr = SysUtils.IntToStr(Context.ListIndex) + ". ";
+                    Context.ListIndex++;
+                    x = TextExtent(Canvas, Context.DrawStyle, Nr);
+                    if (!Calc && !Context.Invisible)
+                        DrawPiece(Canvas, ref Context, Nr, Types.Rect(r.Left, r.Top, r.Left + x, TextBottom), th);
+                } else {
+                    x = th;
+                    if (!Calc && !Context.Invisible) {
+                        int d = th / 3;
+                        int bx = r.Left + (th - d) / 2;
+                        int by = TextBottom - (th + d) / 2;
+                        TColor pc = Canvas.Pen.Color;
+                        Canvas.Pen.Color = Canvas.Font.Color;
+                        Canvas.Brush.Color = Canvas.Font.Color;
+                        Canvas.Ellipse(bx, by, bx + d + 1, by + d + 1);
+                        Canvas.Brush.Color = Graphics.clNone;
+                        Canvas.Pen.Color = pc;
+                    }
+                }
+
+                LinkStart = x;
+                NewOfsX = x;
+                HasContent = true;
+            }
+            break;
+        }
+    }
+
+    // A link still open at the end has its part on this line closed here; it goes on in the next.
+    if (Context.Anchor)
+        LinkPart(Canvas, ref Context, Types.Rect(r.Left + LinkStart, r.Top, r.Left + x, r.Bottom), HyperLinks - 1, !Calc, SecondPass, XPos, YPos, ref MouseLink, ref AnchorVal, ref HoverRect, ref HotSpot);
+
+    LineWidth = x;
+    XSize = System.Math.Max(XSize, Indent + LineWidth);
+    SubH = System.Math.Max(SubH, Raise + Drop);
+    ImgOfs = System.Math.Max(ImgOfs, Drop);
+    ImgH = System.Math.Max(ImgH, ImgMax - LineTextHeight);
+    if (SecondPass) {
+        Context.rr = default(TRect);
+    } else {
+        // Measuring leaves the drawing state (shadow, blink, colours, paragraph, hover) as it
+        // found it, so the second pass starts the line from the same state; only the list
+        // number moves on.
+        int Number = Context.ListIndex;
+        Context = Start;
+        Context.ListIndex = Number;
+        Context.rr = Types.Rect(r.Left, r.Top, r.Left + LineWidth, r.Top + LineTextHeight + SubH + ImgH);
+    }
+
+    return result;
+  }
+  /// <summary>
+  /// The tag's name in capitals, "/B" for &lt;/b&gt;; Tag is the text between '&lt;' and '&gt;'.
+  /// </summary>
+  internal static string TagName(string Tag) {
+    int p = Borland.Delphi.Units.System.Pos(" ", Tag);
+    if (p > 0)
+        Tag = Borland.Delphi.Units.System.Copy(Tag, 1, p - 1);
+    return SysUtils.UpperCase(Tag);
+  }
+  /// <summary>
+  /// The value of attribute Name in Tag, without its quotes, or "" when it is not there. The name
+  /// must follow a space, so "color" is not found inside "bgcolor".
+  /// </summary>
+  internal static string TagAttr(string Tag, string Name) {
+    int p = IPos(" " + Name + "=", Tag);
+    if (p == 0)
+        return "";
+    string v = Borland.Delphi.Units.System.Copy(Tag, p + Name.Length + 2, Tag.Length);
+    if (v != "" && (v[0] == '"' || v[0] == '\'')) {
+        int q = Borland.Delphi.Units.System.Pos(v[0].ToString(), Borland.Delphi.Units.System.Copy(v, 2, v.Length));
+        return q > 0 ? Borland.Delphi.Units.System.Copy(v, 2, q - 1) : Borland.Delphi.Units.System.Copy(v, 2, v.Length);
+    }
+
+    p = Borland.Delphi.Units.System.Pos(" ", v);
+    return p > 0 ? Borland.Delphi.Units.System.Copy(v, 1, p - 1) : v;
+  }
+  /// <summary>
+  /// A colour written as #RRGGBB or by name (clRed, clInfoBk ...).
+  /// </summary>
+  internal static TColor TagColor(string v) {
+    if (Borland.Delphi.Units.System.Pos("#", v) == 1)
+        return Hex2Color(SysUtils.UpperCase(v));
+    return Text2Color(SysUtils.LowerCase(v));
+  }
+  /// <summary>
+  /// Tags that begin a line of their own.
+  /// </summary>
+  internal static bool StartsLine(string Name) {
+    switch (Name) {
+    case "P": case "/P": case "UL": case "/UL": case "OL": case "/OL": case "LI": case "HR": case "IND":
+        return true;
+    default:
+        return false;
+    }
+  }
+  /// <summary>
+  /// True when markup s still shows something: text, a break, a rule, an image or a list item.
+  /// </summary>
+  internal static bool HasVisibleContent(string s) {
+    return HTMLStrip(s) != "" || IPos("<IMG", s) > 0 || IPos("<LI", s) > 0;
+  }
+  /// <summary>
+  /// The 1-based position of the last space in s, or 0.
+  /// </summary>
+  internal static int LastSpace(string s) {
+    return s.LastIndexOf(' ') + 1;
+  }
+  /// <summary>
+  /// The width DrawText gives Text in Style on the canvas's font, so measuring agrees with drawing
+  /// (a doubled '&amp;' shows, and counts, once).
+  /// </summary>
+  internal static int TextExtent(TCanvas Canvas, uint Style, string Text) {
+    TRect R = Types.Rect(0, 0, 0, 0);
+    Windows.DrawText(Canvas.Handle, Text, -1, ref R, (Style | DT_CALCRECT) & ~DT_END_ELLIPSIS);
+    return R.Right - R.Left;
+  }
+  internal static void Fill(TCanvas Canvas, TColor Color, TRect R) {
+    Canvas.Brush.Color = Color;
+    Canvas.FillRect(R);
+    Canvas.Brush.Color = Graphics.clNone;
+  }
+  /// <summary>
+  /// Draws a piece of text bottom-aligned in R with DrawStyle: on its background (a hovered link's
+  /// HoverColor, a highlight's or the font's bgcolor) over th pixels, after its shadow inside
+  /// &lt;SHAD&gt;. A highlight is on while hifcol and hibcol differ: HTMLDrawEx leaves both 0 and
+  /// &lt;/HI&gt; and &lt;/E&gt; set both to clNone.
+  /// </summary>
+  internal static void DrawPiece(TCanvas Canvas, ref TDrawContext Context, string Text, TRect R, int th) {
+    bool Marked = Context.hifcol != Context.hibcol;
+    TColor Own = Canvas.Font.Color;
+    TColor Back = Marked ? Context.hibcol : Context.bgcolor;
+    if (Context.Anchor && Context.MouseInAnchor && Context.HoverColor != Graphics.clNone)
+        Back = Context.HoverColor;
+    if (Back != Graphics.clNone)
+        Fill(Canvas, Back, Types.Rect(R.Left, R.Bottom - th, R.Right, R.Bottom));
+    if (Context.isShad) {
+        TRect sr = R;
+        Types.OffsetRect(ref sr, Context.ShadowOffset, Context.ShadowOffset);
+        Canvas.Font.Color = Context.ShadowColor;
+        Windows.DrawText(Canvas.Handle, Text, -1, ref sr, Context.DrawStyle);
+    }
+
+    Canvas.Font.Color = Marked ? Context.hifcol : Own;
+    Windows.DrawText(Canvas.Handle, Text, -1, ref R, Context.DrawStyle);
+    Canvas.Font.Color = Own;
+  }
+  /// <summary>
+  /// Ends the part of link Link that lies on this line, in R: when Test, a mouse at XPos, YPos in
+  /// it makes it the link under the mouse; when Draw, the focus link gets its focus rectangle.
+  /// </summary>
+  internal static void LinkPart(TCanvas Canvas, ref TDrawContext Context, TRect R, int Link, bool Draw, bool Test, int XPos, int YPos, ref int MouseLink, ref string AnchorVal, ref TRect HoverRect, ref bool HotSpot) {
+    if (R.Right <= R.Left)
+        return;
+    if (Test && Types.PtInRect(R, Types.Point(XPos, YPos))) {
+        HotSpot = true;
+        MouseLink = Link;
+        AnchorVal = Context.LastAnchor;
+        HoverRect = R;
+    }
+
+    if (Draw && Link == Context.FocusLink)
+        Canvas.DrawFocusRect(R);
+  }
+  /// <summary>
+  /// Finds what an IMG src names and puts its size in Context.IMGSize (0 by 0 when there is nothing
+  /// to draw). A number is image ImageNr of Images; file://, res:// and http:// pictures come from
+  /// the cache ic, loaded into it the first time; any other name is a PictureContainer item.
+  /// Animated pictures take the size of their largest frame.
+  /// </summary>
+  internal static THTMLPicture FindImage(ref TDrawContext Context, string Src, out int ImageNr) {
+    int Code = 0;
+    ImageNr = Borland.Delphi.Units.System._ValLong(Src, ref Code);
+    Context.IMGSize = Types.Point(0, 0);
+    if (Code == 0) {
+        if (Context.FImages != null && ImageNr >= 0 && ImageNr < Context.FImages.Count)
+            Context.IMGSize = Types.Point(Context.FImages.Width, Context.FImages.Height);
+        return null;
+    }
+
+    THTMLPicture Pic = null;
+    string u = SysUtils.UpperCase(Src);
+    if (Borland.Delphi.Units.System.Pos("FILE://", u) == 1 || Borland.Delphi.Units.System.Pos("RES://", u) == 1 || Borland.Delphi.Units.System.Pos("HTTP://", u) == 1) {
+        if (Context.ic != null) {
+            Pic = Context.ic.FindPicture(Src);
+            if (Pic == null) {
+                Pic = Context.ic.AddPicture();
+                Pic.ID = Src;
+                Pic.LoadFromURL(Src);
+            }
+        }
+    } else if (Context.pc != null) {
+        Pic = Context.pc.Items.FindPicture(Src);
+    }
+
+    if (Pic != null && !Pic.Empty) {
+        if (Pic.FrameCount > 1)
+            Context.IMGSize = Types.Point(Pic.MaxWidth, Pic.MaxHeight);
+        else
+            Context.IMGSize = Types.Point(Pic.Width, Pic.Height);
+    }
+
+    return Pic;
   }
   /// <summary>
   /// Turns &lt;BR&gt; and &lt;HR&gt; into CRLF, drops &lt;z&gt;...&lt;/z&gt; blocks with their
