@@ -647,8 +647,8 @@ public sealed partial class HTMListB {
   /// </summary>
   internal static string HTMLDrawLine(ref int XSize, ref int MouseLink, ref TRect HoverRect, ref string AnchorVal, ref string FocusAnchor, ref int HyperLinks, ref string StripVal, ref TDrawContext Context, TCanvas Canvas, ref string s, TRect r, bool Calc, ref int LineWidth, ref int LineTextHeight, ref int SubH, ref int ImgH, ref int ImgOfs, ref TAlignment Align, ref int Indent, int XPos, int YPos, ref bool HotSpot, ref bool ImageHotSpot, int OfsX, ref int NewOfsX) {
     // The first pass leaves in Context.rr the line it measured; the second pass of that line
-    // starts at the same top. Plain text is gathered and links are hit-tested once, in the pass
-    // that has the line where it is drawn.
+    // starts at the same top. Plain text is gathered in the first pass only, and links are
+    // hit-tested in the second, where the line sits at its aligned place.
     bool SecondPass = Context.rr.Bottom > Context.rr.Top && r.Top == Context.rr.Top;
     TDrawContext Start = Context;
     // Lines are cut to the width HTMLDrawEx lays them out in, whichever rect the pass gets, so
