@@ -425,7 +425,7 @@ namespace Borland.Vcl
 			public static new __n5afdc34f78a814b0e2751639 __nb235c1e93c71e7796b98d39c = new __n5afdc34f78a814b0e2751639 { FInstanceTypeHandle = typeof(TCustomListBox).TypeHandle };
 			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomListBox(AOwner); }
 		}
-		public TCustomListBox(Component AOwner) : base(AOwner) { }
+		public TCustomListBox(Component AOwner) : base(AOwner) { Color = TColor.clWindow; TabStop = true; }
 		public TListBoxStyle Style { get; set; }
 		public bool MultiSelect { get; set; }
 		public bool ExtendedSelect { get; set; } = true;

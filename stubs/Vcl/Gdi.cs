@@ -205,6 +205,12 @@ namespace Borland.Vcl
 							dc.G.Restore(st);
 						}
 						else dc.G.DrawString(l, font, brush, x, y, Fmt);
+						// Small underlined fonts lose their underline in libgdiplus, so it is drawn here.
+						if (font.Underline && esc == 0)
+						{
+							float baseline = y + font.FontFamily.GetCellAscent(font.Style) * font.Size / font.FontFamily.GetEmHeight(font.Style) + 1;
+							using (var pen = new Pen(ToColor(dc.TextColor))) dc.G.DrawLine(pen, x, baseline, x + w - 1, baseline);
+						}
 						y += lh;
 					}
 			}

@@ -83,17 +83,20 @@ namespace Borland.Vcl
 		public readonly TFont Font = new TFont();
 		public readonly TBrush Brush = new TBrush();
 		public readonly TPen Pen = new TPen();
-		public virtual uint Handle { get; set; }
-
-		/// <summary>The DC with this canvas's font and text colour selected, as VCL's RequiredState does.</summary>
-		internal GdiDC DC()
+		uint FHandle;
+		/// <summary>The DC, with this canvas's font and colours made current, as reading Handle does in VCL.</summary>
+		public virtual uint Handle { get { return Sync(FHandle); } set { FHandle = value; } }
+		/// <summary>Selects the canvas's font (unless a rotated one is selected) and its text and back colours into h.</summary>
+		internal uint Sync(uint h)
 		{
-			GdiDC dc = Gdi.DC(Handle);
-			if (Gdi.Get<GdiFont>(dc.Font)?.Lf.lfEscapement == 0 || dc.Font == Gdi.DefaultFont) dc.Font = Font.Handle;
+			GdiDC dc = Gdi.Get<GdiDC>(h);
+			if (dc == null) return h;
+			if ((Gdi.Get<GdiFont>(dc.Font)?.Lf.lfEscapement ?? 0) == 0) dc.Font = Font.Handle;
 			dc.TextColor = Font.Color;
 			dc.BkColor = Brush.Color;
-			return dc;
+			return h;
 		}
+		internal GdiDC DC() { return Gdi.DC(Handle); }
 		bool Filled { get { return Brush.Style != TBrushStyle.bsClear && Brush.Color != TColor.clNone; } }
 
 		/// <summary>Fills with the brush and outlines with the pen, leaving out the right and bottom edge as GDI does.</summary>
@@ -273,9 +276,15 @@ namespace Borland.Vcl
 	/// <summary>TImageList: a list of same-sized images drawn by index.</summary>
 	public class TImageList : TComponent
 	{
+		readonly System.Collections.Generic.List<System.Drawing.Bitmap> FImages = new System.Collections.Generic.List<System.Drawing.Bitmap>();
 		public TImageList(Component AOwner) : base(AOwner) { }
 		public int Width = 16, Height = 16;
-		public int Count { get { return 0; } }
-		public void Draw(TCanvas Canvas, int X, int Y, int Index) { throw new NotImplementedException("[engine] issue 4: TImageList.Draw"); }
+		public int Count { get { return FImages.Count; } }
+		/// <summary>Adds a copy of Image (the mask is not used: images keep their own transparency); returns its index.</summary>
+		public int Add(TBitmap Image, TBitmap Mask) { FImages.Add(new System.Drawing.Bitmap(Image.Image)); return FImages.Count - 1; }
+		public void Draw(TCanvas Canvas, int X, int Y, int Index)
+		{
+			if (Index >= 0 && Index < FImages.Count) Gdi.DC(Canvas.Handle).G.DrawImage(FImages[Index], X, Y, Width, Height);
+		}
 	}
 }

@@ -40,9 +40,9 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				if (FDC != 0) return FDC;
+				if (FDC != 0) return Sync(FDC);
 				if (FOwnDC == 0) FOwnDC = FListBox.HandleAllocated() ? FListBox.WindowDC() : Gdi.ScreenDC();
-				return FOwnDC;
+				return Sync(FOwnDC);
 			}
 			set { FDC = value; }
 		}
