@@ -444,7 +444,7 @@ namespace Borland.Vcl
 			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TForm(AOwner); }
 			public virtual object __n031d950c2947446590b0e203(Component AOwner, int Dummy, TmssCreateMode AState) { return new TForm(AOwner, Dummy, AState); }
 		}
-		public TForm(Component AOwner) : base(AOwner) { Units.DfmReader.Load(this); }
+		public TForm(Component AOwner) : base(AOwner) { }
 		public TForm(Component AOwner, int Dummy, TmssCreateMode AState) : base(AOwner) { }
 		TModalResult FModalResult;
 		protected internal override System.Windows.Forms.Control CreateWindow()

@@ -209,13 +209,3 @@ namespace Borland.Vcl.Units
 	public sealed class ToolWin { }
 	public sealed class Db { }
 }
-
-
-namespace Borland.Vcl.Units
-{
-	/// <summary>Loads a form's view from the text .dfm embedded beside its class (issue 8 fills the reader).</summary>
-	internal static class DfmReader
-	{
-		internal static void Load(TForm Form) { }
-	}
-}
