@@ -32,12 +32,6 @@ namespace HTMLStaticTextPkgD2005.Tests
 		/// <summary>Mostly red (&gt;= 0xF0) or mostly blue, whatever the decoder's rounding.</summary>
 		static bool Is(TColor c, int channelShift) { return (((int)c >> channelShift) & 0xFF) >= 0xF0 && (((int)c >> (16 - channelShift)) & 0xFF) < 0x10; }
 
-		/// <summary>Two 2x1 frames, red then blue, each shown for 100 ms.</summary>
-		static readonly byte[] AnimatedGif = {
-			0x47, 0x49, 0x46, 0x38, 0x39, 0x61, 2, 0, 1, 0, 0x80, 0, 0, 0xFF, 0, 0, 0, 0, 0xFF,
-			0x21, 0xF9, 4, 0, 10, 0, 0, 0, 0x2C, 0, 0, 0, 0, 2, 0, 1, 0, 0, 2, 2, 0x04, 0x0A, 0,
-			0x21, 0xF9, 4, 0, 10, 0, 0, 0, 0x2C, 0, 0, 0, 0, 2, 0, 1, 0, 0, 2, 2, 0x4C, 0x0A, 0, 0x3B };
-
 		[Fact]
 		public void PngJpegAndBmpLoadFromFileStreamAndFileUrl()
 		{
@@ -70,10 +64,9 @@ namespace HTMLStaticTextPkgD2005.Tests
 		[Fact]
 		public void AnimatedGifShowsOneFrameAndStepsToTheNextWhenItsTimeIsUp()
 		{
+			// anim.gif: two 2x1 frames, red then blue, each shown for 100 ms.
 			var pic = new THTMLPicture();
-			var s = new TMemoryStream();
-			s.Write(AnimatedGif, AnimatedGif.Length);
-			pic.LoadFromStream(s);
+			pic.LoadFromURL("res://ANIM");
 			Assert.True(pic.IsGIF);
 			Assert.Equal(2, pic.FrameCount);
 			Assert.Equal(10, pic[2]);
@@ -93,6 +86,71 @@ namespace HTMLStaticTextPkgD2005.Tests
 		}
 
 		[Fact]
+		public void ResourcesLoadByNameAndIdAndAMissingNameIsIgnored()
+		{
+			var byId = new THTMLPicture();
+			byId.LoadFromResourceID(Borland.Vcl.Units.WinUtils.HInstance(), 7);
+			Assert.Equal(2, byId.FrameCount);
+			var missing = new THTMLPicture();
+			missing.LoadFromResourceName(Borland.Vcl.Units.WinUtils.HInstance(), "MISSING");
+			Assert.True(missing.Empty);
+		}
+
+		[Fact]
+		public void SaveToStreamWriteDataAndAssignCarryTheBytes()
+		{
+			var pic = new THTMLPicture();
+			pic.LoadFromFile(Save(ImageFormat.Png, ".png"));
+			var saved = new TMemoryStream();
+			pic.SaveToStream(saved);
+			saved.Position = 0;
+			var loaded = new THTMLPicture();
+			loaded.LoadFromStream(saved);
+			Assert.Equal(30, loaded.Width);
+			var data = new TMemoryStream();
+			loaded.WriteData(data);
+			data.Position = 0;
+			var read = new THTMLPicture();
+			read.ReadData(data);
+			Assert.Equal(20, read.Height);
+			var copy = new THTMLPicture();
+			copy.Assign(read);
+			Assert.Equal(30, copy.Width);
+			copy.Assign(null);
+			Assert.True(copy.Empty);
+		}
+
+		[Fact]
+		public void ImageDrawsItsPictureInEachPosition()
+		{
+			var form = new TForm(null) { Width = 200, Height = 200 };
+			var image = new THTMLImage(form) { Parent = form };
+			image.HTMLPicture.LoadFromFile(Save(ImageFormat.Png, ".png"));
+			image.HTMLPicture.Stretch = true; // bpStretched stretches a picture that allows it
+			form.Show();
+			try
+			{
+				// Where the 30x20 red picture must and must not be in the 100x100 control.
+				var expect = new[] {
+					Tuple.Create(TPicturePosition.bpTopLeft, 5, 5, 95, 95), Tuple.Create(TPicturePosition.bpTopRight, 95, 5, 5, 5),
+					Tuple.Create(TPicturePosition.bpBottomLeft, 5, 95, 5, 5), Tuple.Create(TPicturePosition.bpBottomRight, 95, 95, 5, 5),
+					Tuple.Create(TPicturePosition.bpCenter, 50, 50, 5, 5), Tuple.Create(TPicturePosition.bpTiled, 95, 95, -1, -1),
+					Tuple.Create(TPicturePosition.bpStretched, 5, 95, -1, -1) };
+				foreach (var e in expect)
+				{
+					image.PicturePosition = e.Item1;
+					using (var shot = new System.Drawing.Bitmap(100, 100))
+					{
+						form.FWindow.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, 100, 100));
+						Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0).ToArgb(), shot.GetPixel(e.Item2, e.Item3).ToArgb());
+						if (e.Item4 >= 0) Assert.NotEqual(System.Drawing.Color.FromArgb(255, 0, 0).ToArgb(), shot.GetPixel(e.Item4, e.Item5).ToArgb());
+					}
+				}
+			}
+			finally { form.Close(); form.Free(); }
+		}
+
+		[Fact]
 		public void DownloadFromALoopbackServerRaisesProgressAndComplete()
 		{
 			byte[] png = File.ReadAllBytes(Save(ImageFormat.Png, ".png"));
@@ -109,11 +167,13 @@ namespace HTMLStaticTextPkgD2005.Tests
 			}, null);
 			try
 			{
-				var pic = new THTMLPicture();
+				// Through THTMLImage, which relays its picture's download events.
+				var image = new THTMLImage(null);
+				THTMLPicture pic = image.HTMLPicture;
 				uint progress = 0; bool complete = false; string error = null;
-				pic.OnDownLoadProgress += (o, size, total) => progress = size;
-				pic.OnDownLoadComplete += o => complete = true;
-				pic.OnDownLoadError += (o, e) => error = e;
+				image.OnDownLoadProgress += (o, size, total) => progress = size;
+				image.OnDownLoadComplete += o => complete = o == image;
+				image.OnDownLoadError += (o, e) => error = e;
 				pic.LoadFromURL("http://127.0.0.1:" + port + "/p.png");
 				var sw = Stopwatch.StartNew();
 				while ((pic.Busy || !complete) && error == null && sw.ElapsedMilliseconds < 10000) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(10); }

@@ -7,6 +7,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("HTMLStaticTextPkgD2005")]
+[assembly: InternalsVisibleTo("HTMLStaticTextPkgD2005.Tests")]
 
 namespace Borland.Vcl
 {
