@@ -65,8 +65,16 @@ namespace HTMLStaticTextPkgD2005.Tests
 		public void AnimatedGifShowsOneFrameAndStepsToTheNextWhenItsTimeIsUp()
 		{
 			// anim.gif: two 2x1 frames, red then blue, each shown for 100 ms.
+			string gif = Path.Combine(Path.GetTempPath(), "anim" + Guid.NewGuid().ToString("N") + ".gif");
+			using (var f = File.Create(gif)) typeof(PictureTests).Assembly.GetManifestResourceStream("ANIM").CopyTo(f);
+			foreach (string url in new[] { "res://ANIM", "file://" + gif })
+			{
+				var fromUrl = new THTMLPicture();
+				fromUrl.LoadFromURL(url);
+				Assert.Equal(2, fromUrl.FrameCount);
+			}
 			var pic = new THTMLPicture();
-			pic.LoadFromURL("res://ANIM");
+			pic.LoadFromFile(gif);
 			Assert.True(pic.IsGIF);
 			Assert.Equal(2, pic.FrameCount);
 			Assert.Equal(10, pic[2]);
