@@ -110,6 +110,7 @@ namespace Borland.Vcl
 			public readonly List<Component> Components = new List<Component>();
 			public readonly List<Component> FreeNotifies = new List<Component>();
 			public TComponentState State;
+			public bool Gone;
 		}
 		static readonly ConditionalWeakTable<Component, Data> FData = new ConditionalWeakTable<Component, Data>();
 		internal static Data Of(Component c) { return FData.GetValue(c, k => new Data()); }
@@ -142,7 +143,8 @@ namespace Borland.Vcl
 		public static void HandleDisposed(Component Self, object Sender, EventArgs Args)
 		{
 			Data d = Of(Self);
-			if ((d.State & TComponentState.csDestroying) != 0) return;
+			if (d.Gone) return;
+			d.Gone = true;
 			d.State |= TComponentState.csDestroying;
 			foreach (Component c in d.FreeNotifies.ToArray()) Notify(c, Self, TOperation.opRemove);
 			d.FreeNotifies.Clear();

@@ -239,6 +239,7 @@ namespace Borland.Vcl
 		internal uint WindowDC() { var g = FWindow.CreateGraphics(); return Gdi.CreateDC(g, g.Dispose); }
 		/// <summary>The DC of the paint under way (BeginPaint), else one over the window.</summary>
 		internal uint PaintDC() { return FPaintGraphics != null ? Gdi.CreateDC(FPaintGraphics, null) : WindowDC(); }
+		public override void Destroy() { FWindow?.Dispose(); base.Destroy(); }
 		internal void SetTimer(uint ID, uint Elapse)
 		{
 			KillTimer(ID);
@@ -277,6 +278,12 @@ namespace Borland.Vcl
 		void Hook(System.Windows.Forms.Control w)
 		{
 			if (w is VclWindow v) v.Owner = this;
+			w.Disposed += (s, e) =>
+			{
+				// A window that goes sends WM_DESTROY and takes its timers with it.
+				Perform(Units.Messages.WM_DESTROY, 0, 0);
+				foreach (uint id in new System.Collections.Generic.List<uint>(FTimers.Keys)) KillTimer(id);
+			};
 			w.Paint += (s, e) =>
 			{
 				FPaintGraphics = e.Graphics;

@@ -102,7 +102,7 @@ namespace Borland.Vcl
 		public static LongBool GetCursorPos(out TPoint lpPoint) { var p = System.Windows.Forms.Control.MousePosition; lpPoint = new TPoint(p.X, p.Y); return true; }
 
 		[return: HDC]
-		public static uint GetDC([HWND] uint hWnd) { return hWnd == 0 ? Gdi.ScreenDC() : TWinControl.FromHandle(hWnd).WindowDC(); }
+		public static uint GetDC([HWND] uint hWnd) { return hWnd == 0 ? Gdi.ScreenDC() : TWinControl.FromHandle(hWnd).PaintDC(); }
 
 		[return: HWND]
 		public static uint GetFocus() { return TWinControl.FocusedHandle(); }
