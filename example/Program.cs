@@ -23,9 +23,19 @@ static class Program
 		text.BevelWidth = (TBevelWidth)2;
 		text.Color = TColor.clWhite;
 		text.HTMLText.Text = "<b>Bold</b>, <i>italic</i> and <u>underlined</u> text<br>" +
-			"<font color=\"#C00000\" size=\"12\">a red font</font>, <a href=\"details\">a link</a><br>" +
-			"<ul><li>first<li>second</ul><img src=\"logo\"> a picture from the container";
+			"<font color=\"#C00000\" size=\"12\">a red font</font>, <a href=\"details\">a link</a>, <a href=\"http://example.org\">a web link</a><br>" +
+			"<ul><li>first<li><blink>blinking</blink></ul><img src=\"logo\"> a picture from the container<br>more<br>lines<br>below<br>and<br>further";
 		text.OnAnchorClick += (s, a) => Console.WriteLine("THTMLStaticText anchor: " + a);
+		text.OnAnchorEnter += (s, a) => Console.WriteLine("THTMLStaticText enter: " + a);
+		text.OnAnchorExit += (s, a) => Console.WriteLine("THTMLStaticText exit");
+		text.OnAnchorKeypress += (s, a) => Console.WriteLine("THTMLStaticText key on anchor: " + a);
+		text.AnchorHint = true;
+		text.ShowHint = true;
+		text.Hover = true;
+		text.HoverColor = TColor.clYellow;
+		text.MiniScroll = true;
+		text.AutoScroll = true;
+		text.EnableBlink = true;
 
 		var list = new THTMListBox(form) { Parent = form, Left = 260, Top = 10, Width = 240, Height = 150 };
 		list.Items.Add("<b>First</b> item");

@@ -306,7 +306,8 @@ namespace Borland.Vcl
 				var k = new TWMKey { Msg = Units.Messages.CM_WANTSPECIALKEY, CharCode = (ushort)e.KeyCode };
 				TMessage m = k;
 				WndProc(ref m);
-				if (m.Result != 0) e.IsInputKey = true;
+				// Enter reaches the control as in a VCL form (no dialog manager takes it).
+				if (m.Result != 0 || e.KeyCode == System.Windows.Forms.Keys.Return) e.IsInputKey = true;
 			};
 			w.KeyDown += (s, e) =>
 			{
