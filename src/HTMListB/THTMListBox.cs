@@ -657,6 +657,45 @@ namespace HTMListB {
       
     }
     
+    [MessageMethod(Borland.Vcl.Units.Messages.CM_HINTSHOW)]
+    public virtual void CMHintShow(ref TCMHintInfo Message)
+    {
+      THintInfo HintInfo;
+      string s = "";
+      int Index = 0;
+      TRect R = default(TRect);
+      HintInfo = Message.HintInfo;
+      if (FAnchorHint)
+      {
+        s = IsAnchor(HintInfo.CursorPos.X, HintInfo.CursorPos.Y, ref Index);
+        if ((s != "") && FOnAnchorHint != null)
+        {
+          FOnAnchorHint(this, Index, ref s);
+        }
+        
+      }
+      
+      if ((s == "") && FItemHint)
+      {
+        Index = (ushort)Borland.Vcl.Units.Windows.SendMessage(Handle, Borland.Vcl.Units.Messages.LB_ITEMFROMPOINT, 0, Borland.Vcl.Units.Windows.MakeLParam((ushort)HintInfo.CursorPos.X, (ushort)HintInfo.CursorPos.Y));
+        object rectObj = R;
+        Perform(Borland.Vcl.Units.Messages.LB_GETITEMRECT, Index, ref rectObj);
+        R = (TRect)rectObj;
+        if ((Index >= 0) && (Index < Items.Count) && Borland.Vcl.Units.Types.PtInRect(R, HintInfo.CursorPos))
+        {
+          s = GetTextItem(Index);
+        }
+        
+      }
+      
+      if (s != "")
+      {
+        HintInfo.HintStr = s;
+      }
+      
+      Message.Result = 0;
+    }
+    
     protected internal override void Notification(Component AComponent, Borland.Vcl.TOperation AOperation)
     {
       if ((AOperation == Borland.Vcl.TOperation.opRemove && object.Equals(AComponent, FImages)))
@@ -834,6 +873,28 @@ namespace HTMListB {
       FLookup = "";
     }
     
+    protected internal override void KeyPress(ref char Key)
+    {
+      int i;
+      base.KeyPress(ref Key);
+      if (FIncrLookup && (Key >= ' '))
+      {
+        FLookup = FLookup + Key;
+        for (i = 0; i < Items.Count; i++)
+        {
+          if (Borland.Delphi.Units.System.Pos(Borland.Vcl.Units.SysUtils.UpperCase(FLookup), Borland.Vcl.Units.SysUtils.UpperCase(GetTextItem(i))) == 1)
+          {
+            ItemIndex = i;
+            break;
+          }
+          
+        }
+        
+        Key = '\0';
+      }
+      
+    }
+    
     protected internal int MaxHorizontalExtent()
     {
       int Result;
@@ -849,6 +910,7 @@ namespace HTMListB {
       string dest1 = null;
       string dest2 = null;
       FMaxExtent = 0;
+      Rect.Right = Rect.Left + 4096;
       index_to = Items.Count;
       j = 1;
       if (j <= index_to)
