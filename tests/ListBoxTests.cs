@@ -66,6 +66,8 @@ namespace HTMLStaticTextPkgD2005.Tests
 				lb.ItemHeight = 30;
 				Assert.Equal(30, H(lb, 0));
 				Assert.Equal(30, H(lb, 1));
+				lb.Items.Insert(0, "one<br>two<br>three");
+				Assert.Equal(30, H(lb, 0));
 			}, "<font color=\"clred\"><b>Red</b></font>", "one<br>two");
 		}
 
@@ -125,7 +127,7 @@ namespace HTMLStaticTextPkgD2005.Tests
 		}
 
 		[Fact]
-		public void MultiSelectDrawsEachSelectedItem()
+		public void MultiSelectDrawsEachSelectedItemAndShowFocusTheFocusRectangle()
 		{
 			OnForm(lb =>
 			{
@@ -135,6 +137,13 @@ namespace HTMLStaticTextPkgD2005.Tests
 				Bitmap b = Snap();
 				int sel = Borland.Vcl.Units.Graphics.ColorToRGB(TColor.clHighlight);
 				Assert.True(Near(b.GetPixel(100, 2), sel) && !Near(b.GetPixel(100, H(lb, 0) + 2), sel) && Near(b.GetPixel(100, H(lb, 0) * 2 + 2), sel));
+				lb.SetFocus();
+				Pump(1000, () => lb.Focused());
+				lb.ItemIndex = 1;
+				Func<int> dots = () => { Bitmap f = Snap(); int n = 0; for (int x = 0; x < 200; x++) if (!Near(f.GetPixel(x, H(lb, 0)), 0xFFFFFF)) n++; return n; };
+				Assert.True(dots() > 20, "the focus rectangle on the focused item");
+				lb.ShowFocus = false;
+				Assert.Equal(0, dots());
 			}, "a", "b", "c");
 		}
 

@@ -540,7 +540,7 @@ namespace HTMListB {
           hh = 251;
         }
         
-        Borland.Vcl.Units.Windows.SendMessage(Handle, Borland.Vcl.Units.Messages.LB_SETITEMHEIGHT, Message.Result, hh + 4);
+        Borland.Vcl.Units.Windows.SendMessage(Handle, Borland.Vcl.Units.Messages.LB_SETITEMHEIGHT, Message.Result, FAutoItemHeight ? hh + 4 : ItemHeight);
         
         if (FScrollHorizontal && cx + 6 > FMaxExtent)
         {
