@@ -31,8 +31,12 @@ static class Program
 		list.Items.Add("<b>First</b> item");
 		list.Items.Add("Second item with <a href=\"two\">a link</a>");
 		list.Items.Add("<font color=\"clblue\">Third</font> item<br>on two lines");
+		list.Items.Add("<a href=\"http://example.org/\">web</a> <blink>blinking</blink> <img src=\"logo\">");
 		list.ItemIndex = 1;
 		list.OnAnchorClick += (s, i, a) => Console.WriteLine("THTMListBox anchor: item " + i + ", " + a);
+		list.SetComponentStyle(AdvStyleIF.TTMSStyle.tsOffice2007Luna);
+		list.ShowHint = list.AnchorHint = list.ItemHint = list.IncrLookup = list.EnableBlink = true;
+		list.OnAnchorHint += (object s, int i, ref string a) => a = "item " + i + ": " + a;
 
 		var container = new TPictureContainer(form);
 		TPictureItem item = container.Items.Add();

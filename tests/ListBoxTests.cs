@@ -286,8 +286,19 @@ namespace HTMLStaticTextPkgD2005.Tests
 			OnForm(lb =>
 			{
 				lb.EnableBlink = true;
-				Pump(3000, () => lb.FTimerCount >= 5);
-				Assert.True(lb.FBlinking, "WM_TIMER reached WMTimer, which toggles the blink every 5th tick");
+				TPoint o = lb.ClientToScreen(new TPoint(0, 0));
+				int on = 0, off = 0;
+				using (var b = new Bitmap(60, 12))
+				using (var g = Graphics.FromImage(b))
+					for (int t = 0; t < 20; t++)
+					{
+						Pump(100);
+						g.CopyFromScreen(o.X, o.Y, 0, 0, b.Size);
+						int dark = 0;
+						for (int x = 0; x < 60; x++) for (int y = 0; y < 12; y++) if (b.GetPixel(x, y).G < 100) dark++;
+						if (dark > 10) on++; else if (dark == 0) off++;
+					}
+				Assert.True(lb.FTimerCount >= 10 && on > 0 && off > 0, "on the timer the <BLINK> text shows and hides: " + on + "/" + off);
 				lb.EnableBlink = false;
 				Assert.Equal("1.9.0.0", lb.Version);
 			}, "<blink>blink</blink>");
