@@ -248,7 +248,9 @@ namespace HTMLStaticTextPkgD2005.Tests
 		{
 			OnForm(lb =>
 			{
+				lb.ItemIndex = 1;
 				lb.HilightInList("an", false);
+				Assert.True(lb.get_Selected(1), "the item stays selected");
 				Assert.Equal("b<hi>an</hi>d", lb.Items[1]);
 				lb.UnHilightInList();
 				lb.MarkInItem(0, "ne", false);

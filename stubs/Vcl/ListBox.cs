@@ -19,11 +19,12 @@ namespace Borland.Vcl
 		protected internal override void PutObject(int Index, object AObject) { FListBox.FObjects[Index] = AObject; }
 		protected internal override void Put(int Index, string S)
 		{
-			int sel = FListBox.FItemIndex; object o = FListBox.FObjects[Index];
+			int sel = FListBox.FItemIndex; bool on = FListBox.get_Selected(Index); object o = FListBox.FObjects[Index];
 			Delete(Index);
 			Insert(Index, S);
 			FListBox.FObjects[Index] = o;
 			FListBox.FItemIndex = sel;
+			if (on) FListBox.set_Selected(Index, true);
 		}
 		public override int Add(string S) { object o = S; return FListBox.Perform(Messages.LB_ADDSTRING, 0, ref o); }
 		public override void Insert(int Index, string S) { object o = S; FListBox.Perform(Messages.LB_INSERTSTRING, Index, ref o); }
