@@ -86,7 +86,8 @@ namespace Borland.Vcl
 		public TCursor DragCursor { get; set; } = TCursor.crDrag;
 		public TDragMode DragMode { get; set; }
 		public TDragKind DragKind { get; set; }
-		public TAlign Align { get; set; }
+		TAlign FAlign;
+		public TAlign Align { get { return FAlign; } set { FAlign = value; WindowChanged(); } }
 		public TAnchors Anchors { get; set; } = TAnchors.akLeft | TAnchors.akTop;
 		public TSizeConstraints Constraints { get; set; } = new TSizeConstraints();
 		public TPopupMenu PopupMenu { get; set; }
@@ -207,21 +208,24 @@ namespace Borland.Vcl
 			if (Parent != null && Parent.HandleAllocated()) Parent.FWindow.Controls.Add(FWindow);
 			foreach (TControl c in FControls.ToArray()) InsertWindow(c);
 		}
-		internal void InsertWindow(TControl c)
+		/// <summary>Puts c's window in this one; aligned windows go to the front, so Windows Forms docks them in the order they came.</summary>
+		internal virtual void InsertWindow(TControl c)
 		{
-			if (c is TWinControl w) { uint h = w.Handle; if (w.FWindow.Parent != FWindow) FWindow.Controls.Add(w.FWindow); }
+			if (c is TWinControl w) { uint h = w.Handle; if (w.FWindow.Parent != FWindow) FWindow.Controls.Add(w.FWindow); if (w.Align != TAlign.alNone) w.FWindow.BringToFront(); }
 			else FWindow.Invalidate();
 		}
 		internal override void UpdateWindowBounds()
 		{
 			if (FWindow == null) return;
-			if (FWindow is System.Windows.Forms.Form f) f.ClientSize = new System.Drawing.Size(Width, Height);
+			if (FWindow is System.Windows.Forms.Form f) { f.ClientSize = new System.Drawing.Size(Width, Height); f.Location = new System.Drawing.Point(Left, Top); }
 			else FWindow.Bounds = new System.Drawing.Rectangle(Left, Top, Width, Height);
 		}
 		internal override void WindowChanged()
 		{
 			if (FWindow == null) return;
 			FWindow.Visible = Visible && !(FWindow is System.Windows.Forms.Form);
+			if (!(FWindow is System.Windows.Forms.Form)) FWindow.Dock = new[] { System.Windows.Forms.DockStyle.None, System.Windows.Forms.DockStyle.Top, System.Windows.Forms.DockStyle.Bottom,
+				System.Windows.Forms.DockStyle.Left, System.Windows.Forms.DockStyle.Right, System.Windows.Forms.DockStyle.Fill, System.Windows.Forms.DockStyle.None }[(int)Align];
 			FWindow.Enabled = Enabled;
 			FWindow.Cursor = Cursor == TCursor.crHandPoint ? System.Windows.Forms.Cursors.Hand : Cursor == TCursor.crIBeam ? System.Windows.Forms.Cursors.IBeam : System.Windows.Forms.Cursors.Default;
 		}
@@ -306,6 +310,7 @@ namespace Borland.Vcl
 				TMessage m = new TWMKey { Msg = Units.Messages.WM_KEYDOWN, CharCode = (ushort)e.KeyCode };
 				WndProc(ref m);
 			};
+			w.KeyUp += (s, e) => { ushort k = (ushort)e.KeyCode; FOnKeyUp?.Invoke(this, ref k, Shift(e.Modifiers, System.Windows.Forms.MouseButtons.None)); };
 			w.KeyPress += (s, e) => { char c = e.KeyChar; KeyPress(ref c); e.KeyChar = c; };
 			w.GotFocus += (s, e) => { Perform(Units.Messages.WM_SETFOCUS, 0, 0); DoEnter(); };
 			w.LostFocus += (s, e) => { Perform(Units.Messages.WM_KILLFOCUS, 0, 0); DoExit(); };
@@ -444,13 +449,20 @@ namespace Borland.Vcl
 			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TForm(AOwner); }
 			public virtual object __n031d950c2947446590b0e203(Component AOwner, int Dummy, TmssCreateMode AState) { return new TForm(AOwner, Dummy, AState); }
 		}
-		public TForm(Component AOwner) : base(AOwner) { }
+		/// <summary>Reads the view from the resource ClassName.dfm of the form class's assembly, if there is one, then runs OnCreate.</summary>
+		public TForm(Component AOwner) : base(AOwner)
+		{
+			using (var s = GetType().Assembly.GetManifestResourceStream(GetType().Name + ".dfm"))
+				if (s != null) TDfmReader.Load(this, s);
+			OnCreate?.Invoke(this);
+		}
 		public TForm(Component AOwner, int Dummy, TmssCreateMode AState) : base(AOwner) { }
+		public TNotifyEvent OnCreate;
 		TModalResult FModalResult;
 		protected internal override System.Windows.Forms.Control CreateWindow()
 		{
 			var f = new System.Windows.Forms.Form { Text = Caption, StartPosition = System.Windows.Forms.FormStartPosition.Manual };
-			f.FormClosed += (s, e) => { if (FModalResult == TModalResult.mrNone) FModalResult = TModalResult.mrCancel; };
+			f.FormClosed += (s, e) => { if (FModalResult == TModalResult.mrNone) FModalResult = TModalResult.mrCancel; Units.Forms.Screen.FShown.Remove(this); };
 			return f;
 		}
 		System.Windows.Forms.Form Form { get { uint h = Handle; return (System.Windows.Forms.Form)FWindow; } }
@@ -460,44 +472,148 @@ namespace Borland.Vcl
 			get { return FModalResult; }
 			set { FModalResult = value; if (value != TModalResult.mrNone && HandleAllocated() && Form.Modal) Form.Close(); }
 		}
-		public void Show() { Form.Text = Caption; Form.Show(); }
+		public void Show() { Form.Text = Caption; Units.Forms.Screen.FShown.Add(this); Form.Show(); }
 		public virtual int ShowModal()
 		{
 			FModalResult = TModalResult.mrNone;
 			Form.Text = Caption;
+			Units.Forms.Screen.FShown.Add(this);
 			Form.ShowDialog();
 			return (int)FModalResult;
 		}
 		public void Close() { if (HandleAllocated()) Form.Close(); }
 	}
 
+	/// <summary>TMemo: a multi-line Windows Forms TextBox; Lines and the box's text follow each other.</summary>
 	public class TMemo : TWinControl
 	{
-		public TMemo(Component AOwner) : base(AOwner) { }
+		public TMemo(Component AOwner) : base(AOwner)
+		{
+			Color = TColor.clWindow; TabStop = true;
+			Lines.OnChange = s => { if (FSyncing) return; if (Box == null) OnChange?.Invoke(this); else Sync(() => Box.Text = Joined()); };
+		}
 		public readonly TStringList Lines = new TStringList();
-		public int SelStart { get; set; }
-		public int SelLength { get; set; }
+		public TNotifyEvent OnChange;
+		public TScrollStyle ScrollBars { get; set; }
+		int FSelStart, FSelLength;
+		bool FSyncing;
+		void Sync(Action a) { FSyncing = true; try { a(); } finally { FSyncing = false; } }
+		System.Windows.Forms.TextBox Box { get { return FWindow as System.Windows.Forms.TextBox; } }
+		/// <summary>The lines as the window holds them: CRLF between lines, none after the last.</summary>
+		string Joined() { string t = Lines.Text; return t.Length >= 2 ? t.Substring(0, t.Length - 2) : t; }
+		protected internal override System.Windows.Forms.Control CreateWindow()
+		{
+			var t = new System.Windows.Forms.TextBox { Multiline = true, AcceptsReturn = true, HideSelection = false, ScrollBars = (System.Windows.Forms.ScrollBars)ScrollBars,
+				Text = Joined() };
+			t.TextChanged += (s, e) => { if (!FSyncing) Sync(() => Lines.Text = t.Text); OnChange?.Invoke(this); };
+			t.Select(FSelStart, FSelLength);
+			return t;
+		}
+		public int SelStart { get { return Box?.SelectionStart ?? FSelStart; } set { FSelStart = value; FSelLength = 0; Box?.Select(value, 0); } }
+		public int SelLength { get { return Box?.SelectionLength ?? FSelLength; } set { FSelLength = value; if (Box != null) Box.SelectionLength = value; } }
 	}
 
+	/// <summary>TComboBox: a Windows Forms drop-down list; OnChange follows the user's choice.</summary>
 	public class TComboBox : TWinControl
 	{
-		public TComboBox(Component AOwner) : base(AOwner) { }
+		public TComboBox(Component AOwner) : base(AOwner) { Color = TColor.clWindow; TabStop = true; Items.OnChange = s => { if (Box != null) Fill(Box); }; }
 		public readonly TStringList Items = new TStringList();
-		public int ItemIndex { get; set; } = -1;
+		public TNotifyEvent OnChange;
+		int FItemIndex = -1;
+		System.Windows.Forms.ComboBox Box { get { return FWindow as System.Windows.Forms.ComboBox; } }
+		void Fill(System.Windows.Forms.ComboBox Box)
+		{
+			Box.Items.Clear();
+			for (int i = 0; i < Items.Count; i++) Box.Items.Add(Items[i]);
+			Box.SelectedIndex = FItemIndex < Items.Count ? FItemIndex : -1;
+		}
+		protected internal override System.Windows.Forms.Control CreateWindow()
+		{
+			var c = new System.Windows.Forms.ComboBox { DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList };
+			c.SelectionChangeCommitted += (s, e) => { FItemIndex = c.SelectedIndex; OnChange?.Invoke(this); };
+			Fill(c);
+			return c;
+		}
+		public int ItemIndex { get { return FItemIndex; } set { FItemIndex = value; if (Box != null) Box.SelectedIndex = value; } }
 		public bool Sorted { get { return Items.Sorted; } set { Items.Sorted = value; } }
 	}
 
-	public class TToolBar : TWinControl { public TToolBar(Component AOwner) : base(AOwner) { } }
+	/// <summary>TToolBar: lays its controls out left to right in rows of ButtonHeight, growing to fit.</summary>
+	public class TToolBar : TWinControl
+	{
+		public TToolBar(Component AOwner) : base(AOwner) { Align = TAlign.alTop; }
+		public int ButtonHeight { get; set; } = 22;
+		public bool ShowCaptions { get; set; }
+		public TImageList Images { get; set; }
+		bool FArranging;
+		internal override void InsertWindow(TControl c) { base.InsertWindow(c); (c as TToolButton)?.MakeButton(this); Arrange(); }
+		protected override void BoundsChanged() { Arrange(); }
+		internal void Arrange()
+		{
+			if (FArranging || !HandleAllocated()) return;
+			FArranging = true;
+			int x = 0, y = 0;
+			foreach (TControl c in FControls)
+			{
+				if (!c.Visible) continue;
+				if (c is TToolButton b && b.Style != TToolButtonStyle.tbsSeparator) b.Width = ShowCaptions ? System.Windows.Forms.TextRenderer.MeasureText(b.Caption, System.Windows.Forms.Control.DefaultFont).Width + 12 : 23;
+				if (x > 0 && x + c.Width > Width) { x = 0; y += ButtonHeight; }
+				c.SetBounds(x, y, c.Width, c is TToolButton ? ButtonHeight : c.Height);
+				x += c.Width;
+			}
+			Height = y + ButtonHeight + 2;
+			FArranging = false;
+		}
+	}
+
+	public enum TToolButtonStyle : byte { tbsButton, tbsCheck, tbsDropDown, tbsSeparator, tbsDivider }
+
+	/// <summary>TToolButton: a Windows Forms push-like check box in its tool bar's window; a separator is a gap.</summary>
 	public class TToolButton : TGraphicControl
 	{
-		public TToolButton(Component AOwner) : base(AOwner) { }
-		public bool Down { get; set; }
+		public TToolButton(Component AOwner) : base(AOwner) { Width = 23; Height = 22; }
+		public TToolButtonStyle Style { get { return FStyle; } set { FStyle = value; if (value == TToolButtonStyle.tbsSeparator) Width = 8; } }
+		TToolButtonStyle FStyle;
+		public int ImageIndex { get; set; } = -1;
+		bool FDown;
+		ButtonWindow FButton;
+		class ButtonWindow : System.Windows.Forms.CheckBox { public ButtonWindow() { SetStyle(System.Windows.Forms.ControlStyles.Selectable, false); } }
+		public bool Down { get { return FDown; } set { FDown = value; if (FButton != null) FButton.Checked = value; } }
+		/// <summary>A check button changes Down before OnClick, as VCL's does.</summary>
+		public new void Click() { if (Style == TToolButtonStyle.tbsCheck) Down = !Down; base.Click(); }
+		internal void MakeButton(TToolBar Bar)
+		{
+			if (FButton != null || Style == TToolButtonStyle.tbsSeparator || Style == TToolButtonStyle.tbsDivider) return;
+			FButton = new ButtonWindow { Appearance = System.Windows.Forms.Appearance.Button, AutoCheck = false, Checked = FDown, Text = Bar.ShowCaptions ? Caption : "",
+				TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
+			new System.Windows.Forms.ToolTip().SetToolTip(FButton, Hint);
+			FButton.Click += (s, e) => Click();
+			Bar.FWindow.Controls.Add(FButton);
+			UpdateWindowBounds(); WindowChanged();
+		}
+		internal override void UpdateWindowBounds() { if (FButton != null) FButton.Bounds = new System.Drawing.Rectangle(Left, Top, Width, Height); }
+		internal override void WindowChanged()
+		{
+			if (FButton != null) { FButton.Visible = Visible; FButton.Enabled = Enabled; }
+			(Parent as TToolBar)?.Arrange();
+		}
 	}
-	public class TSplitter : TGraphicControl { public TSplitter(Component AOwner) : base(AOwner) { } }
+
+	/// <summary>TSplitter: a Windows Forms Splitter, which resizes the control aligned before it.</summary>
+	public class TSplitter : TWinControl
+	{
+		public TSplitter(Component AOwner) : base(AOwner) { Align = TAlign.alLeft; Width = 3; }
+		protected internal override System.Windows.Forms.Control CreateWindow() { return new System.Windows.Forms.Splitter(); }
+	}
+
+	/// <summary>TStatusBar: a Windows Forms StatusBar showing SimpleText.</summary>
 	public class TStatusBar : TWinControl
 	{
-		public TStatusBar(Component AOwner) : base(AOwner) { }
-		public string SimpleText { get; set; } = "";
+		public TStatusBar(Component AOwner) : base(AOwner) { Align = TAlign.alBottom; Height = 19; }
+		string FSimpleText = "";
+		public bool SimplePanel { get; set; }
+		public string SimpleText { get { return FSimpleText; } set { FSimpleText = value; if (FWindow != null) FWindow.Text = value; } }
+		protected internal override System.Windows.Forms.Control CreateWindow() { return new System.Windows.Forms.StatusBar { Text = FSimpleText }; }
 	}
 
 	public class TMenuItem : TComponent
@@ -512,20 +628,42 @@ namespace Borland.Vcl
 		public void Add(TMenuItem Item) { Item.FParentItem?.FItems.Remove(Item); FItems.Add(Item); Item.FParentItem = this; }
 		public void Click() { OnClick?.Invoke(this); }
 		public override void Destroy() { FParentItem?.FItems.Remove(this); FParentItem = null; base.Destroy(); }
+		/// <summary>The items as Windows Forms menu items, each clicking its TMenuItem.</summary>
+		internal void Fill(System.Windows.Forms.Menu.MenuItemCollection To)
+		{
+			foreach (TMenuItem i in FItems) { var m = new System.Windows.Forms.MenuItem(i.Caption, (s, e) => i.Click()); To.Add(m); i.Fill(m.MenuItems); }
+		}
 	}
 
 	public class TPopupMenu : TComponent
 	{
 		public TPopupMenu(Component AOwner) : base(AOwner) { Items = new TMenuItem(null); }
 		public readonly TMenuItem Items;
-		public virtual void Popup(int X, int Y) { throw new NotImplementedException("[design] issue 8: TPopupMenu.Popup"); }
+		/// <summary>Shows the items as a Windows Forms context menu at screen point (X, Y) over the owner's window.</summary>
+		public virtual void Popup(int X, int Y)
+		{
+			var menu = new System.Windows.Forms.ContextMenu();
+			Items.Fill(menu.MenuItems);
+			var w = (TWinControl)Owner;
+			uint h = w.Handle;
+			menu.Show(w.FWindow, w.FWindow.PointToClient(new System.Drawing.Point(X, Y)));
+		}
 	}
 
+	/// <summary>TColorDialog: the Windows Forms colour dialog.</summary>
 	public class TColorDialog : TComponent
 	{
 		public TColorDialog(Component AOwner) : base(AOwner) { }
 		public TColor Color { get; set; }
-		public bool Execute() { throw new NotImplementedException("[design] issue 8: TColorDialog.Execute"); }
+		public bool Execute()
+		{
+			using (var d = new System.Windows.Forms.ColorDialog { Color = Gdi.ToColor(Color), FullOpen = true })
+			{
+				if (d.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
+				Color = (TColor)(d.Color.R | d.Color.G << 8 | d.Color.B << 16);
+				return true;
+			}
+		}
 	}
 
 	/// <summary>The application: hints and the message loop.</summary>
@@ -565,6 +703,9 @@ namespace Borland.Vcl
 	public class TScreen : TComponent
 	{
 		public TScreen() : base(null) { }
+		internal readonly System.Collections.Generic.List<TForm> FShown = new System.Collections.Generic.List<TForm>();
+		/// <summary>The form shown last that is still on the screen (a modal dialog while it runs).</summary>
+		public TForm ActiveForm { get { return FShown.FindLast(f => f.HandleAllocated() && f.FWindow.Visible); } }
 		public TStrings Fonts
 		{
 			get

@@ -16,6 +16,15 @@ namespace Borland.Vcl.Design
 		void Modified();
 	}
 
+	/// <summary>The designer of one form: it counts the changes reported to it.</summary>
+	public class TFormDesigner : IDesigner
+	{
+		public readonly Component Root;
+		public int ModifiedCount;
+		public TFormDesigner(Component Root) { this.Root = Root; }
+		public void Modified() { ModifiedCount++; }
+	}
+
 	public interface IProperty
 	{
 		string GetName();
@@ -83,12 +92,60 @@ namespace Borland.Vcl.Design
 		}
 		public TDefaultEditor(Component AComponent, IDesigner ADesigner) : base(AComponent, ADesigner) { }
 		protected internal virtual void EditProperty(IProperty Prop, ref bool Continue) { }
-		public override void Edit() { throw new NotImplementedException("[design] issue 8: TDefaultEditor.Edit"); }
+		/// <summary>Hands each published property of the component, with its editor, to EditProperty until it clears Continue.</summary>
+		public override void Edit()
+		{
+			bool Continue = true;
+			foreach (PropertyInfo p in Component.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+				if (Continue && p.CanRead && p.GetIndexParameters().Length == 0) EditProperty(Units.DesignIntf.GetPropertyEditor(Component, p, Designer), ref Continue);
+		}
 	}
 }
 
 namespace Borland.Vcl.Design.Units
 {
-	public sealed class DesignIntf { }
+	using Borland.Delphi;
+
+	/// <summary>DesignIntf: the registries of component and property editors, and the look-ups the IDE makes in them.</summary>
+	public sealed class DesignIntf
+	{
+		class PropertyEntry { public Type PropertyType; public __na21253d601aa31a4612b438b ComponentClass; public string PropertyName; public TClassProperty.__n7f8f04b40defd0366e2f9c53 EditorClass; }
+		static readonly List<KeyValuePair<__na21253d601aa31a4612b438b, TDefaultEditor.__nf1fa68e3a089feab30addd2b>> FComponentEditors = new List<KeyValuePair<__na21253d601aa31a4612b438b, TDefaultEditor.__nf1fa68e3a089feab30addd2b>>();
+		static readonly List<PropertyEntry> FPropertyEditors = new List<PropertyEntry>();
+
+		public static void RegisterComponentEditor(__na21253d601aa31a4612b438b ComponentClass, TDefaultEditor.__nf1fa68e3a089feab30addd2b ComponentEditor)
+		{
+			FComponentEditors.Add(new KeyValuePair<__na21253d601aa31a4612b438b, TDefaultEditor.__nf1fa68e3a089feab30addd2b>(ComponentClass, ComponentEditor));
+		}
+		/// <summary>ComponentClass null stands for any class, PropertyName "" for any property of that type.</summary>
+		public static void RegisterPropertyEditor(Type PropertyType, __na21253d601aa31a4612b438b ComponentClass, string PropertyName, TClassProperty.__n7f8f04b40defd0366e2f9c53 EditorClass)
+		{
+			FPropertyEditors.Add(new PropertyEntry { PropertyType = PropertyType, ComponentClass = ComponentClass, PropertyName = PropertyName ?? "", EditorClass = EditorClass });
+		}
+		/// <summary>A new editor of the class registered last for a class the component is of; TDefaultEditor when there is none.</summary>
+		public static TComponentEditor GetComponentEditor(Component Component, IDesigner Designer)
+		{
+			var cls = TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
+			foreach (var e in FComponentEditors) if (e.Key.InstanceType.IsInstanceOfType(Component)) cls = e.Value;
+			return (TComponentEditor)cls.__n44d8890f883820620ec58307(Component, Designer);
+		}
+		/// <summary>The editor for the property, pointed at it: of the class registered last for its type (or a base of it),
+		/// the component's class and its name; a plain TPropertyEditor when none is.</summary>
+		public static TPropertyEditor GetPropertyEditor(Component Component, PropertyInfo Prop, IDesigner Designer)
+		{
+			PropertyEntry found = null;
+			foreach (PropertyEntry e in FPropertyEditors)
+				if (e.PropertyType.IsAssignableFrom(Prop.PropertyType) && (e.ComponentClass == null || e.ComponentClass.InstanceType.IsInstanceOfType(Component))
+					&& (e.PropertyName == "" || string.Equals(e.PropertyName, Prop.Name, StringComparison.OrdinalIgnoreCase)))
+					found = e;
+			TPropertyEditor ed = found != null ? (TPropertyEditor)found.EditorClass.__n44d8890f883820620ec58307(Designer, 1) : new TPropertyEditor(Designer, 1);
+			ed.SetPropEntry(0, Component, Prop);
+			return ed;
+		}
+		public static TPropertyEditor GetPropertyEditor(Component Component, string PropName, IDesigner Designer)
+		{
+			return GetPropertyEditor(Component, (PropertyInfo)Borland.Vcl.Units.TypInfo.GetPropInfo(Component.GetType(), PropName), Designer);
+		}
+	}
 	public sealed class DesignEditors { }
 }

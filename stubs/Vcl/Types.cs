@@ -121,6 +121,7 @@ namespace Borland.Vcl
 	[Flags] public enum TMsgDlgButtons : int { }
 	[Flags] public enum TReplaceFlags : byte { rfReplaceAll = 1, rfIgnoreCase = 2 }
 	public enum TmssCreateMode : byte { cmNormal }
+	public enum TScrollStyle : byte { ssNone, ssHorizontal, ssVertical, ssBoth }
 
 	public delegate void TNotifyEvent(object Sender);
 	public delegate void TMouseEvent(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y);

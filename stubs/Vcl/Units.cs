@@ -129,9 +129,22 @@ namespace Borland.Vcl.Units
 				yesNo ? System.Windows.Forms.MessageBoxButtons.YesNo : System.Windows.Forms.MessageBoxButtons.OK, icon);
 			return r == System.Windows.Forms.DialogResult.Yes ? (int)TModalResult.mrYes : r == System.Windows.Forms.DialogResult.No ? (int)TModalResult.mrNo : (int)TModalResult.mrOk;
 		}
+		/// <summary>A small Windows Forms dialog with the prompt, an edit holding Value, OK and Cancel; OK stores the edit's text.</summary>
 		public static bool InputQuery(string ACaption, string APrompt, ref string Value)
 		{
-			throw new NotImplementedException("[design] issue 8: InputQuery");
+			var W = System.Windows.Forms.DialogResult.OK;
+			using (var f = new System.Windows.Forms.Form { Text = ACaption, ClientSize = new System.Drawing.Size(300, 90), StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen,
+				FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false })
+			{
+				var edit = new System.Windows.Forms.TextBox { Text = Value, Left = 8, Top = 28, Width = 284 };
+				var ok = new System.Windows.Forms.Button { Text = "OK", DialogResult = W, Left = 136, Top = 58 };
+				var cancel = new System.Windows.Forms.Button { Text = "Cancel", DialogResult = System.Windows.Forms.DialogResult.Cancel, Left = 217, Top = 58 };
+				f.Controls.AddRange(new System.Windows.Forms.Control[] { new System.Windows.Forms.Label { Text = APrompt, Left = 8, Top = 8, AutoSize = true }, edit, ok, cancel });
+				f.AcceptButton = ok; f.CancelButton = cancel;
+				if (f.ShowDialog() != W) return false;
+				Value = edit.Text;
+				return true;
+			}
 		}
 	}
 

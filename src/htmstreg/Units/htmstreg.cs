@@ -27,6 +27,8 @@ namespace htmstreg.Units
             // The palette takes class references, not instances.
             componentClasses[0] = THTMLStaticText.MetaTHTMLStaticText.Instance;
 			Borland.Vcl.Units.Classes.RegisterComponents(palettePage, componentClasses);
+			Borland.Vcl.Design.Units.DesignIntf.RegisterComponentEditor(THTMLStaticText.MetaTHTMLStaticText.Instance, htmlde.THTMLDefaultEditor.MetaTHTMLDefaultEditor.Instance);
+			Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(Borland.Vcl.TStrings), THTMLStaticText.MetaTHTMLStaticText.Instance, "HTMLText", htmlde.THTMLTextProperty.MetaTHTMLTextProperty.Instance);
 		}
 		
 		
