@@ -187,7 +187,7 @@ public partial class Thtmleditor : Borland.Vcl.TForm
     
     public void FontSizeChange(object Sender) {
         if (HasTags("<FONT ", "</FONT>"))
-            ChangeTagProp("<FONT ", "</FONT>", " size", FontSize.Items.get_Strings(FontSize.ItemIndex));
+            ChangeTagProp("<FONT ", "</FONT>", "size", FontSize.Items.get_Strings(FontSize.ItemIndex));
         else
             InsertTags("<FONT size=\"" + FontSize.Items.get_Strings(FontSize.ItemIndex) + "\">", "</FONT>");
         
