@@ -482,6 +482,8 @@ namespace Borland.Vcl
 			return (int)FModalResult;
 		}
 		public void Close() { if (HandleAllocated()) Form.Close(); }
+		/// <summary>Freeing the form frees its window (a closed modal form is only hidden).</summary>
+		public override void Destroy() { base.Destroy(); FWindow?.Dispose(); }
 	}
 
 	/// <summary>TMemo: a multi-line Windows Forms TextBox; Lines and the box's text follow each other.</summary>
