@@ -1,5 +1,5 @@
-// Stand-in for Delphi's IDE design-time units (DesignIntf, DesignEditors): the designer, component
-// editors and property editors as the package's editors use them.
+// Stand-in for Delphi's IDE design-time units (DesignIntf, DesignEditors): the form designer, the registries
+// of component and property editors and the look-ups in them, component editors and property editors.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
