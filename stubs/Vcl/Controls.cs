@@ -583,7 +583,6 @@ namespace Borland.Vcl
 		public TToolButton(Component AOwner) : base(AOwner) { Width = 23; Height = 22; }
 		public TToolButtonStyle Style { get { return FStyle; } set { FStyle = value; if (value == TToolButtonStyle.tbsSeparator) Width = 8; } }
 		TToolButtonStyle FStyle;
-		public int ImageIndex { get; set; } = -1;
 		bool FDown;
 		ButtonWindow FButton;
 		class ButtonWindow : System.Windows.Forms.CheckBox { public ButtonWindow() { SetStyle(System.Windows.Forms.ControlStyles.Selectable, false); } }
