@@ -659,7 +659,7 @@ namespace HTMLText
 
 			// Clips drawing to the text rect so long text cannot paint over bevels, border or the
 			// scroll arrows. The region is deselected and deleted after the last pass.
-			HRGN = (int)Borland.Vcl.Units.Windows.CreateRectRgn(ClRect.Left, ClRect.Top, ClRect.Right, ClRect.Bottom);
+			HRGN = (int)Borland.Vcl.Units.Windows.CreateRectRgn(ClRect.Left, System.Math.Max(ClRect.Top, ActualRect.Top), ClRect.Right, ClRect.Bottom);
 			Borland.Vcl.Units.Windows.SelectClipRgn(Canvas.Handle, (uint)HRGN);
 
 			// Disabled look: the text is drawn in white offset by one pixel, then in gray on top.
@@ -777,7 +777,7 @@ namespace HTMLText
 						Borland.Vcl.Units.Windows.KillTimer(Handle, (uint)FTimerID);
 						FTimerID = 0;
 						Invalidate();
-						FBlinking = false;
+						FBlinking = true;
 					}
 			}
 		}
@@ -1027,7 +1027,7 @@ namespace HTMLText
 					if (FAnchorEnter != null)
 						FAnchorEnter(this, s);
 
-					if (FHover && r.Left != -1) Borland.Vcl.Units.Windows.InvalidateRect(Handle, ref FCurrHoverRect, unchecked((LongBool)(-1)));
+					if (FHover && r.Left != -1) Borland.Vcl.Units.Windows.InvalidateRect(Handle, ref r, unchecked((LongBool)(-1)));
 
 
 					FOldHoverHyperlink = FHoverHyperLink;

@@ -235,7 +235,6 @@ namespace HTMListB {
                   Canvas.Font.Color = FSelectionFontColor;
                 }
                 
-                Canvas.FillRect(Rect);
                 bSel = ((ItemIndex == i) || (MultiSelect && get_Selected(i)));
                 HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, Items[i], Rect, FImages, 0, 0, -1, -1, FShadowOffset, false, false, false, bSel, FBlinking, false, !FEllipsis, 1, FURLColor, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, FShadowColor, ref anchorVal, ref stripVal, ref focusAnchor, ref cx, ref cy, ref hyperLinks, ref mouseLink, ref outRect, FImageCache, FContainer, 0);
               }

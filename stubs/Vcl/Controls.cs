@@ -719,7 +719,7 @@ namespace Borland.Vcl
 			get
 			{
 				var l = new TStringList();
-				foreach (var f in System.Drawing.FontFamily.Families) l.Add(f.Name);
+				foreach (var f in System.Drawing.FontFamily.Families) if (l.IndexOf(f.Name) < 0) l.Add(f.Name);
 				return l;
 			}
 		}

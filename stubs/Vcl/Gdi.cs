@@ -111,6 +111,40 @@ namespace Borland.Vcl
 			return (int)Math.Ceiling(f.GetHeight(dc.G));
 		}
 
+		/// <summary>The cell's ascent of f in whole pixels: where DrawText puts the baseline below the cell's top.</summary>
+		static int Ascent(Font f) { return (int)Math.Round(f.FontFamily.GetCellAscent(f.Style) * f.Size / f.FontFamily.GetEmHeight(f.Style)); }
+
+		/// <summary>
+		/// How far below its cell's ascent libgdiplus puts the baseline of f (about two pixels, which
+		/// would push descenders out of the cell): the bottom of an "H" drawn at the top of a bitmap,
+		/// less the ascent. Kept for each face, size and weight.
+		/// </summary>
+		static readonly Dictionary<string, int> FDrops = new Dictionary<string, int>();
+		static int Drop(Font f)
+		{
+			FontStyle style = f.Style & (FontStyle.Bold | FontStyle.Italic);
+			string key = f.Name + "|" + f.Size + "|" + style;
+			int drop;
+			lock (FDrops)
+				if (FDrops.TryGetValue(key, out drop)) return drop;
+			int size = (int)Math.Ceiling(f.Size) * 3 + 8;
+			using (var probe = new Font(f.FontFamily, f.Size, style, GraphicsUnit.Pixel))
+			using (var b = new Bitmap(size, size))
+			using (var g = Graphics.FromImage(b))
+			{
+				g.Clear(Color.White);
+				g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+				g.DrawString("H", probe, Brushes.Black, 0, 0, Fmt);
+				int bottom = 0;
+				for (int y = 0; y < size; y++)
+					for (int x = 0; x < size; x++)
+						if (b.GetPixel(x, y).R < 128) { bottom = y + 1; break; }
+				drop = bottom - Ascent(probe);
+			}
+			lock (FDrops) FDrops[key] = drop;
+			return drop;
+		}
+
 		/// <summary>How many leading characters of s fit in maxExtent pixels.</summary>
 		public static int Fit(GdiDC dc, string s, int maxExtent)
 		{
@@ -178,6 +212,7 @@ namespace Borland.Vcl
 			if ((fmt & DT_SINGLELINE) != 0 && (fmt & DT_BOTTOM) != 0) y = r.Bottom - height;
 			else if ((fmt & DT_SINGLELINE) != 0 && (fmt & DT_VCENTER) != 0) y = r.Top + (r.Bottom - r.Top - height) / 2;
 			Font font = FontOf(dc);
+			int drop = Drop(font);
 			GraphicsState saved = dc.G.Save();
 			try
 			{
@@ -201,14 +236,15 @@ namespace Borland.Vcl
 							GraphicsState st = dc.G.Save();
 							dc.G.TranslateTransform(x, y);
 							dc.G.RotateTransform(-esc / 10f);
-							dc.G.DrawString(l, font, brush, 0, 0, Fmt);
+							dc.G.DrawString(l, font, brush, 0, -drop, Fmt);
 							dc.G.Restore(st);
 						}
-						else dc.G.DrawString(l, font, brush, x, y, Fmt);
-						// Small underlined fonts lose their underline in libgdiplus, so it is drawn here.
+						else dc.G.DrawString(l, font, brush, x, y - drop, Fmt);
+						// Small underlined fonts lose their underline in libgdiplus, so it is drawn here,
+						// on the row under the baseline.
 						if (font.Underline && esc == 0)
 						{
-							float baseline = y + font.FontFamily.GetCellAscent(font.Style) * font.Size / font.FontFamily.GetEmHeight(font.Style) + 1;
+							int baseline = y + Ascent(font);
 							using (var pen = new Pen(ToColor(dc.TextColor))) dc.G.DrawLine(pen, x, baseline, x + w - 1, baseline);
 						}
 						y += lh;

@@ -241,6 +241,9 @@ namespace Borland.Vcl
 				};
 				PreviewKeyDown += (s, e) => { if (e.KeyCode == System.Windows.Forms.Keys.Up || e.KeyCode == System.Windows.Forms.Keys.Down) e.IsInputKey = true; };
 				Resize += (s, e) => UpdateScrollBars();
+				// The caret item is drawn again with its new focus state, as a Windows list box does.
+				GotFocus += (s, e) => Invalidate();
+				LostFocus += (s, e) => Invalidate();
 			}
 			public int VBarWidth { get { return FV.Visible ? FV.Width : 0; } }
 			public int HBarHeight { get { return FH.Visible ? FH.Height : 0; } }

@@ -733,6 +733,9 @@ public sealed partial class HTMListB {
                     LineTextHeight = System.Math.Max(LineTextHeight, th);
                     if (!Calc && !Context.Invisible)
                         DrawPiece(Canvas, ref Context, Part, Types.Rect(r.Left + x, r.Top, r.Left + x + w, TextBottom + Shift), th);
+                    else if (!Calc && Context.blnkcolor != Graphics.clNone)
+                        // Hidden blink text: its place takes the brush colour the caller set.
+                        Fill(Canvas, Context.blnkcolor, Types.Rect(r.Left + x, TextBottom + Shift - th, r.Left + x + w, TextBottom + Shift));
                     x = x + w;
                     HasContent = true;
                 }
@@ -782,7 +785,8 @@ public sealed partial class HTMListB {
                 Canvas.Font.Name = TagAttr(Tag, "face");
             if (TagAttr(Tag, "size") != "")
                 Canvas.Font.Size = IStrToInt(TagAttr(Tag, "size"));
-            if (TagAttr(Tag, "color") != "")
+            // A selected item keeps the selection font colour the caller set.
+            if (TagAttr(Tag, "color") != "" && !Context.Selected)
                 Canvas.Font.Color = TagColor(TagAttr(Tag, "color"));
             if (TagAttr(Tag, "bgcolor") != "")
                 Context.bgcolor = TagColor(TagAttr(Tag, "bgcolor"));
@@ -1295,8 +1299,8 @@ public sealed partial class HTMListB {
     int res = 0;
     string _stripped = HTMLStripAll(s);
     string result;
-    int k = 0;
-    while (PosFrom(h, _stripped, k, DoCase, ref res) > 0) {
+    int k = 1;
+    while (PosFrom(h, _stripped, k - 1, DoCase, ref res) > 0) {
         k = res + (h?.Length ?? 0);
         Borland.Delphi.Units.System.Insert("<" + tag + ">", ref s, StripPos2HTMLPos(s, res));
         Borland.Delphi.Units.System.Insert("</" + tag + ">", ref s, StripPos2HTMLPos(s, k));
