@@ -121,9 +121,12 @@ namespace HTMLStaticTextPkgD2005.Tests
 				lb.SetComponentStyle(AdvStyleIF.TTMSStyle.tsOffice2007Luna);
 				b = Snap();
 				Assert.True(Near(b.GetPixel(100, 2), 15465983) && Near(b.GetPixel(100, H(lb, 0) - 3), 9889023), "the mirror halves");
+				int blue = 0;
+				for (int x = 0; x < 100; x++) for (int row = 0; row < H(lb, 0); row++) if (Near(b.GetPixel(x, row), 0xFF0000)) blue++;
+				Assert.True(blue == 0, "a FONT color gives way to the selection font colour: " + blue);
 				lb.ShowSelection = false;
 				Assert.True(Near(Snap().GetPixel(100, 2), 0xFFFFFF), "ShowSelection off");
-			}, "first", "second");
+			}, "<font color=\"clblue\">first</font>", "second");
 		}
 
 		[Fact]
@@ -287,6 +290,8 @@ namespace HTMLStaticTextPkgD2005.Tests
 		{
 			OnForm(lb =>
 			{
+				lb.SetComponentStyle(AdvStyleIF.TTMSStyle.tsOffice2007Luna);
+				lb.ItemIndex = 1;
 				lb.EnableBlink = true;
 				TPoint o = lb.ClientToScreen(new TPoint(0, 0));
 				int on = 0, off = 0;
@@ -301,9 +306,16 @@ namespace HTMLStaticTextPkgD2005.Tests
 						if (dark > 10) on++; else if (dark == 0) off++;
 					}
 				Assert.True(lb.FTimerCount >= 10 && on > 0 && off > 0, "on the timer the <BLINK> text shows and hides: " + on + "/" + off);
+				using (var b = new Bitmap(1, 1))
+				using (var g = Graphics.FromImage(b))
+				{
+					TPoint p = lb.ClientToScreen(new TPoint(200, H(lb, 0) + H(lb, 1) - 3));
+					g.CopyFromScreen(p.X, p.Y, 0, 0, b.Size);
+					Assert.True(Near(b.GetPixel(0, 0), 9889023), "a selected item keeps its gradient while it blinks: " + b.GetPixel(0, 0));
+				}
 				lb.EnableBlink = false;
 				Assert.Equal("1.9.0.0", lb.Version);
-			}, "<blink>blink</blink>");
+			}, "<blink>blink</blink>", "x <blink>blinking</blink>");
 		}
 	}
 }

@@ -38,6 +38,8 @@ namespace HTMLStaticTextPkgD2005.Tests
 				Assert.True(text.FTimerCount >= 6, "WM_TIMER reached WMTimer");
 				Assert.False(text.FBlinking, "the blink state flipped on the fifth tick");
 				Assert.True(frames > 0, "the animated picture stepped");
+				text.EnableBlink = false;
+				Assert.True(text.FBlinking, "with blinking off the blink text shows");
 			}
 			finally { form.Close(); form.Free(); }
 		}

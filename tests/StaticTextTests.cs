@@ -35,6 +35,16 @@ namespace HTMLStaticTextPkgD2005.Tests
 			return b;
 		}
 
+		/// <summary>What the screen shows of c: only the parts its paints have reached.</summary>
+		static Bitmap OnScreen(TWinControl c)
+		{
+			RuntimeTests.Pump(300, () => false);
+			TPoint o = c.ClientToScreen(new TPoint(0, 0));
+			var b = new Bitmap(c.Width, c.Height);
+			using (var g = Graphics.FromImage(b)) g.CopyFromScreen(o.X, o.Y, 0, 0, b.Size);
+			return b;
+		}
+
 		static int Count(Bitmap b, Func<Color, bool> which)
 		{
 			int n = 0;
@@ -83,7 +93,11 @@ namespace HTMLStaticTextPkgD2005.Tests
 				text.MouseMove(0, 10, 12);
 				Assert.Equal("one", entered);
 				Assert.Equal(Borland.Vcl.Units.Controls.crHandPoint, text.Cursor);
-				Assert.True(Count(Shot(text), c => c.ToArgb() == Color.Lime.ToArgb()) > 20, "hover colour");
+				Assert.True(Count(OnScreen(text), c => c.ToArgb() == Color.Lime.ToArgb()) > 20, "hover colour");
+				text.MouseMove(0, 10, 45);
+				Bitmap b = OnScreen(text);
+				Assert.True(Count(b.Clone(new Rectangle(0, 36, 300, 24), b.PixelFormat), c => c.ToArgb() == Color.Lime.ToArgb()) > 20, "the hover follows onto the next link");
+				Assert.Equal(0, Count(b.Clone(new Rectangle(0, 0, 300, 30), b.PixelFormat), c => c.ToArgb() == Color.Lime.ToArgb()));
 				text.MouseMove(0, 10, 90);
 				Assert.Equal("", exited);
 				Assert.Equal(Borland.Vcl.Units.Controls.crDefault, text.Cursor);
@@ -185,6 +199,12 @@ namespace HTMLStaticTextPkgD2005.Tests
 				text.MouseDown(TMouseButton.mbLeft, 0, 295, 5);
 				text.MouseUp(TMouseButton.mbLeft, 0, 295, 5);
 				Assert.Equal(0, text.VOffset);
+				text.Color = TColor.clWhite;
+				text.BevelOuter = TBevelCut.bvRaised;
+				text.BevelWidth = (TBevelWidth)4;
+				text.VOffset = 20;
+				Bitmap b = OnScreen(text);
+				Assert.Equal(0, Count(b.Clone(new Rectangle(0, 0, 280, 4), b.PixelFormat), c => c.B > c.R + 60));
 			});
 		}
 
@@ -197,8 +217,8 @@ namespace HTMLStaticTextPkgD2005.Tests
 				text.HilightText("bar", false);
 				Assert.Equal("<b>Foo</b> <hi>bar</hi>", text.HTMLText.Text.TrimEnd());
 				text.UnHilightText();
-				text.MarkText("BAR", false);
-				Assert.Equal("<b>Foo</b> <e>bar</e>", text.HTMLText.Text.TrimEnd());
+				text.MarkText("O", false);
+				Assert.Equal("<b>F<e>o</e><e>o</e></b> bar", text.HTMLText.Text.TrimEnd());
 				text.UnMarkText();
 				Assert.Equal("<b>Foo</b> bar", text.HTMLText.Text.TrimEnd());
 
