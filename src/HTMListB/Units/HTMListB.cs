@@ -1299,11 +1299,14 @@ public sealed partial class HTMListB {
     int res = 0;
     string _stripped = HTMLStripAll(s);
     string result;
-    int k = 1;
+    int k = 1, c = 0;
     while (PosFrom(h, _stripped, k - 1, DoCase, ref res) > 0) {
         k = res + (h?.Length ?? 0);
-        Borland.Delphi.Units.System.Insert("<" + tag + ">", ref s, StripPos2HTMLPos(s, res));
-        Borland.Delphi.Units.System.Insert("</" + tag + ">", ref s, StripPos2HTMLPos(s, k));
+        // A match right after the previous one opens after the tag that closed that one.
+        Borland.Delphi.Units.System.Insert("<" + tag + ">", ref s, System.Math.Max(StripPos2HTMLPos(s, res), c));
+        c = StripPos2HTMLPos(s, k);
+        Borland.Delphi.Units.System.Insert("</" + tag + ">", ref s, c);
+        c = c + tag.Length + 3;
     }
 
     result = s;
