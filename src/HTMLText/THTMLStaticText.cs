@@ -926,7 +926,10 @@ namespace HTMLText
 			if (Message.Msg == WM_DESTROY)
 				if (FEnableBlink || FAutoScroll)
 					if (FTimerID != 0)
+					{
 						Borland.Vcl.Units.Windows.KillTimer(Handle, (uint)FTimerID);
+						FTimerID = 0;
+					}
 
 			base.WndProc(ref Message);
 
@@ -1365,7 +1368,7 @@ namespace HTMLText
 		public Borland.Vcl.TColor ShadowColor { get { return FShadowColor; } [param: In] set { SetShadowColor(value); } }
 
 		[System.ComponentModel.Browsable(true)]
-		[System.ComponentModel.DefaultValue(-1)]
+		[System.ComponentModel.DefaultValue(1)]
 		public int ShadowOffset { get { return FShadowOffset; } [param: In] set { SetShadowOffset(value); } }
 
 		public bool ShowHint { get { return base.ShowHint; } set { base.ShowHint = value; } }

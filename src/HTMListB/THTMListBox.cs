@@ -493,6 +493,7 @@ namespace HTMListB {
       if ((Message.Msg == Borland.Vcl.Units.Messages.WM_DESTROY && FEnableBlink && FTimerID != 0))
       {
         Borland.Vcl.Units.Windows.KillTimer(Handle, unchecked((uint)(FTimerID)));
+        FTimerID = 0;
       }
       
       if ((Message.Msg == Borland.Vcl.Units.Messages.LB_DELETESTRING) || (Message.Msg == Borland.Vcl.Units.Messages.LB_RESETCONTENT))

@@ -348,6 +348,7 @@ namespace PictureContainer
             {
                 FDatastream.LoadFromStream(Stream);
                 FIsEmpty = false;
+                FFrameCount = -1;
                 this.LoadPicture();
             }
         }
@@ -504,6 +505,7 @@ namespace PictureContainer
             {
                 FDatastream.LoadFromFile(FileName);
                 FIsEmpty = false;
+                FFrameCount = -1;
                 this.LoadPicture();
                 if ((this.OnChange != null))
                 {
@@ -522,6 +524,7 @@ namespace PictureContainer
             {
                 FDatastream.LoadFromStream(Stream);
                 FIsEmpty = false;
+                FFrameCount = -1;
                 this.LoadPicture();
                 if ((this.OnChange != null))
                 {
@@ -783,9 +786,9 @@ namespace PictureContainer
         }
 
         /// <summary>
-        /// Wraps from the last frame back to 1. FFrameCount is read directly, so it is -1 until
-        /// FrameCount has been read. Neither FrameNext nor FramePrev reloads the picture or raises
-        /// OnFrameChange.
+        /// Wraps from the last frame back to 1; FramePrev wraps from 1 to the last frame, or stays
+        /// at 1 when there are no frames. Neither FrameNext nor FramePrev reloads the picture or
+        /// raises OnFrameChange.
         /// </summary>
         public void FrameNext()
         {
@@ -807,7 +810,7 @@ namespace PictureContainer
             }
             else
             {
-                FFrame = FFrameCount;
+                FFrame = System.Math.Max(1, this.FrameCount);
             }
         }
 
