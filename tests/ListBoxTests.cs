@@ -8,7 +8,7 @@ using Msg = Borland.Vcl.Units.Messages;
 
 namespace HTMLStaticTextPkgD2005.Tests
 {
-	/// <summary>THTMListBox on a shown form over the stand-in's list window (issue 6).</summary>
+	/// <summary>THTMListBox on a shown form over the stand-in's list window.</summary>
 	public class ListBoxTests
 	{
 		static void Pump(int ms, Func<bool> until = null)

@@ -8,9 +8,9 @@ using Borland.Vcl;
 
 namespace AdvGradient {
 [TUnitNameAttribute("AdvGradient")]
-public partial class TGradientStyle : System.MarshalByRefObject, __n529e580687b6b2426e710764 {
+public partial class TGradientStyle : System.MarshalByRefObject, IPersistent {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
- public partial class MetaTGradientStyle : __na21253d601aa31a4612b438b {
+ public partial class MetaTGradientStyle : TClass {
  public static MetaTGradientStyle Instance;
  /// <summary>
  /// Each metaclass records the type handle of the class it describes, so class-reference calls such
@@ -26,10 +26,8 @@ public partial class TGradientStyle : System.MarshalByRefObject, __n529e580687b6
   /// Creates a new TGradientStyle through the metaclass, so callers holding only a class reference
   /// get an instance with the default colours set by the constructor.
   /// </summary>
-  public virtual object __n44d8890f883820620ec58307() {
-  object result;
-  result = new TGradientStyle();
-  return result;
+  public virtual object Create() {
+  return new TGradientStyle();
   }
  }
 internal TColor FBorderColor;
@@ -144,17 +142,15 @@ protected internal void Changed() {
 protected internal virtual void AssignTo(MarshalByRefObject Dest) {
 TPersistentHelper.AssignTo(this, Dest);
 } // TGradientStyle.AssignTo
-void __n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
+void IPersistent.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
 protected internal virtual void DefineProperties(TFiler Filer) {
 TPersistentHelper.DefineProperties(this, Filer);
 } // TGradientStyle.DefineProperties
-void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer) { DefineProperties(Filer); }
+void IPersistent.DefineProperties(TFiler Filer) { DefineProperties(Filer); }
 protected internal virtual MarshalByRefObject GetOwner() {
-MarshalByRefObject result;
-result = TPersistentHelper.GetOwner(this);
-return result;
+return TPersistentHelper.GetOwner(this);
 } // TGradientStyle.GetOwner
-MarshalByRefObject __n529e580687b6b2426e710764.GetOwner() { return GetOwner(); }
+MarshalByRefObject IPersistent.GetOwner() { return GetOwner(); }
 /// <summary>
 /// The persistent helper is set up before the fields are written, so later Assign and GetOwner
 /// calls find it in place.
@@ -186,68 +182,46 @@ if (Source is TGradientStyle) {
  }
 } // TGradientStyle.Assign
 public virtual string GetNamePath() {
-string result;
-result = TPersistentHelper.GetNamePath(this);
-return result;
+return TPersistentHelper.GetNamePath(this);
 } // TGradientStyle.GetNamePath
 public virtual IDesignerNotify GetRootDesigner() {
-IDesignerNotify result;
-result = TPersistentHelper.GetRootDesigner(this);
-return result;
+return TPersistentHelper.GetRootDesigner(this);
 } // TGradientStyle.GetRootDesigner
-[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-public __na21253d601aa31a4612b438b ClassType() {
-__na21253d601aa31a4612b438b result;
-result = TObjectHelper.ClassType(this);
-return result;
+[return: TAliasType(typeof(TClass))]
+public TClass ClassType() {
+return TObjectHelper.ClassType(this);
 } // TGradientStyle.ClassType
 [TMethod(4)]
 public static string ClassName(MetaTGradientStyle Self) {
-string result;
-result = TObjectHelper.ClassName(Self);
-return result;
+return TObjectHelper.ClassName(Self);
 } // TGradientStyle.ClassName
 [TMethod(4)]
 public static bool ClassNameIs(MetaTGradientStyle Self, [In] string Name) {
-bool result;
-result = TObjectHelper.ClassNameIs(Self, Name);
-return result;
+return TObjectHelper.ClassNameIs(Self, Name);
 } // TGradientStyle.ClassNameIs
 [TMethod(4)]
-[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-public static __na21253d601aa31a4612b438b ClassParent(MetaTGradientStyle Self) {
-__na21253d601aa31a4612b438b result;
-result = TObjectHelper.ClassParent(Self);
-return result;
+[return: TAliasType(typeof(TClass))]
+public static TClass ClassParent(MetaTGradientStyle Self) {
+return TObjectHelper.ClassParent(Self);
 } // TGradientStyle.ClassParent
 [TMethod(4)]
 public static Type ClassInfo(MetaTGradientStyle Self) {
-Type result;
-result = TObjectHelper.ClassInfo(Self);
-return result;
+return TObjectHelper.ClassInfo(Self);
 } // TGradientStyle.ClassInfo
 [TMethod(4)]
-public static bool InheritsFrom(MetaTGradientStyle Self, __na21253d601aa31a4612b438b AClass) {
-bool result;
-result = TObjectHelper.InheritsFrom(Self, AClass);
-return result;
+public static bool InheritsFrom(MetaTGradientStyle Self, TClass AClass) {
+return TObjectHelper.InheritsFrom(Self, AClass);
 } // TGradientStyle.InheritsFrom
 [TMethod(4)]
 public static MemberInfo MethodAddress(MetaTGradientStyle Self, [In] string AName) {
-MemberInfo result;
-result = TObjectHelper.MethodAddress(Self, AName);
-return result;
+return TObjectHelper.MethodAddress(Self, AName);
 } // TGradientStyle.MethodAddress
 [TMethod(4)]
 public static string MethodName(MetaTGradientStyle Self, MemberInfo ACode) {
-string result;
-result = TObjectHelper.MethodName(Self, ACode);
-return result;
+return TObjectHelper.MethodName(Self, ACode);
 } // TGradientStyle.MethodName
 public object FieldAddress([In] string AName) {
-object result;
-result = TObjectHelper.FieldAddress(this, AName);
-return result;
+return TObjectHelper.FieldAddress(this, AName);
 } // TGradientStyle.FieldAddress
 public void Dispatch(ref object Message) {
 TObjectHelper.Dispatch(this, ref Message);
@@ -258,9 +232,7 @@ TObjectHelper.Dispatch(this, ref Message);
 /// </summary>
 [MethodImpl(MethodImplOptions.Synchronized)]
 public TNotifyEvent get_OnChange() {
-TNotifyEvent result;
-result = FOnChange;
-return result;
+return FOnChange;
 }
 [MethodImpl(MethodImplOptions.Synchronized)]
 public void set_OnChange(TNotifyEvent Value) {

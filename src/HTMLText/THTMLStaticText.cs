@@ -11,15 +11,6 @@ namespace HTMLText
 		private const int ComponentStateLoading = 1;
 		private const int ComponentStateDesigning = 16;
 
-		/// <summary>
-		/// Top/left and bottom/right colours for one Frame3D bevel.
-		/// </summary>
-		private struct TBevelColors
-		{
-			public TColor TopColor;
-			public TColor BottomColor;
-		}
-
 		internal bool FBlinking;
 		internal string FAnchor;
 		
@@ -787,9 +778,7 @@ namespace HTMLText
 		/// </summary>
 		internal string GetText()
 		{
-			string result;
-			result = global::HTMListB.Units.HTMListB.HTMLStrip(GetDisplText());
-			return result;
+			return global::HTMListB.Units.HTMListB.HTMLStrip(GetDisplText());
 		}
 
 		/// <summary>
@@ -896,9 +885,7 @@ namespace HTMLText
 
 		internal int GetVersionNr()
 		{
-			int result;
-			result = Borland.Vcl.Units.Windows.MakeLong(Borland.Vcl.Units.Windows.MakeWord(0, 0), Borland.Vcl.Units.Windows.MakeWord(2, 1));
-			return result;
+			return Borland.Vcl.Units.Windows.MakeLong(Borland.Vcl.Units.Windows.MakeWord(0, 0), Borland.Vcl.Units.Windows.MakeWord(2, 1));
 		}
 
 		/// <summary>
@@ -1164,9 +1151,7 @@ namespace HTMLText
 		{
 			get
 			{
-				string result;
-				result = GetText();
-				return result;
+				return GetText();
 			}
 		}
 
@@ -1175,9 +1160,7 @@ namespace HTMLText
 		{
 			get
 			{
-				int result;
-				result = FVOffset;
-				return result;
+				return FVOffset;
 			}
 
 			[param: In]
@@ -1216,9 +1199,7 @@ namespace HTMLText
 		{
 			get
 			{
-				int result;
-				result = FHTMLWidth;
-				return result;
+				return FHTMLWidth;
 			}
 		}
 
@@ -1227,9 +1208,7 @@ namespace HTMLText
 		{
 			get
 			{
-				int result;
-				result = FHTMLHeight;
-				return result;
+				return FHTMLHeight;
 			}
 		}
 

@@ -24,17 +24,13 @@ namespace HTMListB
        [TMethod(MethodKind.mkClassFunction)]
        public static Exception CreateHelp(MetaEHTMListBoxError Self, [In] string Msg, int AHelpContext)
        {
-           Exception Result = default(Exception);
-           Result = ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
-           return Result;
+           return ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
        }
 
        [TMethod(MethodKind.mkClassFunction)]
        public static Exception CreateFmtHelp(MetaEHTMListBoxError Self, [In] string Msg, [In] object[] Args, int AHelpContext)
        {
-           Exception Result = default(Exception);
-           Result = ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
-           return Result;
+           return ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
        }
 
        /// <summary>
@@ -43,9 +39,7 @@ namespace HTMListB
        /// </summary>
        public int HResult()
        {
-           int Result = default(int);
-           Result = ExceptionHelper.HResult(this);
-           return Result;
+           return ExceptionHelper.HResult(this);
        }
 
        /// <summary>
@@ -60,50 +54,38 @@ namespace HTMListB
        [return: TAliasType(typeof(TClass))]
        public TClass ClassType()
        {
-           TClass Result = default(TClass);
-           Result = TObjectHelper.ClassType(this);
-           return Result;
+           return TObjectHelper.ClassType(this);
        }
 
        [TMethod(MethodKind.mkClassFunction)]
        public static string ClassName(MetaEHTMListBoxError Self)
        {
-           string Result = default(string);
-           Result = TObjectHelper.ClassName(Self);
-           return Result;
+           return TObjectHelper.ClassName(Self);
        }
 
        [TMethod(MethodKind.mkClassFunction)]
        public static bool ClassNameIs(MetaEHTMListBoxError Self, [In] string Name)
        {
-           bool Result = default(bool);
-           Result = TObjectHelper.ClassNameIs(Self, Name);
-           return Result;
+           return TObjectHelper.ClassNameIs(Self, Name);
        }
 
        [TMethod(MethodKind.mkClassFunction)]
        [return: TAliasType(typeof(TClass))]
        public static TClass ClassParent(MetaEHTMListBoxError Self)
        {
-           TClass Result = default(TClass);
-           Result = TObjectHelper.ClassParent(Self);
-           return Result;
+           return TObjectHelper.ClassParent(Self);
        }
 
        [TMethod(MethodKind.mkClassFunction)]
        public static Type ClassInfo(MetaEHTMListBoxError Self)
        {
-           Type Result = default(Type);
-           Result = TObjectHelper.ClassInfo(Self);
-           return Result;
+           return TObjectHelper.ClassInfo(Self);
        }
 
        [TMethod(MethodKind.mkClassFunction)]
        public static bool InheritsFrom(MetaEHTMListBoxError Self, TClass AClass)
        {
-           bool Result = default(bool);
-           Result = TObjectHelper.InheritsFrom(Self, AClass);
-           return Result;
+           return TObjectHelper.InheritsFrom(Self, AClass);
        }
 
        /// <summary>
@@ -113,24 +95,18 @@ namespace HTMListB
        [TMethod(MethodKind.mkClassFunction)]
        public static System.Reflection.MemberInfo MethodAddress(MetaEHTMListBoxError Self, [In] string AName)
        {
-           System.Reflection.MemberInfo Result = default(System.Reflection.MemberInfo);
-           Result = TObjectHelper.MethodAddress(Self, AName);
-           return Result;
+           return TObjectHelper.MethodAddress(Self, AName);
        }
 
        [TMethod(MethodKind.mkClassFunction)]
        public static string MethodName(MetaEHTMListBoxError Self, System.Reflection.MemberInfo ACode)
        {
-           string Result = default(string);
-           Result = TObjectHelper.MethodName(Self, ACode);
-           return Result;
+           return TObjectHelper.MethodName(Self, ACode);
        }
 
        public object FieldAddress([In] string AName)
        {
-           object Result = default(object);
-           Result = TObjectHelper.FieldAddress(this, AName);
-           return Result;
+           return TObjectHelper.FieldAddress(this, AName);
        }
 
        /// <summary>

@@ -457,9 +457,7 @@ namespace HTMListB {
     
     internal int GetVersionNr()
     {
-      int Result;
-      Result = Borland.Vcl.Units.Windows.MakeLong(Borland.Vcl.Units.Windows.MakeWord(0, 0), Borland.Vcl.Units.Windows.MakeWord(9, 1));
-      return Result;
+      return Borland.Vcl.Units.Windows.MakeLong(Borland.Vcl.Units.Windows.MakeWord(0, 0), Borland.Vcl.Units.Windows.MakeWord(9, 1));
     }
     
     internal int GetItemHeight()

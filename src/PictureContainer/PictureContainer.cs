@@ -107,19 +107,19 @@ namespace PictureContainer
                             // ap returns the larger of its two arguments. A picture wider than the
                             // control is therefore drawn at x = 0, keeping its left edge visible
                             // and clipping the right, rather than starting at a negative x.
-                            this.Canvas.Draw(ap(0,this.Width - FHTMLPicture.Width), 0, FHTMLPicture);
+                            this.Canvas.Draw(Max(0,this.Width - FHTMLPicture.Width), 0, FHTMLPicture);
                             break;
                         }
                     case TPicturePosition.bpBottomLeft:
                         {
                             // Same clamp as the top-right case, applied vertically: an over-tall
                             // picture keeps its top edge and loses the bottom.
-                            this.Canvas.Draw(0, ap(0,this.Height - FHTMLPicture.Height), FHTMLPicture);
+                            this.Canvas.Draw(0, Max(0,this.Height - FHTMLPicture.Height), FHTMLPicture);
                             break;
                         }
                     case TPicturePosition.bpBottomRight:
                         {
-                            this.Canvas.Draw(ap(0,this.Width - FHTMLPicture.Width), ap(0,this.Height - FHTMLPicture.Height), FHTMLPicture);
+                            this.Canvas.Draw(Max(0,this.Width - FHTMLPicture.Width), Max(0,this.Height - FHTMLPicture.Height), FHTMLPicture);
                             break;
                         }
                     case TPicturePosition.bpCenter:
@@ -128,7 +128,7 @@ namespace PictureContainer
                             // than the control is pinned to the top-left instead of being centred
                             // off-screen. For example, a 100x100 control with a 40x60 picture
                             // draws at (30, 20), while a 150-wide picture draws at x = 0.
-                            this.Canvas.Draw((ap(0,this.Width - FHTMLPicture.Width)) >> 1, (ap(0,this.Height - FHTMLPicture.Height)) >> 1, FHTMLPicture);
+                            this.Canvas.Draw((Max(0,this.Width - FHTMLPicture.Width)) >> 1, (Max(0,this.Height - FHTMLPicture.Height)) >> 1, FHTMLPicture);
                             break;
                         }
                     case TPicturePosition.bpTiled:
@@ -201,10 +201,10 @@ namespace PictureContainer
         }
 
         [System.ComponentModel.Browsable(true)]
-        public THTMLPicture HTMLPicture { get { var stub_result = FHTMLPicture;  return stub_result; } set { SetHTMLPicture(value); } }
+        public THTMLPicture HTMLPicture { get { return FHTMLPicture; } set { SetHTMLPicture(value); } }
 
         [System.ComponentModel.Browsable(true)]
-        public TPicturePosition PicturePosition { get { TPicturePosition stub_result = FPicturePosition;  return stub_result; } set { SetPicturePosition(value); } }
+        public TPicturePosition PicturePosition { get { return FPicturePosition; } set { SetPicturePosition(value); } }
 
         #region ' Properties '
 
@@ -215,57 +215,57 @@ namespace PictureContainer
         [Browsable(true)]
         [DefaultValue(TAlign.alNone)]
         new
-        public Borland.Vcl.TAlign Align { get { Borland.Vcl.TAlign stub_result=base.Align; return stub_result; } set { base.Align = value; } }
+        public Borland.Vcl.TAlign Align { get { return base.Align; } set { base.Align = value; } }
 
         new
-        public Borland.Vcl.TAnchors Anchors { get { Borland.Vcl.TAnchors stub_result=base.Anchors; return stub_result; } set { base.Anchors = value; } }
+        public Borland.Vcl.TAnchors Anchors { get { return base.Anchors; } set { base.Anchors = value; } }
 
         new
-        public Boolean stored_Anchors() { Boolean stub_result=base.stored_Anchors();  return stub_result; } 
+        public Boolean stored_Anchors() { return base.stored_Anchors(); } 
 
         [Browsable(true)]
         new
-        public Borland.Vcl.TSizeConstraints Constraints { get { Borland.Vcl.TSizeConstraints stub_result=base.Constraints;  return stub_result; } set { base.Constraints = value; } }
+        public Borland.Vcl.TSizeConstraints Constraints { get { return base.Constraints; } set { base.Constraints = value; } }
 
         [DefaultValue(TDragKind.dkDrag)]
 
         [Browsable(true)]
         new
-        public Borland.Vcl.TDragKind DragKind { get { Borland.Vcl.TDragKind stub_result=base.DragKind; return stub_result; } set { base.DragKind = value; } }
+        public Borland.Vcl.TDragKind DragKind { get { return base.DragKind; } set { base.DragKind = value; } }
 
         [DefaultValue((short)(-12))]
 
         [Browsable(true)]
         new
-        public Borland.Vcl.TCursor DragCursor { get { Borland.Vcl.TCursor stub_result=base.DragCursor; return stub_result; } set { base.DragCursor = value; } }
+        public Borland.Vcl.TCursor DragCursor { get { return base.DragCursor; } set { base.DragCursor = value; } }
 
         [Browsable(true)]
         [DefaultValue(TDragMode.dmManual)]
         new
-        public Borland.Vcl.TDragMode DragMode { get { Borland.Vcl.TDragMode stub_result=base.DragMode;return stub_result; } set { base.DragMode = value; } }
+        public Borland.Vcl.TDragMode DragMode { get { return base.DragMode; } set { base.DragMode = value; } }
 
         new
-        public String Hint { get { String stub_result=base.Hint;  return stub_result; } set { base.Hint = value; } }
+        public String Hint { get { return base.Hint; } set { base.Hint = value; } }
 
         new
-        public Boolean stored_Hint() { Boolean stub_result=base.stored_Hint();  return stub_result; } 
+        public Boolean stored_Hint() { return base.stored_Hint(); } 
 
         [Browsable(true)]
         [DefaultValue(true)]
         new
-        public Boolean ParentShowHint { get { Boolean stub_result=base.ParentShowHint;  return stub_result; } set { base.ParentShowHint = value; } }
+        public Boolean ParentShowHint { get { return base.ParentShowHint; } set { base.ParentShowHint = value; } }
 
         new
-        public Boolean ShowHint { get { Boolean stub_result=base.ShowHint;  return stub_result; } set { base.ShowHint = value; } }
+        public Boolean ShowHint { get { return base.ShowHint; } set { base.ShowHint = value; } }
 
         new
-        public Boolean stored_ShowHint() { Boolean stub_result=base.stored_ShowHint();  return stub_result; } 
+        public Boolean stored_ShowHint() { return base.stored_ShowHint(); } 
 
         new
-        public Boolean Visible { get { Boolean stub_result=base.Visible;  return stub_result; } set { base.Visible = value; } }
+        public Boolean Visible { get { return base.Visible; } set { base.Visible = value; } }
 
         new
-        public Boolean stored_Visible() { Boolean stub_result=base.stored_Visible();  return stub_result; } 
+        public Boolean stored_Visible() { return base.stored_Visible(); } 
 
         #endregion ' Properties '
 
@@ -273,87 +273,87 @@ namespace PictureContainer
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TNotifyEvent get_OnClick() { Borland.Vcl.TNotifyEvent stub_result=base.get_OnClick(); return stub_result; }
+        public Borland.Vcl.TNotifyEvent get_OnClick() { return base.get_OnClick(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnClick(Borland.Vcl.TNotifyEvent Value) { base.set_OnClick(Value); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Boolean stored_OnClick() { Boolean stub_result=base.stored_OnClick(); return stub_result; }
+        public Boolean stored_OnClick() { return base.stored_OnClick(); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TContextPopupEvent get_OnContextPopup() { Borland.Vcl.TContextPopupEvent stub_result=base.get_OnContextPopup(); return stub_result; }
+        public Borland.Vcl.TContextPopupEvent get_OnContextPopup() { return base.get_OnContextPopup(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnContextPopup(Borland.Vcl.TContextPopupEvent Value) { base.set_OnContextPopup(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TNotifyEvent get_OnDblClick() { Borland.Vcl.TNotifyEvent stub_result=base.get_OnDblClick(); return stub_result; }
+        public Borland.Vcl.TNotifyEvent get_OnDblClick() { return base.get_OnDblClick(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnDblClick(Borland.Vcl.TNotifyEvent Value) { base.set_OnDblClick(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TDragDropEvent get_OnDragDrop() { Borland.Vcl.TDragDropEvent stub_result=base.get_OnDragDrop(); return stub_result; }
+        public Borland.Vcl.TDragDropEvent get_OnDragDrop() { return base.get_OnDragDrop(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnDragDrop(Borland.Vcl.TDragDropEvent Value) { base.set_OnDragDrop(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TDragOverEvent get_OnDragOver() { Borland.Vcl.TDragOverEvent stub_result=base.get_OnDragOver(); return stub_result; }
+        public Borland.Vcl.TDragOverEvent get_OnDragOver() { return base.get_OnDragOver(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnDragOver(Borland.Vcl.TDragOverEvent Value) { base.set_OnDragOver(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TEndDragEvent get_OnEndDock() { Borland.Vcl.TEndDragEvent stub_result=base.get_OnEndDock(); return stub_result; }
+        public Borland.Vcl.TEndDragEvent get_OnEndDock() { return base.get_OnEndDock(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnEndDock(Borland.Vcl.TEndDragEvent Value) { base.set_OnEndDock(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TStartDockEvent get_OnStartDock() { Borland.Vcl.TStartDockEvent stub_result=base.get_OnStartDock(); return stub_result; }
+        public Borland.Vcl.TStartDockEvent get_OnStartDock() { return base.get_OnStartDock(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnStartDock(Borland.Vcl.TStartDockEvent Value) { base.set_OnStartDock(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TEndDragEvent get_OnEndDrag() { Borland.Vcl.TEndDragEvent stub_result=base.get_OnEndDrag(); return stub_result; }
+        public Borland.Vcl.TEndDragEvent get_OnEndDrag() { return base.get_OnEndDrag(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnEndDrag(Borland.Vcl.TEndDragEvent Value) { base.set_OnEndDrag(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TMouseEvent get_OnMouseDown() { Borland.Vcl.TMouseEvent stub_result=base.get_OnMouseDown(); return stub_result; }
+        public Borland.Vcl.TMouseEvent get_OnMouseDown() { return base.get_OnMouseDown(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnMouseDown(Borland.Vcl.TMouseEvent Value) { base.set_OnMouseDown(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TMouseEvent get_OnMouseUp() { Borland.Vcl.TMouseEvent stub_result=base.get_OnMouseUp(); return stub_result; }
+        public Borland.Vcl.TMouseEvent get_OnMouseUp() { return base.get_OnMouseUp(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnMouseUp(Borland.Vcl.TMouseEvent Value) { base.set_OnMouseUp(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TMouseMoveEvent get_OnMouseMove() { Borland.Vcl.TMouseMoveEvent stub_result=base.get_OnMouseMove(); return stub_result; }
+        public Borland.Vcl.TMouseMoveEvent get_OnMouseMove() { return base.get_OnMouseMove(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnMouseMove(Borland.Vcl.TMouseMoveEvent Value) { base.set_OnMouseMove(Value); }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
-        public Borland.Vcl.TStartDragEvent get_OnStartDrag() { Borland.Vcl.TStartDragEvent stub_result=base.get_OnStartDrag(); return stub_result; }
+        public Borland.Vcl.TStartDragEvent get_OnStartDrag() { return base.get_OnStartDrag(); }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         new
         public void set_OnStartDrag(Borland.Vcl.TStartDragEvent Value) { base.set_OnStartDrag(Value); }
@@ -373,8 +373,7 @@ namespace PictureContainer
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         public TDownloadErrorEvent get_OnDownLoadError()
         {
-            TDownloadErrorEvent stub_result=this.FOnDownLoadError;
-            return stub_result;
+            return this.FOnDownLoadError;
         }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDownLoadError(TDownloadErrorEvent Value)
@@ -392,8 +391,7 @@ namespace PictureContainer
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         public TDownloadCompleteEvent get_OnDownLoadComplete()
         {
-            TDownloadCompleteEvent stub_result=this.FOnDownLoadComplete;
-            return stub_result;
+            return this.FOnDownLoadComplete;
         }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDownLoadComplete(TDownloadCompleteEvent Value)
@@ -411,8 +409,7 @@ namespace PictureContainer
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         public TDownloadCancelEvent get_OnDownLoadCancel()
         {
-            TDownloadCancelEvent stub_result=this.FOnDownLoadCancel;
-            return stub_result;
+            return this.FOnDownLoadCancel;
         }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDownLoadCancel(TDownloadCancelEvent Value)
@@ -430,8 +427,7 @@ namespace PictureContainer
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         public TDownloadProgressEvent get_OnDownLoadProgress()
         {
-            TDownloadProgressEvent stub_result=this.FOnDownLoadProgress;
-            return stub_result;
+            return this.FOnDownLoadProgress;
         }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDownLoadProgress(TDownloadProgressEvent Value)
@@ -444,10 +440,9 @@ namespace PictureContainer
         /// Returns the larger of a and b. Paint uses it with a = 0 to keep drawing offsets from
         /// going negative.
         /// </summary>
-        private static int ap(int a, int b)
+        private static int Max(int a, int b)
         {
-            int stub_result = (a > b) ? a : b;
-            return stub_result;
+            return (a > b) ? a : b;
         }
     }
 
@@ -495,17 +490,17 @@ namespace PictureContainer
             this.Picture.Assign(((TPictureItem)Source).Picture);
         }
         [Browsable(true)]
-        public THTMLPicture Picture { get { var stub_result_ = FPicture; return stub_result_; } set { SetPicture(value); } }
+        public THTMLPicture Picture { get { return FPicture; } set { SetPicture(value); } }
 
         /// <summary>
         /// Stored as given. Nothing here rejects a null, empty or duplicate Name within the
         /// collection.
         /// </summary>
         [Browsable(true)]
-        public String Name { get { var stub_result_ = FName; return stub_result_; } set { FName = value; } }
+        public String Name { get { return FName; } set { FName = value; } }
 
         [Browsable(true)]
-        public Int32 Tag { get { var stub_result_ = FTag; return stub_result_; } set { FTag = value;  } }
+        public Int32 Tag { get { return FTag; } set { FTag = value;  } }
     }
 
     /// <summary>
@@ -534,8 +529,7 @@ namespace PictureContainer
         /// </summary>
         protected internal override MarshalByRefObject GetOwner()
         {
-            MarshalByRefObject stub_result=FOwner;
-            return stub_result;
+            return FOwner;
         }
 
         public TPictureCollection(System.ComponentModel.Component AOwner)
@@ -547,15 +541,13 @@ namespace PictureContainer
         new
         public TPictureItem Add()
         {
-            var stub_result=base.Add() as TPictureItem; 
-            return stub_result; 
+            return base.Add() as TPictureItem;
         }
 
         new
         public TPictureItem Insert(Int32 index)
         {
-            var stub_result=base.Insert(index) as TPictureItem;
-            return stub_result;
+            return base.Insert(index) as TPictureItem;
         }
 
         /// <summary>
@@ -591,7 +583,7 @@ namespace PictureContainer
 
         [System.ComponentModel.Browsable(false)]
         [System.Runtime.CompilerServices.IndexerName("Items")]
-        public TPictureItem this[int Index] { get { var stub_result_ = GetItem(Index); return stub_result_; } set { SetItem(Index, value); } }
+        public TPictureItem this[int Index] { get { return GetItem(Index); } set { SetItem(Index, value); } }
     }
 
 }

@@ -18,14 +18,6 @@ namespace Borland.Vcl
 		MarshalByRefObject GetOwner();
 	}
 
-	/// <summary>TPersistent's interface as the compiler names it for classes outside VCL.</summary>
-	public interface __n529e580687b6b2426e710764
-	{
-		void AssignTo(MarshalByRefObject Dest);
-		void DefineProperties(TFiler Filer);
-		MarshalByRefObject GetOwner();
-	}
-
 	public interface IComponent
 	{
 		void SetName(string NewName);
@@ -85,7 +77,6 @@ namespace Borland.Vcl
 		public static void Assign(object Self, MarshalByRefObject Source)
 		{
 			if (Source is IPersistent p) { p.AssignTo((MarshalByRefObject)Self); return; }
-			if (Source is __n529e580687b6b2426e710764 q) { q.AssignTo((MarshalByRefObject)Self); return; }
 			AssignError(Self, Source);
 		}
 		public static void AssignTo(object Self, MarshalByRefObject Dest) { AssignError(Dest, Self); }
@@ -306,10 +297,10 @@ namespace Borland.Vcl
 	/// <summary>TList: a list of object references.</summary>
 	public class TList : IDisposable
 	{
-		public class __n0e4d4525bb9617f3d90c531d : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTList : Borland.Delphi.TClass
 		{
-			public static new __n0e4d4525bb9617f3d90c531d __nb235c1e93c71e7796b98d39c = new __n0e4d4525bb9617f3d90c531d { FInstanceTypeHandle = typeof(TList).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307() { return new TList(); }
+			public static new MetaTList Instance = new MetaTList { FInstanceTypeHandle = typeof(TList).TypeHandle };
+			public virtual object Create() { return new TList(); }
 		}
 		readonly List<object> FItems = new List<object>();
 		public int Count { get { return FItems.Count; } }
@@ -427,10 +418,10 @@ namespace Borland.Vcl
 	/// <summary>TCollectionItem: an item that belongs to a TCollection.</summary>
 	public class TCollectionItem : TPersistent, IDisposable
 	{
-		public class __n60825413b35711fca7359582 : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTCollectionItem : Borland.Delphi.TClass
 		{
-			public static new __n60825413b35711fca7359582 __nb235c1e93c71e7796b98d39c = new __n60825413b35711fca7359582 { FInstanceTypeHandle = typeof(TCollectionItem).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307(TCollection Collection) { return new TCollectionItem(Collection); }
+			public static new MetaTCollectionItem Instance = new MetaTCollectionItem { FInstanceTypeHandle = typeof(TCollectionItem).TypeHandle };
+			public virtual object Create(TCollection Collection) { return new TCollectionItem(Collection); }
 		}
 		TCollection FCollection;
 		public TCollectionItem(TCollection Collection) { this.Collection = Collection; }
@@ -449,19 +440,19 @@ namespace Borland.Vcl
 	/// <summary>TCollection: items of one class, made through its class reference.</summary>
 	public class TCollection : TPersistent, IDisposable
 	{
-		public class __n9b6f30f05d18bef4c68d63d9 : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTCollection : Borland.Delphi.TClass
 		{
-			public static new __n9b6f30f05d18bef4c68d63d9 __nb235c1e93c71e7796b98d39c = new __n9b6f30f05d18bef4c68d63d9 { FInstanceTypeHandle = typeof(TCollection).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307(Component AOwner) { throw new NotSupportedException("TCollection is made with an item class"); }
+			public static new MetaTCollection Instance = new MetaTCollection { FInstanceTypeHandle = typeof(TCollection).TypeHandle };
+			public virtual object Create(Component AOwner) { throw new NotSupportedException("TCollection is made with an item class"); }
 		}
 		readonly List<TCollectionItem> FItems = new List<TCollectionItem>();
-		readonly TCollectionItem.__n60825413b35711fca7359582 FItemClass;
-		public TCollection(TCollectionItem.__n60825413b35711fca7359582 ItemClass) { FItemClass = ItemClass; }
+		readonly TCollectionItem.MetaTCollectionItem FItemClass;
+		public TCollection(TCollectionItem.MetaTCollectionItem ItemClass) { FItemClass = ItemClass; }
 		public int Count { get { return FItems.Count; } }
 		public TCollectionItem get_Items(int Index) { return FItems[Index]; }
 		public void set_Items(int Index, TCollectionItem Value) { SetItem(Index, Value); }
 		protected internal void SetItem(int Index, TCollectionItem Value) { FItems[Index].Assign(Value); }
-		public TCollectionItem Add() { return (TCollectionItem)FItemClass.__n44d8890f883820620ec58307(this); }
+		public TCollectionItem Add() { return (TCollectionItem)FItemClass.Create(this); }
 		public TCollectionItem Insert(int Index)
 		{
 			TCollectionItem item = Add();
@@ -574,9 +565,9 @@ namespace Borland.Vcl
 	/// <summary>TThread: a thread that runs Execute; Synchronize runs a method on the thread that made it.</summary>
 	public abstract class TThread : IDisposable
 	{
-		public class __n91075248e8f09c5a3bfe1d5a : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTThread : Borland.Delphi.TClass
 		{
-			public static new __n91075248e8f09c5a3bfe1d5a __nb235c1e93c71e7796b98d39c = new __n91075248e8f09c5a3bfe1d5a { FInstanceTypeHandle = typeof(TThread).TypeHandle };
+			public static new MetaTThread Instance = new MetaTThread { FInstanceTypeHandle = typeof(TThread).TypeHandle };
 		}
 		readonly System.Threading.Thread FThread;
 		readonly System.Threading.SynchronizationContext FSync;

@@ -366,10 +366,10 @@ namespace Borland.Vcl
 	/// <summary>TGraphicControl: a control without a window that paints on its parent's canvas.</summary>
 	public class TGraphicControl : TControl
 	{
-		public class __n1c5ec5da141d933a6ea26611 : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTGraphicControl : Borland.Delphi.TClass
 		{
-			public static new __n1c5ec5da141d933a6ea26611 __nb235c1e93c71e7796b98d39c = new __n1c5ec5da141d933a6ea26611 { FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TGraphicControl(AOwner); }
+			public static new MetaTGraphicControl Instance = new MetaTGraphicControl { FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle };
+			public virtual object Create(Component AOwner) { return new TGraphicControl(AOwner); }
 		}
 		public TGraphicControl(Component AOwner) : base(AOwner) { }
 		public TNotifyEvent get_OnClick() { return FOnClick; }
@@ -422,10 +422,10 @@ namespace Borland.Vcl
 
 	public class TCustomStaticText : TWinControl
 	{
-		public class __n099ba22332f3e4659fffb8bf : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTCustomStaticText : Borland.Delphi.TClass
 		{
-			public static new __n099ba22332f3e4659fffb8bf __nb235c1e93c71e7796b98d39c = new __n099ba22332f3e4659fffb8bf { FInstanceTypeHandle = typeof(TCustomStaticText).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomStaticText(AOwner); }
+			public static new MetaTCustomStaticText Instance = new MetaTCustomStaticText { FInstanceTypeHandle = typeof(TCustomStaticText).TypeHandle };
+			public virtual object Create(Component AOwner) { return new TCustomStaticText(AOwner); }
 		}
 		public TCustomStaticText(Component AOwner) : base(AOwner) { }
 		public TWinControl FocusControl { get; set; }
@@ -434,10 +434,10 @@ namespace Borland.Vcl
 	/// <summary>TCustomListBox: a list of strings in its own window, drawn by DrawItem when owner-drawn.</summary>
 	public partial class TCustomListBox : TWinControl
 	{
-		public class __n5afdc34f78a814b0e2751639 : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTCustomListBox : Borland.Delphi.TClass
 		{
-			public static new __n5afdc34f78a814b0e2751639 __nb235c1e93c71e7796b98d39c = new __n5afdc34f78a814b0e2751639 { FInstanceTypeHandle = typeof(TCustomListBox).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomListBox(AOwner); }
+			public static new MetaTCustomListBox Instance = new MetaTCustomListBox { FInstanceTypeHandle = typeof(TCustomListBox).TypeHandle };
+			public virtual object Create(Component AOwner) { return new TCustomListBox(AOwner); }
 		}
 		public TCustomListBox(Component AOwner) : base(AOwner) { Color = TColor.clWindow; TabStop = true; }
 		public TListBoxStyle Style { get; set; }
@@ -452,11 +452,11 @@ namespace Borland.Vcl
 	/// <summary>TForm: a top-level window; made with an owner it loads its view from its .dfm.</summary>
 	public class TForm : TWinControl
 	{
-		public class __n5b1e0a34e8ae09a62a0eb5a3 : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTForm : Borland.Delphi.TClass
 		{
-			public static new __n5b1e0a34e8ae09a62a0eb5a3 __nb235c1e93c71e7796b98d39c = new __n5b1e0a34e8ae09a62a0eb5a3 { FInstanceTypeHandle = typeof(TForm).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TForm(AOwner); }
-			public virtual object __n031d950c2947446590b0e203(Component AOwner, int Dummy, TmssCreateMode AState) { return new TForm(AOwner, Dummy, AState); }
+			public static new MetaTForm Instance = new MetaTForm { FInstanceTypeHandle = typeof(TForm).TypeHandle };
+			public virtual object Create(Component AOwner) { return new TForm(AOwner); }
+			public virtual object CreateNew(Component AOwner, int Dummy, TmssCreateMode AState) { return new TForm(AOwner, Dummy, AState); }
 		}
 		/// <summary>Reads the view from the resource ClassName.dfm of the form class's assembly, if there is one, then runs OnCreate.</summary>
 		public TForm(Component AOwner) : base(AOwner)

@@ -6,16 +6,13 @@ using System.Reflection;
 namespace Borland.Delphi
 {
 	/// <summary>TObject's class reference type: the metaclass object of a class.</summary>
-	public class __na21253d601aa31a4612b438b
+	public class TClass
 	{
 		protected internal RuntimeTypeHandle FInstanceTypeHandle;
-		protected internal __na21253d601aa31a4612b438b FClassParent;
+		protected internal TClass FClassParent;
 		public Type InstanceType { get { return Type.GetTypeFromHandle(FInstanceTypeHandle); } }
-		public static __na21253d601aa31a4612b438b __nb235c1e93c71e7796b98d39c = new __na21253d601aa31a4612b438b { FInstanceTypeHandle = typeof(object).TypeHandle };
+		public static TClass Instance = new TClass { FInstanceTypeHandle = typeof(object).TypeHandle };
 	}
-
-	/// <summary>A class reference as the compiler names it for TObject's class methods.</summary>
-	public class TClass : __na21253d601aa31a4612b438b { }
 
 	public enum MethodKind { mkProcedure, mkFunction, mkConstructor, mkDestructor, mkClassProcedure, mkClassFunction = 4 }
 
@@ -53,7 +50,7 @@ namespace Borland.Delphi
 	public static class TObjectHelper
 	{
 		public static void Free(object Self) { (Self as IDisposable)?.Dispose(); }
-		static Type TypeOf(object Self) { return Self is __na21253d601aa31a4612b438b c ? c.InstanceType : Self.GetType(); }
+		static Type TypeOf(object Self) { return Self is TClass c ? c.InstanceType : Self.GetType(); }
 		public static TClass ClassType(object Self) { return new TClass { FInstanceTypeHandle = TypeOf(Self).TypeHandle }; }
 		public static string ClassName(object Self) { return TypeOf(Self).Name; }
 		public static bool ClassNameIs(object Self, string Name) { return string.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase); }
@@ -63,7 +60,7 @@ namespace Borland.Delphi
 			return b == null ? null : new TClass { FInstanceTypeHandle = b.TypeHandle };
 		}
 		public static Type ClassInfo(object Self) { return TypeOf(Self); }
-		public static bool InheritsFrom(object Self, __na21253d601aa31a4612b438b AClass) { return AClass != null && AClass.InstanceType.IsAssignableFrom(TypeOf(Self)); }
+		public static bool InheritsFrom(object Self, TClass AClass) { return AClass != null && AClass.InstanceType.IsAssignableFrom(TypeOf(Self)); }
 		public static MemberInfo MethodAddress(object Self, string AName) { return TypeOf(Self).GetMethod(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase); }
 		public static string MethodName(object Self, MemberInfo ACode) { return ACode?.Name ?? ""; }
 		public static object FieldAddress(object Self, string AName)
@@ -76,10 +73,10 @@ namespace Borland.Delphi
 	/// <summary>Exception's class methods: creation through a class reference.</summary>
 	public static class ExceptionHelper
 	{
-		static Exception Make(__na21253d601aa31a4612b438b Self, string msg) { return (Exception)Activator.CreateInstance(Self.InstanceType, msg); }
-		public static Exception CreateFmt(__na21253d601aa31a4612b438b Self, string Msg, object[] Args) { return Make(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args)); }
-		public static Exception CreateHelp(__na21253d601aa31a4612b438b Self, string Msg, int AHelpContext) { var e = Make(Self, Msg); e.HelpLink = AHelpContext.ToString(); return e; }
-		public static Exception CreateFmtHelp(__na21253d601aa31a4612b438b Self, string Msg, object[] Args, int AHelpContext) { var e = CreateFmt(Self, Msg, Args); e.HelpLink = AHelpContext.ToString(); return e; }
+		static Exception Make(TClass Self, string msg) { return (Exception)Activator.CreateInstance(Self.InstanceType, msg); }
+		public static Exception CreateFmt(TClass Self, string Msg, object[] Args) { return Make(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args)); }
+		public static Exception CreateHelp(TClass Self, string Msg, int AHelpContext) { var e = Make(Self, Msg); e.HelpLink = AHelpContext.ToString(); return e; }
+		public static Exception CreateFmtHelp(TClass Self, string Msg, object[] Args, int AHelpContext) { var e = CreateFmt(Self, Msg, Args); e.HelpLink = AHelpContext.ToString(); return e; }
 		public static int HResult(Exception e) { return System.Runtime.InteropServices.Marshal.GetHRForException(e); }
 	}
 }

@@ -61,10 +61,10 @@ namespace Borland.Vcl.Design
 
 	public class TClassProperty : TPropertyEditor
 	{
-		public class __n7f8f04b40defd0366e2f9c53 : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTClassProperty : Borland.Delphi.TClass
 		{
-			public static new __n7f8f04b40defd0366e2f9c53 __nb235c1e93c71e7796b98d39c = new __n7f8f04b40defd0366e2f9c53 { FInstanceTypeHandle = typeof(TClassProperty).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307(IDesigner ADesigner, int APropCount) { return new TClassProperty(ADesigner, APropCount); }
+			public static new MetaTClassProperty Instance = new MetaTClassProperty { FInstanceTypeHandle = typeof(TClassProperty).TypeHandle };
+			public virtual object Create(IDesigner ADesigner, int APropCount) { return new TClassProperty(ADesigner, APropCount); }
 		}
 		public TClassProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) { }
 		public override TPropertyAttributes GetAttributes() { return TPropertyAttributes.paMultiSelect | TPropertyAttributes.paSubProperties | TPropertyAttributes.paReadOnly; }
@@ -85,10 +85,10 @@ namespace Borland.Vcl.Design
 
 	public class TDefaultEditor : TComponentEditor
 	{
-		public class __nf1fa68e3a089feab30addd2b : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTDefaultEditor : Borland.Delphi.TClass
 		{
-			public static new __nf1fa68e3a089feab30addd2b __nb235c1e93c71e7796b98d39c = new __nf1fa68e3a089feab30addd2b { FInstanceTypeHandle = typeof(TDefaultEditor).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner) { return new TDefaultEditor(AComponent, ADesigner); }
+			public static new MetaTDefaultEditor Instance = new MetaTDefaultEditor { FInstanceTypeHandle = typeof(TDefaultEditor).TypeHandle };
+			public virtual object Create(Component AComponent, IDesigner ADesigner) { return new TDefaultEditor(AComponent, ADesigner); }
 		}
 		public TDefaultEditor(Component AComponent, IDesigner ADesigner) : base(AComponent, ADesigner) { }
 		protected internal virtual void EditProperty(IProperty Prop, ref bool Continue) { }
@@ -109,25 +109,25 @@ namespace Borland.Vcl.Design.Units
 	/// <summary>DesignIntf: the registries of component and property editors, and the look-ups the IDE makes in them.</summary>
 	public sealed class DesignIntf
 	{
-		class PropertyEntry { public Type PropertyType; public __na21253d601aa31a4612b438b ComponentClass; public string PropertyName; public TClassProperty.__n7f8f04b40defd0366e2f9c53 EditorClass; }
-		static readonly List<KeyValuePair<__na21253d601aa31a4612b438b, TDefaultEditor.__nf1fa68e3a089feab30addd2b>> FComponentEditors = new List<KeyValuePair<__na21253d601aa31a4612b438b, TDefaultEditor.__nf1fa68e3a089feab30addd2b>>();
+		class PropertyEntry { public Type PropertyType; public TClass ComponentClass; public string PropertyName; public TClassProperty.MetaTClassProperty EditorClass; }
+		static readonly List<KeyValuePair<TClass, TDefaultEditor.MetaTDefaultEditor>> FComponentEditors = new List<KeyValuePair<TClass, TDefaultEditor.MetaTDefaultEditor>>();
 		static readonly List<PropertyEntry> FPropertyEditors = new List<PropertyEntry>();
 
-		public static void RegisterComponentEditor(__na21253d601aa31a4612b438b ComponentClass, TDefaultEditor.__nf1fa68e3a089feab30addd2b ComponentEditor)
+		public static void RegisterComponentEditor(TClass ComponentClass, TDefaultEditor.MetaTDefaultEditor ComponentEditor)
 		{
-			FComponentEditors.Add(new KeyValuePair<__na21253d601aa31a4612b438b, TDefaultEditor.__nf1fa68e3a089feab30addd2b>(ComponentClass, ComponentEditor));
+			FComponentEditors.Add(new KeyValuePair<TClass, TDefaultEditor.MetaTDefaultEditor>(ComponentClass, ComponentEditor));
 		}
 		/// <summary>ComponentClass null stands for any class, PropertyName "" for any property of that type.</summary>
-		public static void RegisterPropertyEditor(Type PropertyType, __na21253d601aa31a4612b438b ComponentClass, string PropertyName, TClassProperty.__n7f8f04b40defd0366e2f9c53 EditorClass)
+		public static void RegisterPropertyEditor(Type PropertyType, TClass ComponentClass, string PropertyName, TClassProperty.MetaTClassProperty EditorClass)
 		{
 			FPropertyEditors.Add(new PropertyEntry { PropertyType = PropertyType, ComponentClass = ComponentClass, PropertyName = PropertyName ?? "", EditorClass = EditorClass });
 		}
 		/// <summary>A new editor of the class registered last for a class the component is of; TDefaultEditor when there is none.</summary>
 		public static TComponentEditor GetComponentEditor(Component Component, IDesigner Designer)
 		{
-			var cls = TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
+			var cls = TDefaultEditor.MetaTDefaultEditor.Instance;
 			foreach (var e in FComponentEditors) if (e.Key.InstanceType.IsInstanceOfType(Component)) cls = e.Value;
-			return (TComponentEditor)cls.__n44d8890f883820620ec58307(Component, Designer);
+			return (TComponentEditor)cls.Create(Component, Designer);
 		}
 		/// <summary>The editor for the property, pointed at it: of the class registered last for its type (or a base of it),
 		/// the component's class and its name; a plain TPropertyEditor when none is.</summary>
@@ -138,7 +138,7 @@ namespace Borland.Vcl.Design.Units
 				if (e.PropertyType.IsAssignableFrom(Prop.PropertyType) && (e.ComponentClass == null || e.ComponentClass.InstanceType.IsInstanceOfType(Component))
 					&& (e.PropertyName == "" || string.Equals(e.PropertyName, Prop.Name, StringComparison.OrdinalIgnoreCase)))
 					found = e;
-			TPropertyEditor ed = found != null ? (TPropertyEditor)found.EditorClass.__n44d8890f883820620ec58307(Designer, 1) : new TPropertyEditor(Designer, 1);
+			TPropertyEditor ed = found != null ? (TPropertyEditor)found.EditorClass.Create(Designer, 1) : new TPropertyEditor(Designer, 1);
 			ed.SetPropEntry(0, Component, Prop);
 			return ed;
 		}

@@ -167,10 +167,10 @@ namespace Borland.Vcl
 	/// <summary>TGraphic: a picture that draws itself on a canvas and streams its data.</summary>
 	public abstract class TGraphic : TPersistent
 	{
-		public class __n74807abc91a3f6f35d8a4ebf : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTGraphic : Borland.Delphi.TClass
 		{
-			public static new __n74807abc91a3f6f35d8a4ebf __nb235c1e93c71e7796b98d39c = new __n74807abc91a3f6f35d8a4ebf { FInstanceTypeHandle = typeof(TGraphic).TypeHandle };
-			public virtual object __n44d8890f883820620ec58307() { throw new NotSupportedException("TGraphic is abstract"); }
+			public static new MetaTGraphic Instance = new MetaTGraphic { FInstanceTypeHandle = typeof(TGraphic).TypeHandle };
+			public virtual object Create() { throw new NotSupportedException("TGraphic is abstract"); }
 		}
 		public TNotifyEvent OnChange;
 		protected internal abstract bool GetEmpty();

@@ -84,11 +84,11 @@ namespace Borland.Vcl.Units
 		}
 		public static void GetDIBSizes(uint Bitmap, ref uint InfoHeaderSize, ref uint ImageSize)
 		{
-			throw new NotImplementedException("[runtime] issue 3: GetDIBSizes");
+			throw new NotImplementedException("GetDIBSizes");
 		}
 		public static bool GetDIB(uint Bitmap, uint Palette, IntPtr BitmapInfo, ref byte[] Bits)
 		{
-			throw new NotImplementedException("[runtime] issue 3: GetDIB");
+			throw new NotImplementedException("GetDIB");
 		}
 	}
 
@@ -203,11 +203,11 @@ namespace Borland.Vcl.Units
 	public sealed class Classes
 	{
 		/// <summary>The component palette: page name to the classes put on it, in order.</summary>
-		public static readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<Borland.Delphi.__na21253d601aa31a4612b438b>> Palette =
-			new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<Borland.Delphi.__na21253d601aa31a4612b438b>>();
-		public static void RegisterComponents(string Page, Borland.Delphi.__na21253d601aa31a4612b438b[] ComponentClasses)
+		public static readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<Borland.Delphi.TClass>> Palette =
+			new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<Borland.Delphi.TClass>>();
+		public static void RegisterComponents(string Page, Borland.Delphi.TClass[] ComponentClasses)
 		{
-			if (!Palette.TryGetValue(Page, out var list)) Palette[Page] = list = new System.Collections.Generic.List<Borland.Delphi.__na21253d601aa31a4612b438b>();
+			if (!Palette.TryGetValue(Page, out var list)) Palette[Page] = list = new System.Collections.Generic.List<Borland.Delphi.TClass>();
 			list.AddRange(ComponentClasses);
 		}
 	}

@@ -74,7 +74,7 @@ namespace Borland.Vcl
 
 		public static int SetBkMode([HDC] uint DC, int BkMode) { GdiDC dc = Gdi.DC(DC); int old = dc.BkMode; dc.BkMode = BkMode; return old; }
 
-		public static int StretchDIBits([HDC] uint DC, int DestX, int DestY, int DestWidth, int DestHeight, int SrcX, int SrcY, int SrcWidth, int SrcHeight, byte[] Bits, IntPtr BitsInfo, uint Usage, uint Rop) { throw new NotImplementedException("[runtime] issue 3: StretchDIBits"); }
+		public static int StretchDIBits([HDC] uint DC, int DestX, int DestY, int DestWidth, int DestHeight, int SrcX, int SrcY, int SrcWidth, int SrcHeight, byte[] Bits, IntPtr BitsInfo, uint Usage, uint Rop) { throw new NotImplementedException("StretchDIBits"); }
 
 		// user32
 
@@ -137,13 +137,13 @@ namespace Borland.Vcl
 
 		// comctl32
 
-		public static LongBool ImageList_Draw(int ImageList, int Index, [HDC] uint Dest, int X, int Y, uint Style) { throw new NotImplementedException("[runtime] issue 3: ImageList_Draw"); }
+		public static LongBool ImageList_Draw(int ImageList, int Index, [HDC] uint Dest, int X, int Y, uint Style) { throw new NotImplementedException("ImageList_Draw"); }
 
-		public static LongBool ImageList_GetIconSize(int ImageList, out int CX, out int CY) { throw new NotImplementedException("[runtime] issue 3: ImageList_GetIconSize"); }
+		public static LongBool ImageList_GetIconSize(int ImageList, out int CX, out int CY) { throw new NotImplementedException("ImageList_GetIconSize"); }
 
 		// shell32
 
-		public static uint SHGetFileInfo(string pszPath, uint dwFileAttributes, out _SHFILEINFO psfi, uint cbFileInfo, uint uFlags) { throw new NotImplementedException("[runtime] issue 3: SHGetFileInfo"); }
+		public static uint SHGetFileInfo(string pszPath, uint dwFileAttributes, out _SHFILEINFO psfi, uint cbFileInfo, uint uFlags) { throw new NotImplementedException("SHGetFileInfo"); }
 
 		[return: HINST]
 		public static int ShellExecute([HWND] uint hWnd, string Operation, string FileName, string Parameters, string Directory, int ShowCmd) {

@@ -17,7 +17,7 @@ public sealed partial class HTMListB {
 	public const byte REL_VER = 0;
 	public const byte BLD_VER = 0;
   /// <summary>
-  /// Runs the type initializers of the units this one depends on, in this order, before cb.
+  /// Runs the type initializers of the units this one depends on, in this order, before Initialize.
   /// </summary>
   static HTMListB() {
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
@@ -39,7 +39,7 @@ public sealed partial class HTMListB {
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.CommCtrl).TypeHandle);
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ShellAPI).TypeHandle);
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ImgList).TypeHandle);
-    cb();
+    Initialize();
   }
   /// <summary>
   /// Copies the bitmap into a device-independent header and pixel buffer, then stretches it into
@@ -1419,6 +1419,6 @@ public sealed partial class HTMListB {
 
     return result;
   }
-  public static void cb() {
+  public static void Initialize() {
   }}
 }

@@ -27,8 +27,8 @@ namespace PictureContainerReg.Units
 			// Must stay identical to the page name used for the HTML static text, or the controls
 			// land on separate pages.
 			string palettePage = "BRIRENEX HTML";
-            Borland.Delphi.__na21253d601aa31a4612b438b[] componentClasses = new Borland.Delphi.__na21253d601aa31a4612b438b[1];
-            componentClasses[0] = TPictureContainer.o.az;
+            Borland.Delphi.TClass[] componentClasses = new Borland.Delphi.TClass[1];
+            componentClasses[0] = TPictureContainer.MetaTPictureContainer.Instance;
 			Borland.Vcl.Units.Classes.RegisterComponents(palettePage, componentClasses);
 		}
 		

@@ -23,7 +23,7 @@ namespace htmstreg.Units
 		public static void Register()
 		{
 			string palettePage = "BRIRENEX HTML";
-            Borland.Delphi.__na21253d601aa31a4612b438b[] componentClasses = new Borland.Delphi.__na21253d601aa31a4612b438b[1];
+            Borland.Delphi.TClass[] componentClasses = new Borland.Delphi.TClass[1];
             // The palette takes class references, not instances.
             componentClasses[0] = THTMLStaticText.MetaTHTMLStaticText.Instance;
 			Borland.Vcl.Units.Classes.RegisterComponents(palettePage, componentClasses);

@@ -165,35 +165,27 @@ internal const int SB_HORZ = 0;
 /// This keeps only bits 0 to 15, so LoWord(0x12345678) gives 0x5678.
 /// </summary>
 internal static ushort LoWord(uint l) {
- ushort Result;
-Result = (ushort)(l & 0xFFFF);
-return Result;
+ return (ushort)(l & 0xFFFF);
 }
 /// <summary>
 /// The first byte is the low byte and the second the high byte, so MakeWord(0x34, 0x12) gives
 /// 0x1234.
 /// </summary>
 internal static ushort MakeWord(byte a, byte b) {
- ushort Result;
-Result = (ushort)(a | b << 8);
-return Result;
+ return (ushort)(a | b << 8);
 }
 /// <summary>
 /// The second word is shifted into the high half. With b at or above 0x8000 the result is negative,
 /// because it is stored in a signed int; MakeLong(1, 0x8000) gives int.MinValue + 1.
 /// </summary>
 internal static int MakeLong(ushort a, ushort b) {
- int Result;
-Result = a | b << 16;
-return Result;
+ return a | b << 16;
 }
 /// <summary>
 /// This keeps only bits 16 to 31, so HiWord(0x12345678) gives 0x1234.
 /// </summary>
 internal static ushort HiWord(uint l) {
- ushort Result;
-Result = (ushort)((ushort)((l >> 16) & 0xFFFF));
-return Result;
+ return (ushort)((ushort)((l >> 16) & 0xFFFF));
 }
 /// <summary>
 /// This does the same packing as MakeLong with the low word first, for building message lParam

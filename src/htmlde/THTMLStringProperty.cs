@@ -19,9 +19,7 @@ namespace htmlde
        /// </summary>
        public override TPropertyAttributes GetAttributes()
        {
-           TPropertyAttributes Result = default(TPropertyAttributes);
-           Result = TPropertyAttributes.paDialog;
-           return Result;
+           return TPropertyAttributes.paDialog;
        }
 
        /// <summary>
@@ -141,9 +139,7 @@ namespace htmlde
 
        public override string GetValue()
        {
-           string Result = default(string);
-           Result = "(HTMLString)";
-           return Result;
+           return "(HTMLString)";
        }
 
        /// <summary>

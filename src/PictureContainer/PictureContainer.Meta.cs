@@ -9,18 +9,16 @@ namespace PictureContainer {
 [TUnitNameAttribute("PictureContainer")]
 public partial class THTMLPicture : Borland.Vcl.TGraphic, IDisposable {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
- public partial class MetaTHTMLPicture : Borland.Vcl.TGraphic.__n74807abc91a3f6f35d8a4ebf {
+ public partial class MetaTHTMLPicture : Borland.Vcl.TGraphic.MetaTGraphic {
  public static MetaTHTMLPicture Instance;
- public MetaTHTMLPicture() { FInstanceTypeHandle = typeof(THTMLPicture).TypeHandle; FClassParent = __n74807abc91a3f6f35d8a4ebf.__nb235c1e93c71e7796b98d39c; }
+ public MetaTHTMLPicture() { FInstanceTypeHandle = typeof(THTMLPicture).TypeHandle; FClassParent = MetaTGraphic.Instance; }
  static MetaTHTMLPicture() { Instance = new MetaTHTMLPicture(); RuntimeHelpers.RunClassConstructor(typeof(THTMLPicture).TypeHandle); }
   /// <summary>
   /// The picture is created without an owner; whoever creates it must release it, since the class
   /// implements IDisposable.
   /// </summary>
-  public override object __n44d8890f883820620ec58307() {
-  object result;
-  result = new THTMLPicture();
-  return result;
+  public override object Create() {
+  return new THTMLPicture();
   }
  }
 #region Method Binding
@@ -30,18 +28,16 @@ public partial class THTMLPicture : Borland.Vcl.TGraphic, IDisposable {
 [TUnitNameAttribute("PictureContainer")]
 public partial class TDownLoadThread : Borland.Vcl.TThread {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
- public partial class MetaTDownLoadThread : Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a {
+ public partial class MetaTDownLoadThread : Borland.Vcl.TThread.MetaTThread {
  public static MetaTDownLoadThread Instance;
- public MetaTDownLoadThread() { FInstanceTypeHandle = typeof(TDownLoadThread).TypeHandle; FClassParent = __n91075248e8f09c5a3bfe1d5a.__nb235c1e93c71e7796b98d39c; }
+ public MetaTDownLoadThread() { FInstanceTypeHandle = typeof(TDownLoadThread).TypeHandle; FClassParent = MetaTThread.Instance; }
  static MetaTDownLoadThread() { Instance = new MetaTDownLoadThread(); RuntimeHelpers.RunClassConstructor(typeof(TDownLoadThread).TypeHandle); }
   /// <summary>
   /// Each download thread is bound to a single picture passed at creation and has no parameterless
   /// path.
   /// </summary>
-  public virtual object __n44d8890f883820620ec58307(THTMLPicture aHTMLPicture) {
-  object result;
-  result = new TDownLoadThread(aHTMLPicture);
-  return result;
+  public virtual object Create(THTMLPicture aHTMLPicture) {
+  return new TDownLoadThread(aHTMLPicture);
   }
  }
 #region Method Binding
@@ -51,17 +47,15 @@ public partial class TDownLoadThread : Borland.Vcl.TThread {
 [TUnitNameAttribute("PictureContainer")]
 public partial class THTMLPictureCache : Borland.Vcl.TList {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
- public partial class MetaTHTMLPictureCache : Borland.Vcl.TList.__n0e4d4525bb9617f3d90c531d {
+ public partial class MetaTHTMLPictureCache : Borland.Vcl.TList.MetaTList {
  public static MetaTHTMLPictureCache Instance;
- public MetaTHTMLPictureCache() { FInstanceTypeHandle = typeof(THTMLPictureCache).TypeHandle; FClassParent = __n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c; }
+ public MetaTHTMLPictureCache() { FInstanceTypeHandle = typeof(THTMLPictureCache).TypeHandle; FClassParent = MetaTList.Instance; }
  static MetaTHTMLPictureCache() { Instance = new MetaTHTMLPictureCache(); RuntimeHelpers.RunClassConstructor(typeof(THTMLPictureCache).TypeHandle); }
   /// <summary>
   /// The cache is created empty and takes no owner.
   /// </summary>
-  public override object __n44d8890f883820620ec58307() {
-  object result;
-  result = new THTMLPictureCache();
-  return result;
+  public override object Create() {
+  return new THTMLPictureCache();
   }
  }
 #region Method Binding
@@ -71,18 +65,16 @@ public partial class THTMLPictureCache : Borland.Vcl.TList {
 [TUnitNameAttribute("PictureContainer")]
 public partial class THTMLImage : Borland.Vcl.TGraphicControl {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
- public partial class MetaTHTMLImage : Borland.Vcl.TGraphicControl.__n1c5ec5da141d933a6ea26611 {
+ public partial class MetaTHTMLImage : Borland.Vcl.TGraphicControl.MetaTGraphicControl {
  public static MetaTHTMLImage Instance;
- public MetaTHTMLImage() { FInstanceTypeHandle = typeof(THTMLImage).TypeHandle; FClassParent = __n1c5ec5da141d933a6ea26611.__nb235c1e93c71e7796b98d39c; }
+ public MetaTHTMLImage() { FInstanceTypeHandle = typeof(THTMLImage).TypeHandle; FClassParent = MetaTGraphicControl.Instance; }
  static MetaTHTMLImage() { Instance = new MetaTHTMLImage(); RuntimeHelpers.RunClassConstructor(typeof(THTMLImage).TypeHandle); }
   /// <summary>
   /// The image control is created with its owning component, the same way as the other visual
   /// controls.
   /// </summary>
-  public override object __n44d8890f883820620ec58307(Component aOwner) {
-  object result;
-  result = new THTMLImage(aOwner);
-  return result;
+  public override object Create(Component aOwner) {
+  return new THTMLImage(aOwner);
   }
  }
 #region Method Binding
@@ -92,17 +84,15 @@ public partial class THTMLImage : Borland.Vcl.TGraphicControl {
 [TUnitNameAttribute("PictureContainer")]
 public partial class TPictureItem : Borland.Vcl.TCollectionItem {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
- public partial class MetaTPictureItem : Borland.Vcl.TCollectionItem.__n60825413b35711fca7359582 {
+ public partial class MetaTPictureItem : Borland.Vcl.TCollectionItem.MetaTCollectionItem {
  public static MetaTPictureItem Instance;
- public MetaTPictureItem() { FInstanceTypeHandle = typeof(TPictureItem).TypeHandle; FClassParent = __n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c; }
+ public MetaTPictureItem() { FInstanceTypeHandle = typeof(TPictureItem).TypeHandle; FClassParent = MetaTCollectionItem.Instance; }
  static MetaTPictureItem() { Instance = new MetaTPictureItem(); RuntimeHelpers.RunClassConstructor(typeof(TPictureItem).TypeHandle); }
   /// <summary>
   /// A collection item must be created with its collection, which adds the item to that collection.
   /// </summary>
-  public override object __n44d8890f883820620ec58307(TCollection Collection) {
-  object result;
-  result = new TPictureItem(Collection);
-  return result;
+  public override object Create(TCollection Collection) {
+  return new TPictureItem(Collection);
   }
  }
 #region Method Binding
@@ -112,18 +102,16 @@ public partial class TPictureItem : Borland.Vcl.TCollectionItem {
 [TUnitNameAttribute("PictureContainer")]
 public partial class TPictureCollection : Borland.Vcl.TCollection {
  [CLSCompliantAttribute(false),ComVisibleAttribute(false)]
- public partial class MetaTPictureCollection : Borland.Vcl.TCollection.__n9b6f30f05d18bef4c68d63d9 {
+ public partial class MetaTPictureCollection : Borland.Vcl.TCollection.MetaTCollection {
  public static MetaTPictureCollection Instance;
- public MetaTPictureCollection() { FInstanceTypeHandle = typeof(TPictureCollection).TypeHandle; FClassParent = __n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c; }
+ public MetaTPictureCollection() { FInstanceTypeHandle = typeof(TPictureCollection).TypeHandle; FClassParent = MetaTCollection.Instance; }
  static MetaTPictureCollection() { Instance = new MetaTPictureCollection(); RuntimeHelpers.RunClassConstructor(typeof(TPictureCollection).TypeHandle); }
   /// <summary>
   /// The picture collection takes a component as its owner, which the streaming system uses to
   /// resolve name paths.
   /// </summary>
-  public override object __n44d8890f883820620ec58307(Component AOwner) {
-  object result;
-  result = new TPictureCollection(AOwner);
-  return result;
+  public override object Create(Component AOwner) {
+  return new TPictureCollection(AOwner);
   }
  }
 #region Method Binding

@@ -1,200 +1,3 @@
-namespace AdvStyleIF
-{
-	/// <summary>
-	/// The GUID identifies the interface for interface queries, so it must stay the same for
-	/// existing implementers to be found.
-	/// </summary>
-	[System.Runtime.InteropServices.GuidAttribute("11AC2DDC-C087-4298-AB6E-EA1B5017511B")]public interface ITMSStyle
-	{
-		/// <summary>
-		/// Applies one of the predefined visual styles to the implementing component.
-		/// </summary>
-		void SetComponentStyle(AdvStyleIF.TTMSStyle AStyle);
-	}
-	
-	
-	public enum TTMSStyle : byte
-	{
-		tsOffice2003Blue,
-		tsOffice2003Silver,
-		tsOffice2003Olive,
-		tsOffice2003Classic,
-		tsOffice2007Luna,
-		tsOffice2007Obsidian,
-		tsWindowsXP,
-		tsWhidbey,
-		tsCustom
-	}
-	
-}
-namespace HTMLText
-{
-	public delegate void TAnchorClick(object Sender, string Anchor);
-	
-	/// <summary>
-	/// Selects which dimension follows the content when the control sizes itself to its text.
-	/// </summary>
-	public enum TAutoSizeType : byte
-	{
-		asVertical,
-		asHorizontal,
-		asBoth
-	}
-	
-	/// <summary>
-	/// Raised with the width and height the text now needs, so the owner can resize to fit.
-	/// </summary>
-	public delegate void TOnNewSize(object Sender, int NewWidth, int NewHeight);
-	
-	public enum TVAlignment : byte
-	{
-		tvaTop,
-		tvaCenter,
-		tvaBottom
-	}
-	
-	/// <summary>
-	/// Per-draw state for formatted text rendering, kept in a single value so it can be passed as a
-	/// group. Auto layout is used because it is never marshalled to native code.
-	/// </summary>
-	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-	internal struct c
-	{
-		public int holdfont;
-		public bool isPara;
-		public Borland.Vcl.TColor pencolor;
-		public Borland.Vcl.TRect fr;
-		public bool WordWrap;
-		public bool isSub;
-		public bool isSup;
-		public bool Invisible;
-		public bool isShad;
-		public int ShadowOffset;
-		public Borland.Vcl.TColor ShadowColor;
-		public uint DrawStyle;
-		public bool Anchor;
-		public int FocusLink;
-		public string LastAnchor;
-		public bool Error;
-		public Borland.Vcl.TRect er;
-		public Borland.Vcl.tagDRAWTEXTPARAMS dtp;
-		public int nnFit;
-		public Borland.Vcl.TSize nnSize;
-		public int inspoint;
-		public bool MouseInAnchor;
-		public int ofsx;
-		public bool HoverStyle;
-		public int HoverLink;
-		public Borland.Vcl.TColor HoverColor;
-		public Borland.Vcl.TColor hvrcolor;
-		public Borland.Vcl.TColor HoverFontColor;
-		public bool Selected;
-		public Borland.Vcl.TFont OldFont;
-		public Borland.Vcl.TRect hr;
-		public Borland.Vcl.TRect rr;
-		public Borland.Vcl.TColor bgcolor;
-		public Borland.Vcl.TColor hifcol;
-		public Borland.Vcl.TColor hibcol;
-		public Borland.Vcl.TColor paracolor;
-		public int ListIndex;
-		public Borland.Vcl.TColor hvrfntcolor;
-		public Borland.Vcl.TColor URLColor;
-		public bool Blink;
-		public Borland.Vcl.TColor blnkcolor;
-		public PictureContainer.THTMLPictureCache ic;
-		public int hrgn;
-		public int ImgIdx;
-		public int AltImg;
-		public Borland.Vcl.TPoint IMGSize;
-		public Borland.Vcl.TImageList FImages;
-		public bool Print;
-		public double ResFactor;
-	}
-	
-	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-	internal struct d
-	{
-		public Borland.Vcl.TColor TopColor;
-		public Borland.Vcl.TColor BottomColor;
-	}
-	
-}
-namespace HTMListB
-{
-	public delegate void TAnchorClick(object Sender, int index, string anchor);
-	
-	/// <summary>
-	/// The handler receives the anchor by reference and may replace it before it is used as the
-	/// hint for the entry at Index.
-	/// </summary>
-	public delegate void TAnchorHintEvent(object Sender, int Index, ref string Anchor);
-	
-	internal enum TGradientDirection : byte
-	{
-		gdVertical,
-		gdHorizontal
-	}
-	
-	/// <summary>
-	/// The same rendering state for list entries; keep its fields in step with the text renderer's
-	/// state.
-	/// </summary>
-	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-	internal struct TDrawContext
-	{
-		public PictureContainer.TPictureContainer pc;
-		public int holdfont;
-		public bool isPara;
-		public Borland.Vcl.TColor pencolor;
-		public Borland.Vcl.TRect fr;
-		public bool WordWrap;
-		public bool isSub;
-		public bool isSup;
-		public bool Invisible;
-		public bool isShad;
-		public int ShadowOffset;
-		public Borland.Vcl.TColor ShadowColor;
-		public uint DrawStyle;
-		public bool Anchor;
-		public int FocusLink;
-		public string LastAnchor;
-		public bool Error;
-		public Borland.Vcl.TRect er;
-		public Borland.Vcl.tagDRAWTEXTPARAMS dtp;
-		public int nnFit;
-		public Borland.Vcl.TSize nnSize;
-		public int inspoint;
-		public bool MouseInAnchor;
-		public int ofsx;
-		public bool HoverStyle;
-		public int HoverLink;
-		public Borland.Vcl.TColor HoverColor;
-		public Borland.Vcl.TColor hvrcolor;
-		public Borland.Vcl.TColor HoverFontColor;
-		public bool Selected;
-		public Borland.Vcl.TFont OldFont;
-		public Borland.Vcl.TRect hr;
-		public Borland.Vcl.TRect rr;
-		public Borland.Vcl.TColor bgcolor;
-		public Borland.Vcl.TColor hifcol;
-		public Borland.Vcl.TColor hibcol;
-		public Borland.Vcl.TColor paracolor;
-		public int ListIndex;
-		public Borland.Vcl.TColor hvrfntcolor;
-		public Borland.Vcl.TColor URLColor;
-		public bool Blink;
-		public Borland.Vcl.TColor blnkcolor;
-		public PictureContainer.THTMLPictureCache ic;
-		public int hrgn;
-		public int ImgIdx;
-		public int AltImg;
-		public Borland.Vcl.TPoint IMGSize;
-		public Borland.Vcl.TImageList FImages;
-		public bool Print;
-		public double ResFactor;
-	}
-	
-}
 namespace PictureContainer
 {
 	/// <summary>
@@ -288,11 +91,8 @@ int get_Attributes(out int dwAttr);
 		/// </summary>
 		internal string GetVersion()
 		{
-			string result = default(string);
-			int d = 0;
-			d = GetVersionNr();
-			result = Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord((uint)d) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord((uint)d) & 255) + "." + Borland.Vcl.Units.SysUtils.IntToStr((d & 0xFFFF) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(d & 255);
-			return result;
+			int d = GetVersionNr();
+			return Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord((uint)d) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord((uint)d) & 255) + "." + Borland.Vcl.Units.SysUtils.IntToStr((d & 0xFFFF) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(d & 255);
 		}
 		
 		/// <summary>
@@ -305,12 +105,10 @@ int get_Attributes(out int dwAttr);
 		
 		internal int GetVersionNr()
 		{
-			int result = 0;
 			// MakeWord takes the low byte first, so MakeWord(0, 1) is 0x0100; as the high word of
 			// MakeLong it places 1 in the top byte. Keep this layout in step with the shifts and
 			// masks in GetVersion, or the displayed version string will no longer match.
-			result = Borland.Vcl.Units.Windows.MakeLong(Borland.Vcl.Units.Windows.MakeWord(0, 0), Borland.Vcl.Units.Windows.MakeWord(0, 1));
-			return result;
+			return Borland.Vcl.Units.Windows.MakeLong(Borland.Vcl.Units.Windows.MakeWord(0, 0), Borland.Vcl.Units.Windows.MakeWord(0, 1));
 		}
 		
 		public TPictureContainer(System.ComponentModel.Component AOwner) : base()
@@ -343,9 +141,7 @@ int get_Attributes(out int dwAttr);
 		{
 			get
 			{
-				PictureContainer.TPictureCollection result = default(PictureContainer.TPictureCollection);
-				result = FItems;
-				return result;
+				return FItems;
 			}
 			[param: System.Runtime.InteropServices.InAttribute]set
 			{
@@ -361,9 +157,7 @@ int get_Attributes(out int dwAttr);
 		{
 			get
 			{
-				string result = default(string);
-				result = GetVersion();
-				return result;
+				return GetVersion();
 			}
 			[param: System.Runtime.InteropServices.InAttribute]set
 			{
@@ -373,16 +167,12 @@ int get_Attributes(out int dwAttr);
 		
 		[return: Borland.Vcl.TComponentName]protected internal string GetName()
 		{
-			string result = default(string);
-			result = Borland.Vcl.TComponentHelper.GetName(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.GetName(this);
 		}
 		
 		[return: Borland.Vcl.TComponentName]public string get_Name()
 		{
-			string result = default(string);
-			result = GetName();
-			return result;
+			return GetName();
 		}
 		
 		protected internal virtual void SetName([System.Runtime.InteropServices.InAttribute][Borland.Vcl.TComponentName()]string NewName)
@@ -400,25 +190,19 @@ int get_Attributes(out int dwAttr);
 		
 		public bool stored_Name()
 		{
-			bool result = default(bool);
-			result = Borland.Vcl.TComponentHelper.stored_Name(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.stored_Name(this);
 		}
 		
 		[return: Borland.Vcl.Variant()]protected internal object GetTag()
 		{
-			object result = default(object);
-			result = Borland.Vcl.TComponentHelper.GetTag(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.GetTag(this);
 		}
 		
 		[Borland.Vcl.Variant()][System.ComponentModel.BrowsableAttribute(true)]public object Tag
 		{
 			[return: Borland.Vcl.Variant()]get
 			{
-				object result = default(object);
-				result = GetTag();
-				return result;
+				return GetTag();
 			}
 			[param: Borland.Vcl.Variant()]set
 			{
@@ -456,48 +240,34 @@ int get_Attributes(out int dwAttr);
 		
 		protected internal virtual System.ComponentModel.Component GetChildOwner()
 		{
-			System.ComponentModel.Component result = default(System.ComponentModel.Component);
-			result = Borland.Vcl.TComponentHelper.GetChildOwner(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.GetChildOwner(this);
 		}
 		System.ComponentModel.Component Borland.Vcl.IComponent.GetChildOwner()
 		{
-			System.ComponentModel.Component result = default(System.ComponentModel.Component);
-			result = GetChildOwner();
-			return result;
+			return GetChildOwner();
 		}
 		
 		protected internal virtual System.ComponentModel.Component GetChildParent()
 		{
-			System.ComponentModel.Component result = default(System.ComponentModel.Component);
-			result = Borland.Vcl.TComponentHelper.GetChildParent(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.GetChildParent(this);
 		}
 		System.ComponentModel.Component Borland.Vcl.IComponent.GetChildParent()
 		{
-			System.ComponentModel.Component result = default(System.ComponentModel.Component);
-			result = GetChildParent();
-			return result;
+			return GetChildParent();
 		}
 		
 		protected internal virtual System.MarshalByRefObject GetOwner()
 		{
-			System.MarshalByRefObject result = default(System.MarshalByRefObject);
-			result = Borland.Vcl.TComponentHelper.GetOwner(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.GetOwner(this);
 		}
 		System.MarshalByRefObject Borland.Vcl.IPersistent.GetOwner()
 		{
-			System.MarshalByRefObject result = default(System.MarshalByRefObject);
-			result = GetOwner();
-			return result;
+			return GetOwner();
 		}
 		
 		protected internal Borland.Vcl.TComponentSite GetSiteObject()
 		{
-			Borland.Vcl.TComponentSite result = default(Borland.Vcl.TComponentSite);
-			result = Borland.Vcl.TComponentHelper.GetSiteObject(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.GetSiteObject(this);
 		}
 		
 		protected internal void HandleDisposed(object Sender, System.EventArgs Args)
@@ -636,16 +406,12 @@ int get_Attributes(out int dwAttr);
 		
 		public virtual bool ExecuteAction(Borland.Vcl.TBasicAction Action)
 		{
-			bool result = default(bool);
-			result = Borland.Vcl.TComponentHelper.ExecuteAction(this, Action);
-			return result;
+			return Borland.Vcl.TComponentHelper.ExecuteAction(this, Action);
 		}
 		
 		public System.ComponentModel.Component FindComponent([System.Runtime.InteropServices.InAttribute]string AName)
 		{
-			System.ComponentModel.Component result = default(System.ComponentModel.Component);
-			result = Borland.Vcl.TComponentHelper.FindComponent(this, AName);
-			return result;
+			return Borland.Vcl.TComponentHelper.FindComponent(this, AName);
 		}
 		
 		public void FreeNotification(System.ComponentModel.Component AComponent)
@@ -660,30 +426,22 @@ int get_Attributes(out int dwAttr);
 		
 		public Borland.Vcl.TComponentEnumerator GetEnumerator()
 		{
-			Borland.Vcl.TComponentEnumerator result = default(Borland.Vcl.TComponentEnumerator);
-			result = Borland.Vcl.TComponentHelper.GetEnumerator(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.GetEnumerator(this);
 		}
 		
 		public virtual System.ComponentModel.Component GetParentComponent()
 		{
-			System.ComponentModel.Component result = default(System.ComponentModel.Component);
-			result = Borland.Vcl.TComponentHelper.GetParentComponent(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.GetParentComponent(this);
 		}
 		
 		public virtual string GetNamePath()
 		{
-			string result = default(string);
-			result = Borland.Vcl.TComponentHelper.GetNamePath(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.GetNamePath(this);
 		}
 		
 		public virtual bool HasParent()
 		{
-			bool result = default(bool);
-			result = Borland.Vcl.TComponentHelper.HasParent(this);
-			return result;
+			return Borland.Vcl.TComponentHelper.HasParent(this);
 		}
 		
 		public void InsertComponent(System.ComponentModel.Component AComponent)
@@ -708,23 +466,17 @@ int get_Attributes(out int dwAttr);
 		
 		public virtual bool UpdateAction(Borland.Vcl.TBasicAction Action)
 		{
-			bool result = default(bool);
-			result = Borland.Vcl.TComponentHelper.UpdateAction(this, Action);
-			return result;
+			return Borland.Vcl.TComponentHelper.UpdateAction(this, Action);
 		}
 		
 		public bool IsImplementorOf([System.Runtime.InteropServices.InAttribute][Borland.Delphi.IInterface]object I)
 		{
-			bool result = default(bool);
-			result = Borland.Vcl.TComponentHelper.IsImplementorOf(this, I);
-			return result;
+			return Borland.Vcl.TComponentHelper.IsImplementorOf(this, I);
 		}
 		
 		public bool ReferenceInterface([System.Runtime.InteropServices.InAttribute][Borland.Delphi.IInterface]object I, Borland.Vcl.TOperation Operation)
 		{
-			bool result = default(bool);
-			result = Borland.Vcl.TComponentHelper.ReferenceInterface(this, I, Operation);
-			return result;
+			return Borland.Vcl.TComponentHelper.ReferenceInterface(this, I, Operation);
 		}
 		
 		public static void ChangeComponentName(System.ComponentModel.Component Instance, [System.Runtime.InteropServices.InAttribute]string NewName)
@@ -753,9 +505,7 @@ int get_Attributes(out int dwAttr);
 		
 		public virtual Borland.Vcl.IDesignerNotify GetRootDesigner()
 		{
-			Borland.Vcl.IDesignerNotify result = default(Borland.Vcl.IDesignerNotify);
-			result = Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
-			return result;
+			return Borland.Vcl.TPersistentHelper.GetRootDesigner(this);
 		}
 		
 		public void Free()
@@ -765,65 +515,47 @@ int get_Attributes(out int dwAttr);
 		
 		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]public Borland.Delphi.TClass ClassType()
 		{
-			Borland.Delphi.TClass result = default(Borland.Delphi.TClass);
-			result = Borland.Delphi.TObjectHelper.ClassType(this);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
-		[Borland.Delphi.TMethod(4u)]public static string ClassName(PictureContainer.TPictureContainer.o Self)
+		[Borland.Delphi.TMethod(4u)]public static string ClassName(PictureContainer.TPictureContainer.MetaTPictureContainer Self)
 		{
-			string result = default(string);
-			result = Borland.Delphi.TObjectHelper.ClassName(Self);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		
-		[Borland.Delphi.TMethod(4u)]public static bool ClassNameIs(PictureContainer.TPictureContainer.o Self, [System.Runtime.InteropServices.InAttribute]string Name)
+		[Borland.Delphi.TMethod(4u)]public static bool ClassNameIs(PictureContainer.TPictureContainer.MetaTPictureContainer Self, [System.Runtime.InteropServices.InAttribute]string Name)
 		{
-			bool result = default(bool);
-			result = Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[Borland.Delphi.TMethod(4u)][return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]public static Borland.Delphi.TClass ClassParent(PictureContainer.TPictureContainer.o Self)
+		[Borland.Delphi.TMethod(4u)][return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]public static Borland.Delphi.TClass ClassParent(PictureContainer.TPictureContainer.MetaTPictureContainer Self)
 		{
-			Borland.Delphi.TClass result = default(Borland.Delphi.TClass);
-			result = Borland.Delphi.TObjectHelper.ClassParent(Self);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		
-		[Borland.Delphi.TMethod(4u)]public static System.Type ClassInfo(PictureContainer.TPictureContainer.o Self)
+		[Borland.Delphi.TMethod(4u)]public static System.Type ClassInfo(PictureContainer.TPictureContainer.MetaTPictureContainer Self)
 		{
-			System.Type result = default(System.Type);
-			result = Borland.Delphi.TObjectHelper.ClassInfo(Self);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
-		[Borland.Delphi.TMethod(4u)]public static bool InheritsFrom(PictureContainer.TPictureContainer.o Self, Borland.Delphi.TClass AClass)
+		[Borland.Delphi.TMethod(4u)]public static bool InheritsFrom(PictureContainer.TPictureContainer.MetaTPictureContainer Self, Borland.Delphi.TClass AClass)
 		{
-			bool result = default(bool);
-			result = Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
-			return result;
+			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
-		[Borland.Delphi.TMethod(4u)]public static System.Reflection.MemberInfo MethodAddress(PictureContainer.TPictureContainer.o Self, [System.Runtime.InteropServices.InAttribute]string AName)
+		[Borland.Delphi.TMethod(4u)]public static System.Reflection.MemberInfo MethodAddress(PictureContainer.TPictureContainer.MetaTPictureContainer Self, [System.Runtime.InteropServices.InAttribute]string AName)
 		{
-			System.Reflection.MemberInfo result = default(System.Reflection.MemberInfo);
-			result = Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
-			return result;
+			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		
-		[Borland.Delphi.TMethod(4u)]public static string MethodName(PictureContainer.TPictureContainer.o Self, System.Reflection.MemberInfo ACode)
+		[Borland.Delphi.TMethod(4u)]public static string MethodName(PictureContainer.TPictureContainer.MetaTPictureContainer Self, System.Reflection.MemberInfo ACode)
 		{
-			string result = default(string);
-			result = Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
-			return result;
+			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		public object FieldAddress([System.Runtime.InteropServices.InAttribute]string AName)
 		{
-			object result = default(object);
-			result = Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
-			return result;
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		public void Dispatch(ref object Message)
@@ -844,10 +576,10 @@ int get_Attributes(out int dwAttr);
 		/// reference by calling the virtual Create, and it backs the static class-information
 		/// methods that take it as Self.
 		/// </summary>
-		[System.Runtime.InteropServices.ComVisible(false)][System.CLSCompliant(false)]public class o : Borland.Delphi.TClass
+		[System.Runtime.InteropServices.ComVisible(false)][System.CLSCompliant(false)]public class MetaTPictureContainer : Borland.Delphi.TClass
 		{
-			public static o az;
-			public o() : base()
+			public static MetaTPictureContainer Instance;
+			public MetaTPictureContainer() : base()
 			{
 				FInstanceTypeHandle = (typeof(PictureContainer.TPictureContainer)).TypeHandle;
 			}
@@ -856,9 +588,9 @@ int get_Attributes(out int dwAttr);
 			/// Builds the single metaclass instance and then makes sure the component's own static
 			/// constructor has run, so the class reference and the class are ready together.
 			/// </summary>
-			static o()
+			static MetaTPictureContainer()
 			{
-				az = new PictureContainer.TPictureContainer.o();
+				Instance = new PictureContainer.TPictureContainer.MetaTPictureContainer();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(PictureContainer.TPictureContainer)).TypeHandle);
 			}
 			
@@ -868,9 +600,7 @@ int get_Attributes(out int dwAttr);
 			/// </summary>
 			public virtual object Create(System.ComponentModel.Component AOwner)
 			{
-				object result = default(object);
-				result = new TPictureContainer(AOwner);
-				return result;
+				return new TPictureContainer(AOwner);
 			}
 			
 			protected internal virtual void UpdateRegistry(bool Register, [System.Runtime.InteropServices.InAttribute]string ClassID, [System.Runtime.InteropServices.InAttribute]string ProgID)
