@@ -367,8 +367,7 @@ namespace HTMListB {
     
     internal bool GetSortedEx()
     {
-      bool Result = FSortedEx;
-      return Result;
+      return FSortedEx;
     }
     
     internal void SetSortedEx([In]bool Value)
@@ -462,8 +461,7 @@ namespace HTMListB {
     
     internal int GetItemHeight()
     {
-      int Result = base.ItemHeight;
-      return Result;
+      return base.ItemHeight;
     }
     
     internal void SetItemHeight([In]int value)
@@ -1072,8 +1070,7 @@ namespace HTMListB {
     {
       get
       {
-        string Result = GetTextItem(index);
-        return Result;
+        return GetTextItem(index);
       }
       
     }
@@ -1239,8 +1236,7 @@ namespace HTMListB {
     {
       get
       {
-        TAlign Result = base.Align;
-        return Result;
+        return base.Align;
       }
       
       set
@@ -1254,8 +1250,7 @@ namespace HTMListB {
     {
       get
       {
-        TAnchors Result = base.Anchors;
-        return Result;
+        return base.Anchors;
       }
       
       set
@@ -1267,16 +1262,14 @@ namespace HTMListB {
     
     public bool stored_Anchors()
     {
-      bool Result = base.stored_Anchors();
-      return Result;
+      return base.stored_Anchors();
     }
     
     public TBiDiMode BiDiMode
     {
       get
       {
-        TBiDiMode Result = base.BiDiMode;
-        return Result;
+        return base.BiDiMode;
       }
       
       set
@@ -1288,8 +1281,7 @@ namespace HTMListB {
     
     public bool stored_BiDiMode()
     {
-      bool Result = base.stored_BiDiMode();
-      return Result;
+      return base.stored_BiDiMode();
     }
     
     [Browsable(true)]
@@ -1297,8 +1289,7 @@ namespace HTMListB {
     {
       get
       {
-        TSizeConstraints Result = base.Constraints;
-        return Result;
+        return base.Constraints;
       }
       
       [param: In]
@@ -1315,8 +1306,7 @@ namespace HTMListB {
     {
       get
       {
-        TDragKind Result = base.DragKind;
-        return Result;
+        return base.DragKind;
       }
       
       set
@@ -1332,8 +1322,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.ParentBiDiMode;
-        return Result;
+        return base.ParentBiDiMode;
       }
       
       set
@@ -1348,8 +1337,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TEndDragEvent Result = base.OnEndDock;
-        return Result;
+        return base.OnEndDock;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1365,8 +1353,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TStartDockEvent Result = base.OnStartDock;
-        return Result;
+        return base.OnStartDock;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1383,8 +1370,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FAnchorHint;
-        return Result;
+        return FAnchorHint;
       }
       
       set
@@ -1400,8 +1386,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FAutoItemHeight;
-        return Result;
+        return FAutoItemHeight;
       }
       
       [param: In]
@@ -1418,8 +1403,7 @@ namespace HTMListB {
     {
       get
       {
-        TBorderStyle Result = base.BorderStyle;
-        return Result;
+        return base.BorderStyle;
       }
       
       set
@@ -1433,8 +1417,7 @@ namespace HTMListB {
     {
       get
       {
-        TColor Result = base.Color;
-        return Result;
+        return base.Color;
       }
       
       set
@@ -1446,8 +1429,7 @@ namespace HTMListB {
     
     public bool stored_Color()
     {
-      bool Result = base.stored_Color();
-      return Result;
+      return base.stored_Color();
     }
     
     [Browsable(true)]
@@ -1456,8 +1438,7 @@ namespace HTMListB {
     {
       get
       {
-        int Result = base.Columns;
-        return Result;
+        return base.Columns;
       }
       
       set
@@ -1471,8 +1452,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.Ctl3D;
-        return Result;
+        return base.Ctl3D;
       }
       
       set
@@ -1484,8 +1464,7 @@ namespace HTMListB {
     
     public bool stored_Ctl3D()
     {
-      bool Result = base.stored_Ctl3D();
-      return Result;
+      return base.stored_Ctl3D();
     }
     
     [DefaultValue((short)(-12))]
@@ -1494,8 +1473,7 @@ namespace HTMListB {
     {
       get
       {
-        TCursor Result = base.DragCursor;
-        return Result;
+        return base.DragCursor;
       }
       
       set
@@ -1511,8 +1489,7 @@ namespace HTMListB {
     {
       get
       {
-        TDragMode Result = base.DragMode;
-        return Result;
+        return base.DragMode;
       }
       
       set
@@ -1527,8 +1504,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FEllipsis;
-        return Result;
+        return FEllipsis;
       }
       
       [param: In]
@@ -1545,8 +1521,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FEnableBlink;
-        return Result;
+        return FEnableBlink;
       }
       
       [param: In]
@@ -1561,8 +1536,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.Enabled;
-        return Result;
+        return base.Enabled;
       }
       
       set
@@ -1574,8 +1548,7 @@ namespace HTMListB {
     
     public bool stored_Enabled()
     {
-      bool Result = base.stored_Enabled();
-      return Result;
+      return base.stored_Enabled();
     }
     
     [DefaultValue((short)(-1))]
@@ -1584,8 +1557,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.ExtendedSelect;
-        return Result;
+        return base.ExtendedSelect;
       }
       
       set
@@ -1599,8 +1571,7 @@ namespace HTMListB {
     {
       get
       {
-        TFont Result = base.Font;
-        return Result;
+        return base.Font;
       }
       
       set
@@ -1612,8 +1583,7 @@ namespace HTMListB {
     
     public bool stored_Font()
     {
-      bool Result = base.stored_Font();
-      return Result;
+      return base.stored_Font();
     }
     
     [DefaultValue((short)0)]
@@ -1622,8 +1592,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FHTMLHint;
-        return Result;
+        return FHTMLHint;
       }
       
       set
@@ -1638,8 +1607,7 @@ namespace HTMListB {
     {
       get
       {
-        TImageList Result = FImages;
-        return Result;
+        return FImages;
       }
       
       set
@@ -1655,8 +1623,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FIncrLookup;
-        return Result;
+        return FIncrLookup;
       }
       
       set
@@ -1672,8 +1639,7 @@ namespace HTMListB {
     {
       get
       {
-        TImeMode Result = base.ImeMode;
-        return Result;
+        return base.ImeMode;
       }
       
       set
@@ -1690,8 +1656,7 @@ namespace HTMListB {
       [return: TImeName]
       get
       {
-        string Result = base.ImeName;
-        return Result;
+        return base.ImeName;
       }
       
       [param: TImeName]
@@ -1707,8 +1672,7 @@ namespace HTMListB {
     {
       get
       {
-        int Result = GetItemHeight();
-        return Result;
+        return GetItemHeight();
       }
       
       [param: In]
@@ -1725,8 +1689,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FItemHint;
-        return Result;
+        return FItemHint;
       }
       
       set
@@ -1741,8 +1704,7 @@ namespace HTMListB {
     {
       get
       {
-        TStrings Result = base.Items;
-        return Result;
+        return base.Items;
       }
       
       set
@@ -1758,8 +1720,7 @@ namespace HTMListB {
     {
       get
       {
-        int Result = FLineSpacing;
-        return Result;
+        return FLineSpacing;
       }
       
       [param: In]
@@ -1776,8 +1737,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.MultiSelect;
-        return Result;
+        return base.MultiSelect;
       }
       
       set
@@ -1792,8 +1752,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FMultiLine;
-        return Result;
+        return FMultiLine;
       }
       
       set
@@ -1809,8 +1768,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.ParentCtl3D;
-        return Result;
+        return base.ParentCtl3D;
       }
       
       set
@@ -1826,8 +1784,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.ParentColor;
-        return Result;
+        return base.ParentColor;
       }
       
       set
@@ -1843,8 +1800,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.ParentShowHint;
-        return Result;
+        return base.ParentShowHint;
       }
       
       set
@@ -1859,8 +1815,7 @@ namespace HTMListB {
     {
       get
       {
-        TPictureContainer Result = FContainer;
-        return Result;
+        return FContainer;
       }
       
       [param: In]
@@ -1876,8 +1831,7 @@ namespace HTMListB {
     {
       get
       {
-        TPopupMenu Result = base.PopupMenu;
-        return Result;
+        return base.PopupMenu;
       }
       
       set
@@ -1893,8 +1847,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FScrollHorizontal;
-        return Result;
+        return FScrollHorizontal;
       }
       
       [param: In]
@@ -1911,8 +1864,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FShowFocus;
-        return Result;
+        return FShowFocus;
       }
       
       set
@@ -1926,8 +1878,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.ShowHint;
-        return Result;
+        return base.ShowHint;
       }
       
       set
@@ -1939,8 +1890,7 @@ namespace HTMListB {
     
     public bool stored_ShowHint()
     {
-      bool Result = base.stored_ShowHint();
-      return Result;
+      return base.stored_ShowHint();
     }
     
     [Browsable(true)]
@@ -1948,8 +1898,7 @@ namespace HTMListB {
     {
       get
       {
-        TGradientStyle Result = FSelectionColors;
-        return Result;
+        return FSelectionColors;
       }
       
       [param: In]
@@ -1965,8 +1914,7 @@ namespace HTMListB {
     {
       get
       {
-        TColor Result = FSelectionFontColor;
-        return Result;
+        return FSelectionFontColor;
       }
       
       [param: In]
@@ -1983,8 +1931,7 @@ namespace HTMListB {
     {
       get
       {
-        TColor Result = FShadowColor;
-        return Result;
+        return FShadowColor;
       }
       
       [param: In]
@@ -2000,8 +1947,7 @@ namespace HTMListB {
     {
       get
       {
-        int Result = FShadowOffset;
-        return Result;
+        return FShadowOffset;
       }
       
       [param: In]
@@ -2017,8 +1963,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FShowSelection;
-        return Result;
+        return FShowSelection;
       }
       
       set
@@ -2033,8 +1978,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = GetSortedEx();
-        return Result;
+        return GetSortedEx();
       }
       
       [param: In]
@@ -2050,8 +1994,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = FSortWithHTML;
-        return Result;
+        return FSortWithHTML;
       }
       
       set
@@ -2067,8 +2010,7 @@ namespace HTMListB {
     {
       get
       {
-        TTabOrder Result = base.TabOrder;
-        return Result;
+        return base.TabOrder;
       }
       
       set
@@ -2084,8 +2026,7 @@ namespace HTMListB {
     {
       get
       {
-        TColor Result = FURLColor;
-        return Result;
+        return FURLColor;
       }
       
       [param: In]
@@ -2100,8 +2041,7 @@ namespace HTMListB {
     {
       get
       {
-        bool Result = base.Visible;
-        return Result;
+        return base.Visible;
       }
       
       set
@@ -2113,8 +2053,7 @@ namespace HTMListB {
     
     public bool stored_Visible()
     {
-      bool Result = base.stored_Visible();
-      return Result;
+      return base.stored_Visible();
     }
     
     public TNotifyEvent OnClick
@@ -2122,8 +2061,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TNotifyEvent Result = base.OnClick;
-        return Result;
+        return base.OnClick;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2137,8 +2075,7 @@ namespace HTMListB {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public bool stored_OnClick()
     {
-      bool Result = base.stored_OnClick();
-      return Result;
+      return base.stored_OnClick();
     }
     
     public TNotifyEvent OnDblClick
@@ -2146,8 +2083,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TNotifyEvent Result = base.OnDblClick;
-        return Result;
+        return base.OnDblClick;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2163,8 +2099,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TDragDropEvent Result = base.OnDragDrop;
-        return Result;
+        return base.OnDragDrop;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2180,8 +2115,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TDragOverEvent Result = base.OnDragOver;
-        return Result;
+        return base.OnDragOver;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2197,8 +2131,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TEndDragEvent Result = base.OnEndDrag;
-        return Result;
+        return base.OnEndDrag;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2214,8 +2147,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TNotifyEvent Result = base.OnEnter;
-        return Result;
+        return base.OnEnter;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2231,8 +2163,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TNotifyEvent Result = base.OnExit;
-        return Result;
+        return base.OnExit;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2248,8 +2179,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TKeyEvent Result = base.OnKeyDown;
-        return Result;
+        return base.OnKeyDown;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2265,8 +2195,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TKeyPressEvent Result = base.OnKeyPress;
-        return Result;
+        return base.OnKeyPress;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2282,8 +2211,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TKeyEvent Result = base.OnKeyUp;
-        return Result;
+        return base.OnKeyUp;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2299,8 +2227,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TMouseEvent Result = base.OnMouseDown;
-        return Result;
+        return base.OnMouseDown;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2316,8 +2243,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TMouseMoveEvent Result = base.OnMouseMove;
-        return Result;
+        return base.OnMouseMove;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2333,8 +2259,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TMouseEvent Result = base.OnMouseUp;
-        return Result;
+        return base.OnMouseUp;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2350,8 +2275,7 @@ namespace HTMListB {
       [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
-        TStartDragEvent Result = base.OnStartDrag;
-        return Result;
+        return base.OnStartDrag;
       }
       
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2365,8 +2289,7 @@ namespace HTMListB {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TAnchorClick get_OnAnchorClick()
     {
-      TAnchorClick Result = FOnAnchorClick;
-      return Result;
+      return FOnAnchorClick;
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2392,8 +2315,7 @@ namespace HTMListB {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TAnchorClick get_OnAnchorEnter()
     {
-      TAnchorClick Result = FOnAnchorEnter;
-      return Result;
+      return FOnAnchorEnter;
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2419,8 +2341,7 @@ namespace HTMListB {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TAnchorClick get_OnAnchorExit()
     {
-      TAnchorClick Result = FOnAnchorExit;
-      return Result;
+      return FOnAnchorExit;
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2446,8 +2367,7 @@ namespace HTMListB {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TAnchorHintEvent get_OnAnchorHint()
     {
-      TAnchorHintEvent Result = FOnAnchorHint;
-      return Result;
+      return FOnAnchorHint;
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2475,8 +2395,7 @@ namespace HTMListB {
     {
       get
       {
-        string Result = GetVersion();
-        return Result;
+        return GetVersion();
       }
       
       [param: In]

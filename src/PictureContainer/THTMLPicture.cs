@@ -289,8 +289,7 @@ namespace PictureContainer
 
         protected internal override bool GetEmpty()
         {
-            bool Result = FIsEmpty;
-            return Result;
+            return FIsEmpty;
         }
 
         protected internal override int GetHeight()
@@ -637,8 +636,7 @@ namespace PictureContainer
             // Set when LoadFromURL starts a download thread.
             get
             {
-                bool Result = FThreadBusy;
-                return Result;
+                return FThreadBusy;
             }
         }
 
@@ -647,8 +645,7 @@ namespace PictureContainer
         {
             get
             {
-                bool Result = FAsynch;
-                return Result;
+                return FAsynch;
             }
 
             set
@@ -662,8 +659,7 @@ namespace PictureContainer
         {
             get
             {
-                string Result = FID;
-                return Result;
+                return FID;
             }
 
             set
@@ -677,8 +673,7 @@ namespace PictureContainer
         {
             get
             {
-                bool Result = FIsDB;
-                return Result;
+                return FIsDB;
             }
 
             set
@@ -692,8 +687,7 @@ namespace PictureContainer
         {
             get
             {
-                bool Result = this.IsGIFFile();
-                return Result;
+                return this.IsGIFFile();
             }
         }
 
@@ -702,8 +696,7 @@ namespace PictureContainer
         {
             get
             {
-                int Result = this.GetFrameCount();
-                return Result;
+                return this.GetFrameCount();
             }
         }
 
@@ -713,8 +706,7 @@ namespace PictureContainer
         {
             get
             {
-                int Result = this.GetFrameTime(i);
-                return Result;
+                return this.GetFrameTime(i);
             }
         }
 
@@ -847,8 +839,7 @@ namespace PictureContainer
         {
             get
             {
-                int Result = this.GetMaxWidth();
-                return Result;
+                return this.GetMaxWidth();
             }
         }
 
@@ -857,8 +848,7 @@ namespace PictureContainer
         {
             get
             {
-                int Result = this.GetMaxHeight();
-                return Result;
+                return this.GetMaxHeight();
             }
         }
 
@@ -867,8 +857,7 @@ namespace PictureContainer
         {
             get
             {
-                ushort Result = FFrameXPos;
-                return Result;
+                return FFrameXPos;
             }
         }
 
@@ -877,8 +866,7 @@ namespace PictureContainer
         {
             get
             {
-                ushort Result = FFrameYPos;
-                return Result;
+                return FFrameYPos;
             }
         }
 
@@ -887,8 +875,7 @@ namespace PictureContainer
         {
             get
             {
-                bool Result = FStretched;
-                return Result;
+                return FStretched;
             }
 
             set
@@ -902,8 +889,7 @@ namespace PictureContainer
         {
             get
             {
-                int Result = FFrame;
-                return Result;
+                return FFrame;
             }
 
             [param: System.Runtime.InteropServices.In()]
@@ -920,8 +906,7 @@ namespace PictureContainer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnFrameChange()
         {
-            Borland.Vcl.TNotifyEvent Result = FOnFrameChange;
-            return Result;
+            return FOnFrameChange;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -955,8 +940,7 @@ namespace PictureContainer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TDownloadErrorEvent get_OnDownLoadError()
         {
-            TDownloadErrorEvent Result = FOnDownLoadError;
-            return Result;
+            return FOnDownLoadError;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -986,8 +970,7 @@ namespace PictureContainer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TDownloadCompleteEvent get_OnDownLoadComplete()
         {
-            TDownloadCompleteEvent Result = FOnDownLoadComplete;
-            return Result;
+            return FOnDownLoadComplete;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1017,8 +1000,7 @@ namespace PictureContainer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TDownloadCancelEvent get_OnDownLoadCancel()
         {
-            TDownloadCancelEvent Result = FOnDownLoadCancel;
-            return Result;
+            return FOnDownLoadCancel;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1048,8 +1030,7 @@ namespace PictureContainer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TDownloadProgressEvent get_OnDownLoadProgress()
         {
-            TDownloadProgressEvent Result = FOnDownLoadProgress;
-            return Result;
+            return FOnDownLoadProgress;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1170,8 +1151,7 @@ namespace PictureContainer
         internal THTMLPicture GetPicture(int Index)
         {
             // The as cast yields null for an entry that is not a THTMLPicture.
-            THTMLPicture Result = base[Index] as THTMLPicture;
-            return Result;
+            return base[Index] as THTMLPicture;
         }
 
         [System.Runtime.CompilerServices.IndexerName("Items")]
@@ -1180,8 +1160,7 @@ namespace PictureContainer
         {
             get
             {
-                THTMLPicture Result = this.GetPicture(Index);
-                return Result;
+                return this.GetPicture(Index);
             }
 
             set

@@ -49,8 +49,7 @@ public partial class THTMLDefaultEditor : Borland.Vcl.Design.TDefaultEditor
     /// </summary>
     public override int GetVerbCount()
     {
-        int result = 2;
-        return result;
+        return 2;
     }
     
     public override void ExecuteVerb(int Index)
@@ -204,8 +203,7 @@ public partial class THTMLTextProperty : Borland.Vcl.Design.TClassProperty
     
     public override string GetValue()
     {
-        string result = "(HTMLText)";
-        return result;
+        return "(HTMLText)";
     }
     static THTMLTextProperty()
     {

@@ -302,8 +302,7 @@ public sealed partial class HTMListB {
     int r = HexVal(Borland.Delphi.Units.System.Copy(s, 2, 2));
     int g = HexVal(Borland.Delphi.Units.System.Copy(s, 4, 2)) << 8;
     int b = HexVal(Borland.Delphi.Units.System.Copy(s, 6, 2)) << 16;
-    TColor result = (TColor)(b + g + r);
-    return result;
+    return (TColor)(b + g + r);
   }
   internal static int IPos(string su, string s) {
     int result=Borland.Delphi.Units.System.Pos(SysUtils.UpperCase(su), SysUtils.UpperCase(s));
@@ -355,8 +354,7 @@ public sealed partial class HTMListB {
   }
   internal static int VarPos(string su, string s, ref int Res) {
     Res = Borland.Delphi.Units.System.Pos(su, s);
-    int result = Res;
-    return result;
+    return Res;
   }
   /// <summary>
   /// Finds Srch ignoring case and replaces its first match with Repl. Returns false and leaves Dest

@@ -36,8 +36,7 @@ namespace htmlprop.Units
 		/// </summary>
 		internal static int IPos(string substr, string s)
 		{
-			int position = Borland.Delphi.Units.System.Pos(Borland.Vcl.Units.SysUtils.UpperCase(substr), Borland.Vcl.Units.SysUtils.UpperCase(s));
-			return position;
+			return Borland.Delphi.Units.System.Pos(Borland.Vcl.Units.SysUtils.UpperCase(substr), Borland.Vcl.Units.SysUtils.UpperCase(s));
 			
 		}
 		
@@ -51,8 +50,7 @@ namespace htmlprop.Units
 			// when selpos runs past the end, leaving an empty string.
 			if (s != null && selpos > 1)
 				s = s.Remove(0, Math.Min(selpos - 1, s.Length));
-			int position = IPos(substr, s);
-			return position;
+			return IPos(substr, s);
 			
 		}
 		
