@@ -162,9 +162,9 @@ namespace HTMLText
 		internal string IsAnchor(int x, int y, ref TRect hoverrect)
 		{
 			TRect r = default(TRect), ClRect = default(TRect);
-			int Width = 0, Height = 0, CharCnt = 0;
-			string AnchorStr = "", UrlStr = "";
-			int FHyperLink = 0;
+			int XSize = 0, YSize = 0, HyperLinks = 0;
+			string StripVal = "", UrlStr = "";
+			int MouseLink = 0;
 			TPoint P = new TPoint();
 			TCanvas C;
 			string result = "";
@@ -183,7 +183,7 @@ namespace HTMLText
 			if (FBorderStyle == TBorderStyle.bsSingle)
 				Borland.Vcl.Units.Windows.InflateRect(ref ClRect, -(int)BorderWidth, -(int)BorderWidth);
 			string s = GetDisplText();
-			string FTitle = "";
+			string AnchorVal = "";
 			C = new TCanvas();
 			C.Handle = Borland.Vcl.Units.Windows.GetDC(Handle);
 			if (Font != null)
@@ -194,9 +194,9 @@ namespace HTMLText
 				case TVAlignment.tvaBottom:
 					// Measuring pass, used only to apply the same vertical alignment as DoPaint.
 					// Point (0,0) is passed because no hit test is wanted here.
-					global::HTMListB.Units.HTMListB.HTMLDrawEx(C, s, ClRect, FImages, P.X, P.Y, -1, -1, FShadowOffset, true, false, false, false, false, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref FTitle, ref AnchorStr, ref UrlStr, ref Width, ref Height, ref CharCnt, ref FHyperLink, ref r, FImageCache, FContainer, 0);
+					global::HTMListB.Units.HTMListB.HTMLDrawEx(C, s, ClRect, FImages, P.X, P.Y, -1, -1, FShadowOffset, true, false, false, false, false, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref AnchorVal, ref StripVal, ref UrlStr, ref XSize, ref YSize, ref HyperLinks, ref MouseLink, ref r, FImageCache, FContainer, 0);
 
-					if (Height < this.Height)
+					if (YSize < this.Height)
 
 
 						switch (FVAlignment)
@@ -204,10 +204,10 @@ namespace HTMLText
 							case TVAlignment.tvaTop:
 								break;
 							case TVAlignment.tvaCenter:
-								ClRect.Top = ClRect.Top + (int)((uint)(ClRect.Bottom - ClRect.Top - Height) >> 1);
+								ClRect.Top = ClRect.Top + (int)((uint)(ClRect.Bottom - ClRect.Top - YSize) >> 1);
 								break;
 							case TVAlignment.tvaBottom:
-								ClRect.Top = ClRect.Bottom - Height;
+								ClRect.Top = ClRect.Bottom - YSize;
 								break;
 						}
 
@@ -216,8 +216,8 @@ namespace HTMLText
 
 			// Also updates FHoverHyperLink, the index of the link under the point, which DoPaint
 			// uses to draw the hover state.
-			if (global::HTMListB.Units.HTMListB.HTMLDrawEx(C, s, ClRect, FImages, x, y, -1, -1, FShadowOffset, true, false, false, false, false, FHover, !FEllipsis, 1.0, (TColor)0xFFFFFF, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, ref FTitle, ref AnchorStr, ref UrlStr, ref Width, ref Height, ref CharCnt, ref FHoverHyperLink, ref hoverrect, FImageCache, FContainer, 0))
-				result = FTitle;
+			if (global::HTMListB.Units.HTMListB.HTMLDrawEx(C, s, ClRect, FImages, x, y, -1, -1, FShadowOffset, true, false, false, false, false, FHover, !FEllipsis, 1.0, Borland.Vcl.Units.Graphics.clWhite, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, ref AnchorVal, ref StripVal, ref UrlStr, ref XSize, ref YSize, ref HyperLinks, ref FHoverHyperLink, ref hoverrect, FImageCache, FContainer, 0))
+				result = AnchorVal;
 			else
 				FHoverHyperLink = -1;
 			// The DC obtained with GetDC must be released on every call, or the process leaks
@@ -227,7 +227,7 @@ namespace HTMLText
 			return result;
 		}
 
-		[Borland.Delphi.MessageMethod(0xB030)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.CM_HINTSHOW)]
 		public virtual void CMHintShow(ref Borland.Vcl.TCMHintInfo Message)
 		{
 			bool CanShow = true;
@@ -253,7 +253,7 @@ namespace HTMLText
 			Message.Result = (!CanShow) ? 1 : 0;
 		}
 
-		[Borland.Delphi.MessageMethod(0xB00C)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.CM_ENABLEDCHANGED)]
 		public virtual void CMEnabledChanged(ref Borland.Vcl.TMessage Message)
 		{
 			base.CMEnabledChanged(ref Message);
@@ -265,7 +265,7 @@ namespace HTMLText
 		/// BeginPaint and EndPaint run even while updates are suspended. Otherwise the update
 		/// region stays invalid and Windows keeps sending WM_PAINT.
 		/// </summary>
-		[Borland.Delphi.MessageMethod(0xF)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.WM_PAINT)]
 		public virtual void WMPaint(ref Borland.Vcl.TWMPaint Message)
 		{
 			Borland.Vcl.tagPAINTSTRUCT ps = new Borland.Vcl.tagPAINTSTRUCT();
@@ -282,20 +282,20 @@ namespace HTMLText
 		/// <summary>
 		/// One 100 ms timer drives image animation, mini-scroll repeat and blinking.
 		/// </summary>
-		[Borland.Delphi.MessageMethod(0x113)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.WM_TIMER)]
 		public virtual void WMTimer(ref Borland.Vcl.TWMTimer Msg)
 		{
 			string s;
 			if (FEnableBlink || FAutoScroll || MiniScroll)
 			{
 				FTimerCount++;
-				bool FNeedRepaint = false;
+				bool NeedRepaint = false;
 
 				if (FImageCache != null && FImageCache.Animate())
-					FNeedRepaint = true;
+					NeedRepaint = true;
 				if (FContainer != null && FContainer.Items.Animate())
-					FNeedRepaint = true;
-				if (FNeedRepaint)
+					NeedRepaint = true;
+				if (NeedRepaint)
 					DoPaint(false);
 				// While the mouse is in a 10 pixel corner zone next to a visible arrow, the offset
 				// moves 4 pixels per tick, about 40 pixels per second.
@@ -342,14 +342,14 @@ namespace HTMLText
 		}
 
 
-		[Borland.Delphi.MessageMethod(0x5)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.WM_SIZE)]
 		public virtual void WMSize(ref Borland.Vcl.TWMSize Msg)
 		{
 			base.WMSize(ref Msg);
 			Invalidate();
 		}
 
-		[Borland.Delphi.MessageMethod(0x7)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.WM_SETFOCUS)]
 		public virtual void WMSetFocus(ref Borland.Vcl.TWMSetFocus Msg)
 		{
 			if (FFocusHyperLink < 0)
@@ -357,7 +357,7 @@ namespace HTMLText
 			Invalidate();
 		}
 
-		[Borland.Delphi.MessageMethod(0x8)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.WM_KILLFOCUS)]
 		public virtual void WMKillFocus(ref Borland.Vcl.TWMKillFocus Msg)
 		{
 			Invalidate();
@@ -368,7 +368,7 @@ namespace HTMLText
 		/// and 40 (right and down) move it forwards. With no links, left/up sets -1 and right/down
 		/// sets 0.
 		/// </summary>
-		[Borland.Delphi.MessageMethod(0x100)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.WM_KEYDOWN)]
 		public virtual void WMKeyDown(ref Borland.Vcl.TWMKey Msg)
 		{
 			if ((Msg.CharCode >= 37) && (Msg.CharCode < 39))
@@ -406,7 +406,7 @@ namespace HTMLText
 		/// Reports the background as erased. DoPaint covers the whole client area, so a separate
 		/// erase would only add flicker.
 		/// </summary>
-		[Borland.Delphi.MessageMethod(0x14)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.WM_ERASEBKGND)]
 		public virtual void WMEraseBkgnd(ref Borland.Vcl.TWMEraseBkgnd Message)
 		{
 			Message.Result = 1;
@@ -416,7 +416,7 @@ namespace HTMLText
 		/// Asks for the four arrow keys (37-40) so they arrive in WMKeyDown rather than being used
 		/// for dialog navigation.
 		/// </summary>
-		[Borland.Delphi.MessageMethod(0xB01E)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.CM_WANTSPECIALKEY)]
 		public virtual void CMWantSpecialKey(ref Borland.Vcl.TWMKey Msg)
 		{
 			object MsgObj = Msg;
@@ -430,7 +430,7 @@ namespace HTMLText
 		/// Invalidates the last hover rect so the highlight is removed when the mouse leaves
 		/// between two moves.
 		/// </summary>
-		[Borland.Delphi.MessageMethod(0xB014)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.CM_MOUSELEAVE)]
 		public virtual void CMMouseLeave(ref Borland.Vcl.TMessage Message)
 		{
 			if (FHoverHyperLink >= 0)
@@ -450,7 +450,7 @@ namespace HTMLText
 		/// Repeats the MouseMove link check on entry, so the cursor and hover state are right
 		/// before the first move arrives.
 		/// </summary>
-		[Borland.Delphi.MessageMethod(0xB013)]
+		[Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.CM_MOUSEENTER)]
 		public virtual void CMMouseEnter(ref Borland.Vcl.TMessage Message)
 		{
 			TPoint P = default(TPoint);
@@ -491,8 +491,8 @@ namespace HTMLText
 		{
 			TBevelColors BevelColors = default(TBevelColors);
 			TRect ActualRect = default(TRect), ClRect = default(TRect), HoverRect = default(TRect);
-			int X = 0, Y = 0, LinkNr = 0, CharCnt = 0, I;
-			string AnchorStr = "", TitleStr = "", UrlStr = "";
+			int X = 0, Y = 0, LinkNr = 0, HyperLinks = 0, I;
+			string StripVal = "", AnchorVal = "", UrlStr = "";
 			TPoint P;
 			TCanvas Canvas;
 			int HRGN;
@@ -528,7 +528,7 @@ namespace HTMLText
 				if ((FBorderStyle == TBorderStyle.bsSingle) && ((int)(FBorderWidth) > 0))
 				{
 					Canvas.Pen.Width = (int)FBorderWidth;
-					Canvas.Pen.Color = (TColor)0x000000;
+					Canvas.Pen.Color = Borland.Vcl.Units.Graphics.clBlack;
 					Canvas.Rectangle(ClRect.Left, ClRect.Top, ClRect.Right, ClRect.Bottom);
 				}
 
@@ -599,7 +599,7 @@ namespace HTMLText
 			{
 				FDownScroll = false;
 				FUpScroll = false;
-				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, true, true, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, true, true, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref AnchorVal, ref StripVal, ref UrlStr, ref X, ref Y, ref HyperLinks, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
 				if (Y >= Height + FVOffset)
 				{
 					HoverRect = ActualRect;
@@ -626,7 +626,7 @@ namespace HTMLText
 			{
 				case TVAlignment.tvaCenter:
 				case TVAlignment.tvaBottom:
-					global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, true, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+					global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, true, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref AnchorVal, ref StripVal, ref UrlStr, ref X, ref Y, ref HyperLinks, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
 
 					if (Y < this.Height)
 
@@ -658,22 +658,22 @@ namespace HTMLText
 			if (!Enabled)
 			{
 				Borland.Vcl.Units.Types.OffsetRect(ref ClRect, 1, 1);
-				Canvas.Font.Color = (TColor)0xFFFFFF;
-				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, null, 0, 0, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, (TColor)0xFFFFFF, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
-				Canvas.Font.Color = (TColor)0x808080;
+				Canvas.Font.Color = Borland.Vcl.Units.Graphics.clWhite;
+				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, null, 0, 0, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, Borland.Vcl.Units.Graphics.clWhite, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, FShadowColor, ref AnchorVal, ref StripVal, ref UrlStr, ref X, ref Y, ref HyperLinks, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+				Canvas.Font.Color = Borland.Vcl.Units.Graphics.clGray;
 				Borland.Vcl.Units.Types.OffsetRect(ref ClRect, -1, -1);
-				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, 0, 0, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, (TColor)0x808080, (TColor)0x1FFFFFFF, (TColor)0x1FFFFFFF, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, 0, 0, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, Borland.Vcl.Units.Graphics.clGray, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, FShadowColor, ref AnchorVal, ref StripVal, ref UrlStr, ref X, ref Y, ref HyperLinks, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
 			}
 
 			else
-				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref TitleStr, ref AnchorStr, ref UrlStr, ref X, ref Y, ref CharCnt, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
+				global::HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, s, ClRect, FImages, P.X, P.Y, I, FHoverHyperLink, FShadowOffset, false, false, false, false, FBlinking, FHover, !FEllipsis, 1.0, FURLColor, FHoverColor, FHoverFontColor, FShadowColor, ref AnchorVal, ref StripVal, ref UrlStr, ref X, ref Y, ref HyperLinks, ref LinkNr, ref HoverRect, FImageCache, FContainer, 0);
 			FHTMLHeight = Y;
 			FHTMLWidth = X;
 			Borland.Vcl.Units.Windows.SelectClipRgn(Canvas.Handle, 0);
 			Borland.Vcl.Units.Windows.DeleteObject((uint)HRGN);
 			// These values come from the last draw pass, so they describe exactly what is on
 			// screen.
-			FNumHyperLinks = CharCnt;
+			FNumHyperLinks = HyperLinks;
 			FFocusAnchor = UrlStr;
 
 			bool AutoSizeDone = false;
@@ -968,7 +968,7 @@ namespace HTMLText
 			if (LStr != "")
 			{
 				if ((Borland.Delphi.Units.System.Pos("://", LStr) > 0) || (Borland.Delphi.Units.System.Pos("mailto:", LStr) > 0))
-					Borland.Vcl.Units.ShellAPI.ShellExecute(0, "open", LStr, "", "", 1);
+					Borland.Vcl.Units.ShellAPI.ShellExecute(0, "open", LStr, "", "", Borland.Vcl.Units.Windows.SW_SHOWNORMAL);
 				else if (FAnchorClick != null)
 					FAnchorClick(this, LStr);
 			}
@@ -1052,7 +1052,7 @@ namespace HTMLText
 				case '\r':
 				case ' ':
 					if ((Borland.Delphi.Units.System.Pos("://", FFocusAnchor) > 0) || (Borland.Delphi.Units.System.Pos("mailto:", FFocusAnchor) > 0))
-						Borland.Vcl.Units.ShellAPI.ShellExecute(0, "open", FFocusAnchor, "", "", 1);
+						Borland.Vcl.Units.ShellAPI.ShellExecute(0, "open", FFocusAnchor, "", "", Borland.Vcl.Units.Windows.SW_SHOWNORMAL);
 					else if (FAnchorKeypress != null)
 						FAnchorKeypress(this, FFocusAnchor);
 					break;
@@ -1085,14 +1085,14 @@ namespace HTMLText
 			base.Caption = "";
 			base.AutoSize = false;
 			Fupdatecount = 0;
-			FURLColor = (TColor)0xFF0000;
+			FURLColor = Borland.Vcl.Units.Graphics.clBlue;
 			BevelWidth = (TBevelWidth)1;
 			FBorderStyle = TBorderStyle.bsNone;
 			FHoverHyperLink = -1;
 			FFocusHyperLink = -1;
-			FHoverColor = (TColor)0x1FFFFFFF;
-			FHoverFontColor = (TColor)0x1FFFFFFF;
-			FShadowColor = (TColor)0x808080;
+			FHoverColor = Borland.Vcl.Units.Graphics.clNone;
+			FHoverFontColor = Borland.Vcl.Units.Graphics.clNone;
+			FShadowColor = Borland.Vcl.Units.Graphics.clGray;
 			FShadowOffset = 1;
 			FTimerID = 0;
 			FEnableBlink = false;
@@ -1462,12 +1462,12 @@ namespace HTMLText
 		/// </summary>
 		private static void AdjustColors(ref TBevelColors Colors, TBevelCut Bevel)
 		{
-			Colors.TopColor = (TColor)(-16777196);
+			Colors.TopColor = Borland.Vcl.Units.Graphics.clBtnHighlight;
 			if (Bevel == TBevelCut.bvLowered)
-				Colors.TopColor = (TColor)(-16777200);
-			Colors.BottomColor = (TColor)(-16777200);
+				Colors.TopColor = Borland.Vcl.Units.Graphics.clBtnShadow;
+			Colors.BottomColor = Borland.Vcl.Units.Graphics.clBtnShadow;
 			if (Bevel == TBevelCut.bvLowered)
-				Colors.BottomColor = (TColor)(-16777196);
+				Colors.BottomColor = Borland.Vcl.Units.Graphics.clBtnHighlight;
 		}
 	}
 

@@ -104,7 +104,7 @@ namespace PictureContainer
                         }
                     case TPicturePosition.bpTopRight:
                         {
-                            // ap returns the larger of its two arguments. A picture wider than the
+                            // Max returns the larger of its two arguments. A picture wider than the
                             // control is therefore drawn at x = 0, keeping its left edge visible
                             // and clipping the right, rather than starting at a negative x.
                             this.Canvas.Draw(Max(0,this.Width - FHTMLPicture.Width), 0, FHTMLPicture);

@@ -246,7 +246,7 @@ namespace PictureContainer
             byte Id = default;
             byte Len = default;
             ushort wResult = default;
-            byte transp = default;
+            byte separator = default;
             Result = -1;
             if (IsGIFFile())
             {
@@ -260,15 +260,15 @@ namespace PictureContainer
                         FDatastream.Read(ref Id, 1);
                         FDatastream.Read(ref Len, 1);
                         // Unlike GetFrameCount, the packed byte and the delay are read here rather
-                        // than skipped. The byte checked for 0x2C therefore lands in transp, not
+                        // than skipped. The byte checked for 0x2C therefore lands in separator, not
                         // Marker.
                         FDatastream.Read(ref Marker, 1);
                         // The GIF delay is little-endian, so this 2-byte read takes it directly
                         // into the ushort on little-endian hosts.
                         FDatastream.Read(ref wResult, 2);
                         FDatastream.Position = (FDatastream.Position + 2);
-                        FDatastream.Read(ref transp, 1);
-                        if (((Id == 249) && ((Len == 4) && (transp == 44))))
+                        FDatastream.Read(ref separator, 1);
+                        if (((Id == 249) && ((Len == 4) && (separator == 44))))
                         {
                             ++cnt;
                             if ((cnt == i))

@@ -24,7 +24,7 @@ namespace htmlde
 
        /// <summary>
        /// Copies the appearance of the first selected component into the preview, then writes the
-       /// edited lines back as one string only when the dialog returns 1.
+       /// edited lines back as one string only when the dialog returns mrOk.
        /// </summary>
        public override void Edit()
        {
@@ -101,7 +101,7 @@ namespace htmlde
                        ds.DataSet.GetFieldNames(form.FieldNames);
                    }
                }
-               if (form.ShowModal() == 1)
+               if (form.ShowModal() == (int)TModalResult.mrOk)
                {
                    // Lines are joined with no separator, so line breaks typed in the memo are not
                    // kept. For example, lines "<b>a" and "</b>" become "<b>a</b>".

@@ -86,10 +86,7 @@ public partial class THTMLTextProperty : Borland.Vcl.Design.TClassProperty
     /// </summary>
     public override Borland.Vcl.Design.TPropertyAttributes GetAttributes()
     {
-        Borland.Vcl.Design.TPropertyAttributes result;
-        result = 
-          (Borland.Vcl.Design.TPropertyAttributes)(1 << (int)Borland.Vcl.Design.TPropertyAttribute.paDialog);
-        return result;
+        return Borland.Vcl.Design.TPropertyAttributes.paDialog;
     }
 
     /// <summary>

@@ -348,12 +348,7 @@ public partial class Thtmleditor : Borland.Vcl.TForm
     /// </summary>
     public bool HasTags(string starttag, string endtag)
     {
-        bool Result;
-        if ((ScanBackward(starttag, endtag)) && (ScanForward(starttag, endtag)))
-            Result = true;
-        else
-            Result = false;
-        return Result;
+        return ScanBackward(starttag, endtag) && ScanForward(starttag, endtag);
     }
     
     /// <summary>
@@ -467,7 +462,7 @@ public partial class Thtmleditor : Borland.Vcl.TForm
         int oldlength = s != null ? s.Length : 0;
         cppos = cp;
         s = Borland.Delphi.Units.System.Copy(s, 1, cp);
-        string tagname = starttag;
+        string tagtext = starttag;
         if (cp >= 1)
         {
             
@@ -476,10 +471,10 @@ public partial class Thtmleditor : Borland.Vcl.TForm
                 if (htmlprop.Units.htmlprop.PosFrom(cp, starttag, s) > htmlprop.Units.htmlprop.PosFrom(cp, endtag, s))
                 {
                     s = Memo1.Lines.Text;
-                    tagname = Borland.Delphi.Units.System.Copy(s, cp, htmlprop.Units.htmlprop.PosFrom(cp, ">", s));
+                    tagtext = Borland.Delphi.Units.System.Copy(s, cp, htmlprop.Units.htmlprop.PosFrom(cp, ">", s));
                     // The attribute name is matched with a leading space so that, for example,
                     // "color" does not match inside "bgcolor".
-                    c = htmlprop.Units.htmlprop.IPos(" " + propname, tagname);
+                    c = htmlprop.Units.htmlprop.IPos(" " + propname, tagtext);
                     if (c > 0)
                     {
                         c++;
@@ -548,7 +543,7 @@ public partial class Thtmleditor : Borland.Vcl.TForm
     {
         RuntimeHelpers.RunClassConstructor(typeof(htmlprop.Units.htmlprop).TypeHandle);
     }
-    [Borland.Delphi.TIdentifier("CreateNew")]public Thtmleditor(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]  int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.TmssCreateMode))]  Borland.Vcl.TmssCreateMode a) : base(AOwner, Dummy, a) {}
+    [Borland.Delphi.TIdentifier("CreateNew")]public Thtmleditor(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]  int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.TmssCreateMode))]  Borland.Vcl.TmssCreateMode AState) : base(AOwner, Dummy, AState) {}
 }
 #endregion
 

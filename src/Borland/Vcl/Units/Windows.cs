@@ -185,18 +185,14 @@ internal static int MakeLong(ushort a, ushort b) {
 /// This keeps only bits 16 to 31, so HiWord(0x12345678) gives 0x1234.
 /// </summary>
 internal static ushort HiWord(uint l) {
- return (ushort)((ushort)((l >> 16) & 0xFFFF));
+ return (ushort)((l >> 16) & 0xFFFF);
 }
 /// <summary>
 /// This does the same packing as MakeLong with the low word first, for building message lParam
 /// values. MakeLParam(10, 20) gives 20 * 65536 + 10 = 1310730.
 /// </summary>
 internal static int MakeLParam(ushort l, ushort h) {
- int Result;
-ushort a = l;
-ushort b = h;
-Result = a | b << 16;
-return Result;
+ return l | h << 16;
 }
 #endregion
 
