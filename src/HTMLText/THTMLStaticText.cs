@@ -872,11 +872,9 @@ namespace HTMLText
 
 		internal string GetVersion()
 		{
-			string result;
 			int ver;
 			ver = GetVersionNr();
-			result = Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord((uint)ver) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord((uint)ver) & 0xff) + "." + Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.LoWord((uint)ver) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(ver & 0xff);
-			return result;
+			return Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord((uint)ver) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord((uint)ver) & 0xff) + "." + Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.LoWord((uint)ver) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(ver & 0xff);
 		}
 
 		internal void SetVersion([In] string Value)

@@ -167,8 +167,8 @@ namespace HTMListB {
       int index_to;
       bool selected;
       bool bSel;
-      int lp1;
-      int lp2;
+      int firstVisible;
+      int lastVisible;
       TRect Rect;
       string anchorVal = null;
       string stripVal = null;
@@ -200,20 +200,20 @@ namespace HTMListB {
         if ((FTimerCount % 5) == 0)
         {
           Rect = GetClientRect();
-          lp1 = Borland.Vcl.Units.Windows.SendMessage(Handle, Borland.Vcl.Units.Messages.LB_ITEMFROMPOINT, 0, Borland.Vcl.Units.Windows.MakeLParam(0, (ushort)Rect.Top));
-          lp2 = Borland.Vcl.Units.Windows.SendMessage(Handle, Borland.Vcl.Units.Messages.LB_ITEMFROMPOINT, 0, Borland.Vcl.Units.Windows.MakeLParam(0, (ushort)Rect.Bottom));
-          if (lp1 < 0)
+          firstVisible = Borland.Vcl.Units.Windows.SendMessage(Handle, Borland.Vcl.Units.Messages.LB_ITEMFROMPOINT, 0, Borland.Vcl.Units.Windows.MakeLParam(0, (ushort)Rect.Top));
+          lastVisible = Borland.Vcl.Units.Windows.SendMessage(Handle, Borland.Vcl.Units.Messages.LB_ITEMFROMPOINT, 0, Borland.Vcl.Units.Windows.MakeLParam(0, (ushort)Rect.Bottom));
+          if (firstVisible < 0)
           {
-            lp1 = 0;
+            firstVisible = 0;
           }
           
-          if (lp2 > (Items.Count - 1))
+          if (lastVisible > (Items.Count - 1))
           {
-            lp2 = Items.Count - 1;
+            lastVisible = Items.Count - 1;
           }
           
-          index_to = lp2;
-          i = lp1;
+          index_to = lastVisible;
+          i = firstVisible;
           if (i <= index_to)
             do
             {
@@ -443,11 +443,9 @@ namespace HTMListB {
     
     internal string GetVersion()
     {
-      string Result;
       int l;
       l = GetVersionNr();
-      Result = Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord(unchecked((uint)(l))) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord(unchecked((uint)(l))) & 255) + "." + Borland.Vcl.Units.SysUtils.IntToStr((ushort)l >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(l & 255);
-      return Result;
+      return Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord(unchecked((uint)(l))) >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Windows.HiWord(unchecked((uint)(l))) & 255) + "." + Borland.Vcl.Units.SysUtils.IntToStr((ushort)l >> 8) + "." + Borland.Vcl.Units.SysUtils.IntToStr(l & 255);
     }
     
     internal void SetVersion([In]string Value)
@@ -482,9 +480,9 @@ namespace HTMListB {
       int hh = 0;
       int hyperLinks = 0;
       int mouseLink = 0;
-      string x = null;
-      string x1 = null;
-      string dest2 = null;
+      string anchorVal = null;
+      string stripVal = null;
+      string focusAnchor = null;
       base.WndProc(ref Message);
       if ((Message.Msg == Borland.Vcl.Units.Messages.WM_DESTROY && FEnableBlink && FTimerID != 0))
       {
@@ -525,7 +523,7 @@ namespace HTMListB {
         
         Canvas.Font.Assign(Font);
         Rect.Bottom = Rect.Top + Height;
-        HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, Items[Message.Result], Rect, FImages, 0, 0, -1, -1, FShadowOffset, true, true, false, true, true, false, !FEllipsis, 1, FURLColor, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, FShadowColor, ref x, ref x1, ref dest2, ref cx, ref hh, ref hyperLinks, ref mouseLink, ref outRect, FImageCache, FContainer, FLineSpacing);
+        HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, Items[Message.Result], Rect, FImages, 0, 0, -1, -1, FShadowOffset, true, true, false, true, true, false, !FEllipsis, 1, FURLColor, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, FShadowColor, ref anchorVal, ref stripVal, ref focusAnchor, ref cx, ref hh, ref hyperLinks, ref mouseLink, ref outRect, FImageCache, FContainer, FLineSpacing);
         
         if (hh > ClientRect.Bottom - ClientRect.Top)
         {
@@ -717,13 +715,13 @@ namespace HTMListB {
       int cy = 0;
       int hyperLinks = 0;
       int mouseLink = 0;
-      string x2 = null;
-      string x17 = null;
-      string x18 = null;
+      string anchorVal = null;
+      string stripVal = null;
+      string focusAnchor = null;
       TColor bcolor;
       TColor fcolor;
       TPoint p;
-      TGradientDirection rgb;
+      TGradientDirection direction;
       TRect RectOrg;
       sw = 0;
       if (FScrollHorizontal)
@@ -784,16 +782,16 @@ namespace HTMListB {
           
           if (SelectionColors.Direction)
           {
-            rgb = TGradientDirection.gdHorizontal;
+            direction = TGradientDirection.gdHorizontal;
           }
           else
           {
-            rgb = TGradientDirection.gdVertical;
+            direction = TGradientDirection.gdVertical;
           }
           
           if (bcolor != Borland.Vcl.Units.Graphics.clNone)
           {
-            HTMListB.Units.HTMListB.DrawVistaGradient(LocalCanvas, Rect, LocalCanvas.Brush.Color, bcolor, FSelectionColors.ColorMirrorFrom, FSelectionColors.ColorMirrorTo, rgb, FSelectionColors.BorderColor, true);
+            HTMListB.Units.HTMListB.DrawVistaGradient(LocalCanvas, Rect, LocalCanvas.Brush.Color, bcolor, FSelectionColors.ColorMirrorFrom, FSelectionColors.ColorMirrorTo, direction, FSelectionColors.BorderColor, true);
           }
           else
           {
@@ -820,7 +818,7 @@ namespace HTMListB {
             Rect.Right = Rect.Left + 4096;
           }
           
-          HTMListB.Units.HTMListB.HTMLDrawEx(LocalCanvas, Items[Index], Rect, FImages, p.X, p.Y, -1, -1, FShadowOffset, false, false, false, (((int)State & (int)TOwnerDrawState.odSelected) != 0) && ShowSelection, true, false, !FEllipsis, 1, fcolor, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, FShadowColor, ref x2, ref x17, ref x18, ref cx, ref cy, ref hyperLinks, ref mouseLink, ref outRect, FImageCache, FContainer, FLineSpacing);
+          HTMListB.Units.HTMListB.HTMLDrawEx(LocalCanvas, Items[Index], Rect, FImages, p.X, p.Y, -1, -1, FShadowOffset, false, false, false, (((int)State & (int)TOwnerDrawState.odSelected) != 0) && ShowSelection, true, false, !FEllipsis, 1, fcolor, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, FShadowColor, ref anchorVal, ref stripVal, ref focusAnchor, ref cx, ref cy, ref hyperLinks, ref mouseLink, ref outRect, FImageCache, FContainer, FLineSpacing);
           if ((((int)State & (int)TOwnerDrawState.odFocused) != 0) && ShowSelection)
           {
             LocalCanvas.Brush.Style = TBrushStyle.bsClear;
@@ -894,18 +892,17 @@ namespace HTMListB {
     
     protected internal int MaxHorizontalExtent()
     {
-      int Result;
       TRect Rect = default(TRect);
       TRect outRect = default(TRect);
       int j;
       int index_to;
-      int x = 0;
-      int h = 0;
+      int cx = 0;
+      int cy = 0;
       int hyperLinks = 0;
       int mouseLink = 0;
-      string str = null;
-      string dest1 = null;
-      string dest2 = null;
+      string anchorVal = null;
+      string stripVal = null;
+      string focusAnchor = null;
       FMaxExtent = 0;
       Rect.Right = Rect.Left + 4096;
       index_to = Items.Count;
@@ -913,21 +910,20 @@ namespace HTMListB {
       if (j <= index_to)
         do
         {
-          HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, Items[j - 1], Rect, FImages, 0, 0, -1, -1, FShadowOffset, true, true, false, true, true, false, !FEllipsis, 1, FURLColor, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, FShadowColor, ref str, ref dest1, ref dest2, ref x, ref h, ref hyperLinks, ref mouseLink, ref outRect, FImageCache, FContainer, 0);
-          if (x + 6 > FMaxExtent)
+          HTMListB.Units.HTMListB.HTMLDrawEx(Canvas, Items[j - 1], Rect, FImages, 0, 0, -1, -1, FShadowOffset, true, true, false, true, true, false, !FEllipsis, 1, FURLColor, Borland.Vcl.Units.Graphics.clNone, Borland.Vcl.Units.Graphics.clNone, FShadowColor, ref anchorVal, ref stripVal, ref focusAnchor, ref cx, ref cy, ref hyperLinks, ref mouseLink, ref outRect, FImageCache, FContainer, 0);
+          if (cx + 6 > FMaxExtent)
           {
-            FMaxExtent = x + 6;
+            FMaxExtent = cx + 6;
           }
           
         } while (++j <= index_to);
-      Result = FMaxExtent;
-      return Result;
+      return FMaxExtent;
     }
     
     protected internal void UpdateHScrollExtent(int maxextent)
     {
       int w;
-      int maxRight;
+      int itemWidth;
       TRect Rect = default(TRect);
       if (FUpdateCount <= 0)
       {
@@ -950,9 +946,9 @@ namespace HTMListB {
           object rectObj = Rect;
           Perform(Borland.Vcl.Units.Messages.LB_GETITEMRECT, 0, ref rectObj);
           Rect = (TRect)rectObj;
-          maxRight = Rect.Right - Rect.Left;
+          itemWidth = Rect.Right - Rect.Left;
           FUpdateCount++;
-          if (w > maxRight)
+          if (w > itemWidth)
           {
             Borland.Vcl.Units.Windows.SendMessage(Handle, Borland.Vcl.Units.Messages.LB_SETHORIZONTALEXTENT, w, 0);
           }
