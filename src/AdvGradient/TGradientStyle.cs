@@ -78,31 +78,31 @@ if (FColorMirrorTo != Value) {
 /// </summary>
 [BrowsableAttribute(true),DefaultValueAttribute(-16777203)]
 public TColor BorderColor {
- get { TColor result; result = FBorderColor; return result; } 
+ get { return FBorderColor; } 
  [param: In]
  set { SetBorderColor(value); } 
 }
 [DefaultValueAttribute(-16777203),BrowsableAttribute(true)]
 public TColor ColorFrom {
- get { TColor result; result = FColorFrom; return result; } 
+ get { return FColorFrom; } 
  [param: In]
  set { SetColorFrom(value); } 
 }
 [BrowsableAttribute(true),DefaultValueAttribute(536870911)]
 public TColor ColorTo {
- get { TColor result; result = FColorTo; return result; } 
+ get { return FColorTo; } 
  [param: In]
  set { SetColorTo(value); } 
 }
 [BrowsableAttribute(true),DefaultValueAttribute(536870911)]
 public TColor ColorMirrorFrom {
- get { TColor result; result = FColorMirrorFrom; return result; } 
+ get { return FColorMirrorFrom; } 
  [param: In]
  set { SetColorMirrorFrom(value); } 
 }
 [BrowsableAttribute(true),DefaultValueAttribute(536870911)]
 public TColor ColorMirrorTo {
- get { TColor result; result = FColorMirrorTo; return result; } 
+ get { return FColorMirrorTo; } 
  [param: In]
  set { SetColorMirrorTo(value); } 
 }
@@ -112,7 +112,7 @@ public TColor ColorMirrorTo {
 /// </summary>
 [BrowsableAttribute(true),DefaultValueAttribute((short)0)]
 public bool Direction {
- get { bool result; result = FDirection; return result; } 
+ get { return FDirection; } 
  set { FDirection = value; } 
 }
 /// <summary>
@@ -173,11 +173,11 @@ TObjectHelper.Free(this);
 /// </summary>
 public virtual void Assign(MarshalByRefObject Source) {
 if (Source is TGradientStyle) {
-  FBorderColor = ((TGradientStyle)(object)Source).BorderColor;
-  FColorTo = ((TGradientStyle)(object)Source).ColorTo;
-  FColorFrom = ((TGradientStyle)(object)Source).ColorFrom;
-  FColorMirrorTo = ((TGradientStyle)(object)Source).ColorMirrorTo;
-  FColorMirrorFrom = ((TGradientStyle)(object)Source).ColorMirrorFrom;
+  FBorderColor = ((TGradientStyle)Source).BorderColor;
+  FColorTo = ((TGradientStyle)Source).ColorTo;
+  FColorFrom = ((TGradientStyle)Source).ColorFrom;
+  FColorMirrorTo = ((TGradientStyle)Source).ColorMirrorTo;
+  FColorMirrorFrom = ((TGradientStyle)Source).ColorMirrorFrom;
   Changed();
  }
 } // TGradientStyle.Assign

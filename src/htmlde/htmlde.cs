@@ -96,73 +96,73 @@ public partial class THTMLTextProperty : Borland.Vcl.Design.TClassProperty
     /// </summary>
     public override void Edit()
     {
-        htmlprop.Thtmleditor memo1;
+        htmlprop.Thtmleditor form;
         System.Reflection.MemberInfo pinfo;
-        memo1 = new htmlprop.Thtmleditor(Forms.Application);
+        form = new htmlprop.Thtmleditor(Forms.Application);
         try
         {
             // The dialog edits a copy of the lines. The property is written back only when the
             // user accepts with OK.
-            memo1.Memo1.Lines.Assign(GetObjValue() as Borland.Vcl.TStrings);
+            form.Memo1.Lines.Assign(GetObjValue() as Borland.Vcl.TStrings);
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "Font");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.Font.Assign(
+                form.HTMLStaticText1.Font.Assign(
                   TypInfo.GetObjectProp(GetComponent(0), pinfo, null) as Borland.Vcl.TFont);
             }
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "Images");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.Images = 
+                form.HTMLStaticText1.Images = 
                   TypInfo.GetObjectProp(GetComponent(0), pinfo, null) as Borland.Vcl.TImageList;
             }
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "URLColor");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.URLColor = 
+                form.HTMLStaticText1.URLColor = 
                   (Borland.Vcl.TColor) TypInfo.GetObjectProp(GetComponent(0), pinfo, null);
             }
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "HoverColor");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.HoverColor = 
+                form.HTMLStaticText1.HoverColor = 
                   (Borland.Vcl.TColor) TypInfo.GetObjectProp(GetComponent(0), pinfo, null);
             }
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "HoverFontColor");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.HoverFontColor = 
+                form.HTMLStaticText1.HoverFontColor = 
                   (Borland.Vcl.TColor) TypInfo.GetObjectProp(GetComponent(0), pinfo, null);
             }
 
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "Hover");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.Hover = 
+                form.HTMLStaticText1.Hover = 
                   (bool) TypInfo.GetObjectProp(GetComponent(0), pinfo, null);
             }
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "AnchorHint");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.AnchorHint = 
+                form.HTMLStaticText1.AnchorHint = 
                   (bool) TypInfo.GetObjectProp(GetComponent(0), pinfo, null);
             }
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "ShadowColor");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.ShadowColor = 
+                form.HTMLStaticText1.ShadowColor = 
                   (Borland.Vcl.TColor) TypInfo.GetObjectProp(GetComponent(0), pinfo, null);
             }
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "ShadowOffset");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.ShadowOffset = 
+                form.HTMLStaticText1.ShadowOffset = 
                   (int) TypInfo.GetObjectProp(GetComponent(0), pinfo, null);
             }
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "PictureContainer");
             if (pinfo != null)
             {
-                memo1.HTMLStaticText1.PictureContainer = 
+                form.HTMLStaticText1.PictureContainer = 
                   TypInfo.GetObjectProp(GetComponent(0), pinfo, null) as PictureContainer.TPictureContainer;
             }
             pinfo = TypInfo.GetPropInfo(Borland.Delphi.TObjectHelper.ClassInfo(GetComponent(0)), "Datasource");
@@ -170,7 +170,7 @@ public partial class THTMLTextProperty : Borland.Vcl.Design.TClassProperty
             // unassigned; in that case the popup is empty.
             if (pinfo != null)
             {
-                memo1.dbfields.Visible = true;
+                form.dbfields.Visible = true;
                 Borland.Vcl.TDataSource S = 
                   TypInfo.GetObjectProp(GetComponent(0), pinfo, null) as Borland.Vcl.TDataSource;
                 // assumption: if there is a datasource, then use it to get the
@@ -178,17 +178,17 @@ public partial class THTMLTextProperty : Borland.Vcl.Design.TClassProperty
                 if (S != null)
                 {
                     if (S.DataSet != null)
-                        S.DataSet.GetFieldNames(memo1.FieldNames);
+                        S.DataSet.GetFieldNames(form.FieldNames);
                 }
             }
-            if (memo1.ShowModal() == (int)Borland.Vcl.TModalResult.mrOk)
-                SetObjValue(memo1.Memo1.Lines);
+            if (form.ShowModal() == (int)Borland.Vcl.TModalResult.mrOk)
+                SetObjValue(form.Memo1.Lines);
         }
         finally
         {
             // The dialog is freed on every path, including when an exception is raised while
             // loading properties.
-            memo1.Free();
+            form.Free();
         }
     }
     

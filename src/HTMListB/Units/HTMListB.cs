@@ -47,14 +47,14 @@ public sealed partial class HTMListB {
   /// GetDIBSizes and is freed in the finally block, even if GetDIB or StretchDIBits throws.
   /// </summary>
   internal static void PrintBitmap(TCanvas Canvas, TRect DestRect, TBitmap Bitmap) {
-    uint ss;
-    ss = Bitmap.Handle;
+    uint BitmapHandle;
+    BitmapHandle = Bitmap.Handle;
     uint InfoSize = 0, ImageSize = 0;
-    Borland.Vcl.Units.Graphics.GetDIBSizes(ss, ref InfoSize, ref ImageSize);
+    Borland.Vcl.Units.Graphics.GetDIBSizes(BitmapHandle, ref InfoSize, ref ImageSize);
     IntPtr BitmapInfo = Marshal.AllocHGlobal((int)InfoSize);
     try {
         byte[] DIBits = new byte[ImageSize];
-        Borland.Vcl.Units.Graphics.GetDIB(ss, 0, BitmapInfo, ref DIBits);
+        Borland.Vcl.Units.Graphics.GetDIB(BitmapHandle, 0, BitmapInfo, ref DIBits);
         Borland.Vcl.Units.Windows.StretchDIBits(Canvas.Handle, DestRect.Left, DestRect.Top, DestRect.Right - DestRect.Left, DestRect.Bottom - DestRect.Top, 0, 0, Bitmap.Width, Bitmap.Height, DIBits, BitmapInfo, 0, 13369376);
     } finally {
         Marshal.FreeHGlobal(BitmapInfo);
@@ -65,12 +65,12 @@ public sealed partial class HTMListB {
   /// -1 and gives false.
   /// </summary>
   internal static bool DirExists([In] string Name) {
-    int Code= (int)Borland.Vcl.Units.Windows.GetFileAttributes(Name);
+    int Attr= (int)Borland.Vcl.Units.Windows.GetFileAttributes(Name);
     bool result;
-    if (Code == -1)
+    if (Attr == -1)
         result = false;
     else
-        result = (16 & Code) != 0;
+        result = (16 & Attr) != 0;
     return result;
   }
   /// <summary>
@@ -305,13 +305,11 @@ public sealed partial class HTMListB {
     return (TColor)(b + g + r);
   }
   internal static int IPos(string su, string s) {
-    int result=Borland.Delphi.Units.System.Pos(SysUtils.UpperCase(su), SysUtils.UpperCase(s));
-    return result;
+    return Borland.Delphi.Units.System.Pos(SysUtils.UpperCase(su), SysUtils.UpperCase(s));
   }
   internal static int IStrToInt(string s) {
     int ErrCode = 0;
-    int result=Borland.Delphi.Units.System._ValLong(s, ref ErrCode);
-    return result;
+    return Borland.Delphi.Units.System._ValLong(s, ref ErrCode);
   }
   /// <summary>
   /// Removes only the first "&lt;#" marker's '&lt;' and the next '&gt;' after it. The '#' and the
@@ -440,9 +438,9 @@ public sealed partial class HTMListB {
     int LineWidth = 0;
     int LineTextHeight;
     int MinLineHeight;
-    int h1;
-    int lineheight;
-    int h2;
+    int ImgOfs;
+    int ImgH;
+    int SubH;
     TAlignment align;
     int indent;
     TFont cf = new TFont();
@@ -461,7 +459,7 @@ public sealed partial class HTMListB {
     Context.isShad = false;
     Context.Invisible = false;
     Context.ofsx = 0;
-    bool b1 = false, b2 = false, hasanchor;
+    bool HotSpot = false, ImageHotSpot = false, hasanchor;
     string _lastanchor;
     int SavedHyperLinks, SavedListIndex;
     int SavedImgIdx;
@@ -486,7 +484,7 @@ public sealed partial class HTMListB {
     Windows.SetBkMode(Canvas.Handle, Windows.TRANSPARENT);
     Context.DrawStyle = 616;
     if (!Context.WordWrap) {
-        Context.DrawStyle = Context.DrawStyle | 32768;
+        Context.DrawStyle = Context.DrawStyle | DT_END_ELLIPSIS;
     }
 
     // Each TagReplaceString call replaces only the first match, so the pass repeats until a whole
@@ -544,9 +542,9 @@ public sealed partial class HTMListB {
         Canvas.Font.Assign(LineFont);
         hasanchor = Context.Anchor;
         _lastanchor = Context.LastAnchor;
-        lineheight = 0;
-        h2 = 0;
-        h1 = 0;
+        ImgH = 0;
+        SubH = 0;
+        ImgOfs = 0;
         Context.isSup = false;
         Context.isSub = false;
         LineTextHeight = Canvas.TextHeight("gh");
@@ -554,7 +552,7 @@ public sealed partial class HTMListB {
         SavedImgIdx = Context.ImgIdx;
         // First pass: measures the line at the unaligned rect so its width, height and alignment
         // are known, and returns the line's markup in temps for the second pass.
-        temps = HTMLDrawLine(ref XSize, ref MouseLink, ref HoverRect, ref AnchorVal, ref FocusAnchor, ref HyperLinks, ref StripVal, ref Context, Canvas, ref s, R, true, ref LineWidth, ref LineTextHeight, ref h2, ref lineheight, ref h1, ref align, ref indent, XPos, YPos, ref b1, ref b2, Context.ofsx, ref NewOfsX);
+        temps = HTMLDrawLine(ref XSize, ref MouseLink, ref HoverRect, ref AnchorVal, ref FocusAnchor, ref HyperLinks, ref StripVal, ref Context, Canvas, ref s, R, true, ref LineWidth, ref LineTextHeight, ref SubH, ref ImgH, ref ImgOfs, ref align, ref indent, XPos, YPos, ref HotSpot, ref ImageHotSpot, Context.ofsx, ref NewOfsX);
         // Anchor state is put back after measuring, so a link that spans lines is seen again on
         // the drawing pass.
         Context.Anchor = hasanchor;
@@ -576,7 +574,7 @@ public sealed partial class HTMListB {
         }
 
         R1.Left = R1.Left + indent;
-        R1.Bottom = R1.Top + LineTextHeight + h2 + lineheight;
+        R1.Bottom = R1.Top + LineTextHeight + SubH + ImgH;
         if (!CheckHeight) {
             // Second pass: restores the fonts, link count, list index and image index saved before
             // measuring, so drawing the same line does not count its links or images twice.
@@ -585,12 +583,12 @@ public sealed partial class HTMListB {
             HyperLinks = SavedHyperLinks;
             Context.ListIndex = SavedListIndex;
             Context.ImgIdx = SavedImgIdx;
-            HTMLDrawLine(ref XSize, ref MouseLink, ref HoverRect, ref AnchorVal, ref FocusAnchor, ref HyperLinks, ref StripVal, ref Context, Canvas, ref temps, R1, CheckHotSpot, ref LineWidth, ref LineTextHeight, ref h2, ref lineheight, ref h1, ref align, ref indent, XPos, YPos, ref b1, ref b2, Context.ofsx, ref NewOfsX);
+            HTMLDrawLine(ref XSize, ref MouseLink, ref HoverRect, ref AnchorVal, ref FocusAnchor, ref HyperLinks, ref StripVal, ref Context, Canvas, ref temps, R1, CheckHotSpot, ref LineWidth, ref LineTextHeight, ref SubH, ref ImgH, ref ImgOfs, ref align, ref indent, XPos, YPos, ref HotSpot, ref ImageHotSpot, Context.ofsx, ref NewOfsX);
             SavedHyperLinks = HyperLinks;
             SavedListIndex = Context.ListIndex;
-            // Hover counts only inside a band one text height tall, ending h1 above the line
-            // bottom, or when the line call reports b2.
-            if (b1 && YPos > R1.Bottom - h1 - Canvas.TextHeight("gh") && YPos < R1.Bottom - h1 || b2) {
+            // Hover counts only inside a band one text height tall, ending ImgOfs above the line
+            // bottom, or when the line call reports ImageHotSpot.
+            if (HotSpot && YPos > R1.Bottom - ImgOfs - Canvas.TextHeight("gh") && YPos < R1.Bottom - ImgOfs || ImageHotSpot) {
                 IsOver = true;
             }
 
@@ -599,8 +597,8 @@ public sealed partial class HTMListB {
             tf.Assign(Context.OldFont);
         }
 
-        R.Top = R.Top + LineTextHeight + h2 + lineheight;
-        YSize = YSize + LineTextHeight + h2 + lineheight;
+        R.Top = R.Top + LineTextHeight + SubH + ImgH;
+        YSize = YSize + LineTextHeight + SubH + ImgH;
         // Stops once another line of minimum height would pass the bottom edge. In height-check
         // mode every line is measured.
         if (R.Top + MinLineHeight > R.Bottom && !CheckHeight) {
@@ -1296,7 +1294,6 @@ public sealed partial class HTMListB {
   internal static string HiLight(string s, string h, string tag, bool DoCase) {
     int res = 0;
     string _stripped = HTMLStripAll(s);
-    string result;
     int k = 1, c = 0;
     while (PosFrom(h, _stripped, k - 1, DoCase, ref res) > 0) {
         k = res + (h?.Length ?? 0);
@@ -1307,14 +1304,12 @@ public sealed partial class HTMListB {
         c = c + tag.Length + 3;
     }
 
-    result = s;
-    return result;
+    return s;
   }
   /// <summary>
   /// Removes all opening and closing tags of this name, ignoring case.
   /// </summary>
   internal static string UnHiLight(string s, string tag) {
-    string result = "";
     tag = SysUtils.UpperCase(tag);
     while (Borland.Delphi.Units.System.Pos("<" + tag + ">", SysUtils.UpperCase(s)) > 0) {
         s = SysUtils.StringReplace(s, "<" + tag + ">", "", TReplaceFlags.rfIgnoreCase);
@@ -1324,8 +1319,7 @@ public sealed partial class HTMListB {
         s = SysUtils.StringReplace(s, "</" + tag + ">", "", TReplaceFlags.rfIgnoreCase);
     }
 
-    result = s;
-    return result;
+    return s;
   }
   /// <summary>
   /// Same banding as DrawHTMLGradient, without a border.
